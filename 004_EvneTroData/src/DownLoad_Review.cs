@@ -1,0 +1,480 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Data.SqlClient;
+using EvneTro.DBUtility;
+using EvneTro.Common;
+
+namespace EvneTro.Data
+{
+	/// <summary>
+	/// 数据访问类:DownLoad_Review
+	/// </summary>
+	public class DownLoad_Review
+	{
+		public DownLoad_Review()
+		{}
+        #region  BasicMethod
+
+        /// <summary>
+        /// 得到最大ID或者BillNo，打印号码等
+        /// </summary>
+        public static int GetMax(string Field, string strWhere)
+        {
+            return int.Parse(DbHelperSQL.GetSingle("select max("+ Field +") from [DownLoad_Review] where "+ strWhere ).ToString());
+        }
+        /// <summary>
+        /// 得到最小ID或者BillNo，打印号码等
+        /// </summary>
+        public static int GetMin(string Field, string strWhere)
+        {
+            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [DownLoad_Review] where " + strWhere).ToString());
+        }
+
+        /// <summary>
+        /// 获取上一条记录
+        /// </summary>
+        /// <param name="Field">查询字段</param>
+        /// <param name="objectId">查询的对象值</param>
+        /// <param name="strWhere">指定条件</param>
+        public static DataTable GetPrev(string Field, int objectId,string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select top 1 *");
+            strSql.Append(" from [DownLoad_Review] where " + Field + "<" + objectId + " and " + strWhere + " order by "+Field+" desc ");
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+        /// <summary>
+        /// 获取下一条记录
+        /// </summary>     
+        /// <param name="Field">查询字段</param>
+        /// <param name="objectId">查询的对象值</param>
+        /// <param name="strWhere">指定条件</param>
+        public static DataTable GetNext(string Field, int objectId,string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select top 1 *");
+            strSql.Append(" from [DownLoad_Review] where " + Field + ">" + objectId + " and " + strWhere + " order by " + Field);
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        /// <summary>
+        /// 获取记录总数
+        /// </summary>
+        public static int GetCount(string strWhere)
+        {
+            if (strWhere != "")
+            {
+                return int.Parse(DbHelperSQL.GetSingle("select count(*) from [DownLoad_Review] where " + strWhere).ToString());
+            }
+            else
+            {
+                return int.Parse(DbHelperSQL.GetSingle("select count(*) from [DownLoad_Review]").ToString());
+            }
+        }
+
+        /// <summary>
+        /// 判断是否存在该记录
+        /// </summary>
+        public static bool Exists(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select count(1) from [DownLoad_Review]");
+            strSql.Append(" where "+strWhere);
+            return DbHelperSQL.Exists(strSql.ToString());
+        }
+
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public static ReturnInfo Add(EvneTro.Model.DownLoad_Review model)
+        {
+            StringBuilder strSql=new StringBuilder();
+			strSql.Append("insert into [DownLoad_Review](");
+			strSql.Append("memberid,naviid,downloadid,nickname,content,addtime,ip,os,browser,ishide,isaudit");
+			strSql.Append(") values (");
+			strSql.Append("@memberid,@naviid,@downloadid,@nickname,@content,@addtime,@ip,@os,@browser,@ishide,@isaudit");
+			strSql.Append(") ");
+			strSql.Append(";select @@IDENTITY");
+			SqlParameter[] parameters = {
+					new SqlParameter("@memberid", SqlDbType.Int,4),
+					new SqlParameter("@naviid", SqlDbType.Int,4),
+					new SqlParameter("@downloadid", SqlDbType.Int,4),
+					new SqlParameter("@nickname", SqlDbType.NVarChar,30),
+					new SqlParameter("@content", SqlDbType.Text),
+					new SqlParameter("@addtime", SqlDbType.DateTime),
+					new SqlParameter("@ip", SqlDbType.NVarChar,20),
+					new SqlParameter("@os", SqlDbType.NVarChar,30),
+					new SqlParameter("@browser", SqlDbType.NVarChar,30),
+					new SqlParameter("@ishide", SqlDbType.Bit,1),
+					new SqlParameter("@isaudit", SqlDbType.Bit,1)};
+			parameters[0].Value = model.memberid;
+			parameters[1].Value = model.naviid;
+			parameters[2].Value = model.downloadid;
+			parameters[3].Value = model.nickname;
+			parameters[4].Value = model.content;
+			parameters[5].Value = model.addtime;
+			parameters[6].Value = model.ip;
+			parameters[7].Value = model.os;
+			parameters[8].Value = model.browser;
+			parameters[9].Value = model.ishide;
+			parameters[10].Value = model.isaudit;
+
+            object obj = DbHelperSQL.GetSingle(strSql.ToString(), parameters);
+            if (obj == null)
+            {
+                return new ReturnInfo(false, "添加数据失败");
+            }
+            else
+            {
+                return new ReturnInfo(true, null, obj);
+            }
+        }
+
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public static bool Update(EvneTro.Model.DownLoad_Review model)
+        {
+            StringBuilder strSql=new StringBuilder();
+			strSql.Append("update [DownLoad_Review] set ");
+			strSql.Append("memberid = @memberid , ");
+			strSql.Append("naviid = @naviid , ");
+			strSql.Append("downloadid = @downloadid , ");
+			strSql.Append("nickname = @nickname , ");
+			strSql.Append("content = @content , ");
+			strSql.Append("addtime = @addtime , ");
+			strSql.Append("ip = @ip , ");
+			strSql.Append("os = @os , ");
+			strSql.Append("browser = @browser , ");
+			strSql.Append("ishide = @ishide , ");
+			strSql.Append("isaudit = @isaudit  ");
+			strSql.Append(" where id=@id ");
+
+			SqlParameter[] parameters = {
+					new SqlParameter("@id", SqlDbType.Int,4),
+					new SqlParameter("@memberid", SqlDbType.Int,4),
+					new SqlParameter("@naviid", SqlDbType.Int,4),
+					new SqlParameter("@downloadid", SqlDbType.Int,4),
+					new SqlParameter("@nickname", SqlDbType.NVarChar,30),
+					new SqlParameter("@content", SqlDbType.Text),
+					new SqlParameter("@addtime", SqlDbType.DateTime),
+					new SqlParameter("@ip", SqlDbType.NVarChar,20),
+					new SqlParameter("@os", SqlDbType.NVarChar,30),
+					new SqlParameter("@browser", SqlDbType.NVarChar,30),
+					new SqlParameter("@ishide", SqlDbType.Bit,1),
+					new SqlParameter("@isaudit", SqlDbType.Bit,1)};
+			parameters[0].Value = model.id;
+			parameters[1].Value = model.memberid;
+			parameters[2].Value = model.naviid;
+			parameters[3].Value = model.downloadid;
+			parameters[4].Value = model.nickname;
+			parameters[5].Value = model.content;
+			parameters[6].Value = model.addtime;
+			parameters[7].Value = model.ip;
+			parameters[8].Value = model.os;
+			parameters[9].Value = model.browser;
+			parameters[10].Value = model.ishide;
+			parameters[11].Value = model.isaudit;
+
+            int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
+            if (rows > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// 批量删除一批数据
+        /// </summary>
+        public static bool DeleData(string strWhere)
+        {
+            StringBuilder strSql=new StringBuilder();
+            strSql.Append("delete from [DownLoad_Review] ");
+            strSql.Append(" where "+strWhere);
+            int rows =0;
+            if(strWhere!="")
+            {
+               rows = DbHelperSQL.ExecuteSql(strSql.ToString());
+            }
+            if (rows > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        //得到一个对象实体，根据指定字段
+        public static EvneTro.Model.DownLoad_Review GetModel(string Field, int id)
+        {
+
+            StringBuilder strSql = new StringBuilder();
+			strSql.Append("select id, memberid, naviid, downloadid, nickname, content, addtime, ip, os, browser, ishide, isaudit  ");
+			strSql.Append("  from [DownLoad_Review] ");
+			strSql.Append(" where "+Field+"=@id");
+
+			SqlParameter[] parameters = {
+					new SqlParameter("@id", SqlDbType.Int,4)			};
+			parameters[0].Value = id;
+
+			EvneTro.Model.DownLoad_Review model=new EvneTro.Model.DownLoad_Review();
+			DataTable dt=DbHelperSQL.Query(strSql.ToString(),parameters).Tables[0];
+			if(dt.Rows.Count>0)
+			{
+				if(dt.Rows[0]["id"].ToString()!="")
+				{
+					model.id=int.Parse(dt.Rows[0]["id"].ToString());
+				}
+				if(dt.Rows[0]["memberid"].ToString()!="")
+				{
+					model.memberid=int.Parse(dt.Rows[0]["memberid"].ToString());
+				}
+				if(dt.Rows[0]["naviid"].ToString()!="")
+				{
+					model.naviid=int.Parse(dt.Rows[0]["naviid"].ToString());
+				}
+				if(dt.Rows[0]["downloadid"].ToString()!="")
+				{
+					model.downloadid=int.Parse(dt.Rows[0]["downloadid"].ToString());
+				}
+				model.nickname=dt.Rows[0]["nickname"].ToString();
+				model.content=dt.Rows[0]["content"].ToString();
+				if(dt.Rows[0]["addtime"].ToString()!="")
+				{
+					model.addtime=DateTime.Parse(dt.Rows[0]["addtime"].ToString());
+				}
+				model.ip=dt.Rows[0]["ip"].ToString();
+				model.os=dt.Rows[0]["os"].ToString();
+				model.browser=dt.Rows[0]["browser"].ToString();
+				if(dt.Rows[0]["ishide"].ToString()!="")
+				{
+					if((dt.Rows[0]["ishide"].ToString()=="1")||(dt.Rows[0]["ishide"].ToString().ToLower()=="true"))
+					{
+						model.ishide=true;
+					}
+					else
+					{
+						model.ishide=false;
+					}
+				}
+				if(dt.Rows[0]["isaudit"].ToString()!="")
+				{
+					if((dt.Rows[0]["isaudit"].ToString()=="1")||(dt.Rows[0]["isaudit"].ToString().ToLower()=="true"))
+					{
+						model.isaudit=true;
+					}
+					else
+					{
+						model.isaudit=false;
+					}
+				}
+				return model;
+			}
+			else
+			{
+				return null;
+			}
+        }
+
+        /// <summary>
+        /// 获得字段值
+        /// </summary>
+        public static string GetFieldValue(string field, string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select "); 
+            if (field != "")
+            {
+                strSql.Append(field.ToString());
+            }
+            strSql.Append(" FROM [DownLoad_Review] ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }           
+            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+        }
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public static DataTable GetList(int Top, string strWhere, string filedOrder)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select ");
+            if (Top > 0)
+            {
+                strSql.Append(" top " + Top.ToString());
+            }
+            strSql.Append(" * ");
+            strSql.Append(" FROM [DownLoad_Review] ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            if (filedOrder.Trim() != "")
+            {
+                strSql.Append(" order by " + filedOrder);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        /// <summary>
+        /// 修改数据(添加数据请使用Add方法)(删除请使用DeleData方法)
+        /// 修改一个字段的值
+        /// </summary>
+        public static ReturnInfo Amend(int id, string columnName, object value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [DownLoad_Review] set [" + columnName + "] =@Value ");
+            strSql.Append(" Where  id=@id");
+            SqlParameter[] parameters ={
+			       new SqlParameter("@Value",value),
+                   new SqlParameter("@id",id)
+             };
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else {
+                return new ReturnInfo(false,"修改数据失败");
+            }
+        }
+
+        /// <summary>
+        /// 修改数据(添加数据请使用Add方法)(删除请使用DeleData方法)
+        /// 修改一个字段的值
+        /// </summary>
+        public static ReturnInfo Amend(string strWhere, string columnName, object value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [DownLoad_Review] set " + columnName + " =@Value ");
+            SqlParameter[] parameters ={
+			       new SqlParameter("@Value",value)
+             };
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else
+            {
+                return new ReturnInfo(false, "修改数据失败");
+            }
+        }
+
+        /// <summary>
+        /// 修改数据(添加数据请使用Add方法)(删除请使用DeleData方法)
+        /// 修改多个字段的值
+        /// </summary>
+        public static ReturnInfo Amend(int id, string[] columnName, object[] value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [DownLoad_Review] set ");
+            SqlParameter[] parameters = new SqlParameter[columnName.Length];
+
+            for (int i = 0; i < columnName.Length; i++)
+            {
+                if (i != 0) strSql.Append(",");
+                strSql.Append(" [" + columnName[i] + "]=@" + columnName[i]);
+                parameters[i] = new SqlParameter("@" + columnName[i], value[i]);
+            }
+            strSql.Append(" Where id=" + id);
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else
+            {
+                return new ReturnInfo(false, "修改数据失败");
+            }
+
+        }
+
+
+        /// <summary>
+        /// 修改数据(添加数据请使用Add方法)(删除请使用DeleData方法)
+        /// 修改多个字段的值
+        /// </summary>
+        public static ReturnInfo Amend(string strWhere, string[] columnName, object[] value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [DownLoad_Review] set ");
+            SqlParameter[] parameters = new SqlParameter[columnName.Length];
+            for (int i = 0; i < columnName.Length; i++)
+            {
+                if (i != 0) strSql.Append(",");
+                strSql.Append(" [" + columnName[i] + "]=@" + columnName[i]);
+                parameters[i] = new SqlParameter("@" + columnName[i], value[i]);
+            }
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else
+            {
+                return new ReturnInfo(false, "修改数据失败");
+            }
+
+        }
+
+        /// <summary>
+        /// 对一表执行自写的Sql语句
+        /// </summary>
+        public static  int ComplexSQL(string strQuery)
+        {
+            return DbHelperSQL.ExecuteSql(strQuery.ToString());
+        }
+
+         /// <summary>
+        /// 对自建的Sql语句进行查询
+        /// </summary>
+        public static  DataTable QuerySQL(string strQuery)
+        {
+            return DbHelperSQL.Query(strQuery.ToString());
+        }
+
+        /// <summary>
+        /// 获得分页数据列表
+        /// </summary>
+        public static DataTable GetList(int PageSize, int PageIndex, string strWhere, string Order, string Row, ref int recordCount)
+        {
+            SqlParameter[] parameters = {
+					new SqlParameter("@TableName", SqlDbType.NVarChar,255),
+					new SqlParameter("@Fields", SqlDbType.NVarChar,255),
+					new SqlParameter("@OrderField", SqlDbType.NVarChar,255),
+					new SqlParameter("@sqlWhere", SqlDbType.NVarChar,255),
+					new SqlParameter("@pageSize", SqlDbType.Int),
+					new SqlParameter("@pageIndex", SqlDbType.Int),
+					new SqlParameter("@totalRecord", SqlDbType.Int),
+					new SqlParameter("@TotalPage", SqlDbType.Int)
+					};
+
+            parameters[0].Value = "[DownLoad_Review]";
+            parameters[1].Value = Row;
+            parameters[2].Value = Order;
+            parameters[3].Value = strWhere;
+            parameters[4].Value = PageSize;
+            parameters[5].Value = PageIndex;
+            parameters[6].Direction = ParameterDirection.Output;
+            parameters[7].Direction = ParameterDirection.Output;
+
+            DataTable dt = DbHelperSQL.RunProcedure("RenroraCorp_Proc_Page", parameters, "page");
+            recordCount = int.Parse(parameters[6].Value.ToString());
+            return dt;
+        }
+		#endregion  BasicMethod
+	}
+}

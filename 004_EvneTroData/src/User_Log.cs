@@ -1,0 +1,377 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Data.SqlClient;
+using EvneTro.DBUtility;
+using EvneTro.Common;
+namespace EvneTro.Data
+{
+	/// <summary>
+	/// 用户日志记录
+	/// </summary>
+	public class User_Log
+	{
+		public User_Log()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 得到最大ID
+		/// </summary>
+		public static int GetMax(string Field,string strWhere)
+		{
+			return int.Parse(DbHelperSQL.GetSingle("select max("+Field+") from [User_Log] where "+strWhere).ToString());
+		}
+		/// <summary>
+		/// 得到最小ID
+		/// </summary>
+		public static int GetMin(string Field,string strWhere)
+		{
+			return int.Parse(DbHelperSQL.GetSingle("select min("+Field+") from [User_Log] where "+strWhere).ToString());
+		}
+		/// <summary>
+		/// 获取前一条记录
+		/// </summary>
+		public static DataTable GetPrev(string Field,int objectId,string strWhere)
+		{
+			StringBuilder sqlQuery=new StringBuilder();
+			sqlQuery.Append("select top 1 * from [User_Log] where "+Field+"<"+objectId+" and "+strWhere+" order by "+Field+" desc ");
+			return DbHelperSQL.Query(sqlQuery.ToString());
+		}
+		/// <summary>
+		/// 获取后一条记录
+		/// </summary>
+		public static DataTable GetNext(string Field,int objectId,string strWhere)
+		{
+			StringBuilder sqlQuery=new StringBuilder();
+			sqlQuery.Append("select top 1 * from [User_Log] where "+Field+">"+objectId+" and "+strWhere+" order by "+Field+"");
+			return DbHelperSQL.Query(sqlQuery.ToString());
+		}
+		/// <summary>
+		/// 计算条数
+		/// </summary>
+		public static int GetCount(string strWhere)
+		{
+			if(strWhere!=""){
+				return int.Parse(DbHelperSQL.GetSingle("select count(*) from [User_Log] where "+strWhere).ToString());
+			}
+			else{
+				return int.Parse(DbHelperSQL.GetSingle("select count(*) from [User_Log]").ToString());
+			}
+		}
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public static bool Exists(string strWhere)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select count(1) from [User_Log]");
+			strSql.Append(" where "+strWhere);
+			return DbHelperSQL.Exists(strSql.ToString());
+		}
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public static ReturnInfo Add(EvneTro.Model.User_Log model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into [User_Log](");
+            strSql.Append("type,objectpage,intro,ip,addtime,username");
+            strSql.Append(") values (");
+            strSql.Append("@type,@objectpage,@intro,@ip,@addtime,@username)");
+            strSql.Append(";select @@IDENTITY");
+            SqlParameter[] parameters = {
+					new SqlParameter("@type", SqlDbType.Int,4),
+					new SqlParameter("@objectpage", SqlDbType.Text),
+					new SqlParameter("@intro", SqlDbType.Text),
+					new SqlParameter("@ip", SqlDbType.NVarChar,20),
+					new SqlParameter("@addtime", SqlDbType.DateTime),
+					new SqlParameter("@username", SqlDbType.NVarChar,30)};
+            parameters[0].Value = model.type;
+            parameters[1].Value = model.objectpage;
+            parameters[2].Value = model.intro;
+            parameters[3].Value = model.ip;
+            parameters[4].Value = model.addtime;
+            parameters[5].Value = model.username;
+
+            object result = DbHelperSQL.GetSingle(strSql.ToString(), parameters);
+            if (result == null)
+            {
+                return new ReturnInfo(false, "添加数据失败");
+            }
+            else
+            {
+                return new ReturnInfo(true, null, result);
+            }
+        }
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        public static bool Update(EvneTro.Model.User_Log model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [User_Log] set ");
+            strSql.Append("type = @type,");
+            strSql.Append("objectpage = @objectpage,");
+            strSql.Append("intro = @intro,");
+            strSql.Append("ip = @ip,");
+            strSql.Append("addtime = @addtime,");
+            strSql.Append("username = @username");
+            strSql.Append(" where id=@id ");
+            SqlParameter[] parameters = {
+					new SqlParameter("@id", SqlDbType.Int,4),
+					new SqlParameter("@type", SqlDbType.Int,4),
+					new SqlParameter("@objectpage", SqlDbType.Text),
+					new SqlParameter("@intro", SqlDbType.Text),
+					new SqlParameter("@ip", SqlDbType.NVarChar,20),
+					new SqlParameter("@addtime", SqlDbType.DateTime),
+					new SqlParameter("@username", SqlDbType.NVarChar,30)};
+            parameters[0].Value = model.id;
+            parameters[1].Value = model.type;
+            parameters[2].Value = model.objectpage;
+            parameters[3].Value = model.intro;
+            parameters[4].Value = model.ip;
+            parameters[5].Value = model.addtime;
+            parameters[6].Value = model.username;
+
+            int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
+            if (rows > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+
+		public static bool DeleData(string strWhere)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("delete from [User_Log] ");
+			strSql.Append(" where "+strWhere );
+			int rows=0;
+			if(strWhere!=""){rows=DbHelperSQL.ExecuteSql(strSql.ToString());}
+			if (rows > 0)
+			{return true;}
+			else{return false;}
+		}
+
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+        public static EvneTro.Model.User_Log GetModel(string Field, int id)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select id, type, objectpage, intro, ip, addtime, username  ");
+            strSql.Append("  from [User_Log] ");
+            strSql.Append(" where " + Field + "=@id");
+            SqlParameter[] parameters = {
+					new SqlParameter("@id", SqlDbType.Int,4)			};
+            parameters[0].Value = id;
+
+            EvneTro.Model.User_Log model = new EvneTro.Model.User_Log();
+            DataTable ds = DbHelperSQL.Query(strSql.ToString(), parameters).Tables[0];
+            if (ds.Rows.Count > 0)
+            {
+                if (ds.Rows[0]["id"].ToString() != "")
+                {
+                    model.id = int.Parse(ds.Rows[0]["id"].ToString());
+                }
+                if (ds.Rows[0]["type"].ToString() != "")
+                {
+                    model.type = int.Parse(ds.Rows[0]["type"].ToString());
+                }
+                model.objectpage = ds.Rows[0]["objectpage"].ToString();
+                model.intro = ds.Rows[0]["intro"].ToString();
+                model.ip = ds.Rows[0]["ip"].ToString();
+                if (ds.Rows[0]["addtime"].ToString() != "")
+                {
+                    model.addtime = DateTime.Parse(ds.Rows[0]["addtime"].ToString());
+                }
+                model.username = ds.Rows[0]["username"].ToString();
+                return model;
+            }
+            else
+            {
+                return null;
+            }
+        }
+		/// <summary>
+		/// 获得字段值
+		/// </summary>
+		public static string GetFieldValue(string field,string strWhere)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select ");
+			if(field!=""){strSql.Append(field.ToString());}
+			strSql.Append(" FROM [User_Log] ");
+			if(strWhere.Trim()!=""){strSql.Append(" where "+strWhere);}
+			return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public static DataTable GetList(int Top,string strWhere,string filedOrder)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select ");
+			if(Top>0)
+			strSql.Append(" top "+Top.ToString());
+			strSql.Append(" * ");
+			strSql.Append(" FROM [User_Log] ");
+			if(strWhere.Trim()!=""){strSql.Append(" where "+strWhere);}
+            if (filedOrder.Trim() != ""){strSql.Append(" order by " + filedOrder);}return DbHelperSQL.Query(strSql.ToString());
+		}
+        #region 修改某一字段值
+        /// <summary>
+        /// 修改一列数据
+        /// </summary>
+        public static ReturnInfo Amend(int id, string columnName, object value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [User_Log] set [" + columnName + "] =@Value ");
+            strSql.Append(" Where  id=@id");
+            SqlParameter[] parameters = {
+											new SqlParameter("@Value",value),
+											new SqlParameter("@id",id)
+										};
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else
+            {
+                return new ReturnInfo(false, "修改数据失败");
+            }
+        }
+        /// <summary>
+        /// 更改某一字段值
+        /// </summary>
+        /// <param name="columnName">字段名称</param>
+        /// <param name="value">字段值</param>
+        /// <param name="strWhere">查询条件</param>
+        public static ReturnInfo Amend(string strWhere, string columnName, object value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [User_Log] set " + columnName + " =@Value ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            SqlParameter[] parameters =
+									{
+											new SqlParameter("@Value",value)
+										};
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else
+            {
+                return new ReturnInfo(false, "修改数据失败");
+            }
+        }
+        /// <summary>
+        ///更新某一列数据(多列)
+        /// </summary>
+        /// <param name="columnName">字段名数组</param>
+        /// <param name="value">值数组</param>
+        public static ReturnInfo Amend(int id, string[] columnName, object[] value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [User_Log] set  ");
+            SqlParameter[] parameters = new SqlParameter[columnName.Length];
+            for (int i = 0; i < columnName.Length; i++)
+            {
+                if (i != 0) strSql.Append(",");
+                strSql.Append(" [" + columnName[i] + "]=@" + columnName[i] + "");
+                parameters[i] = new SqlParameter("@" + columnName[i] + "", value[i]);
+            }
+            strSql.Append(" Where id=" + id);
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else
+            {
+                return new ReturnInfo(false, "修改数据失败");
+            }
+        }
+        /// <summary>
+        /// 更新某一列(多列)
+        /// </summary>
+        public static ReturnInfo Amend(string strWhere, string[] columnName, object[] value)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update [User_Log] set ");
+            SqlParameter[] parameters = new SqlParameter[columnName.Length];
+            for (int i = 0; i < columnName.Length; i++)
+            {
+                if (i != 0) strSql.Append(",");
+                strSql.Append(" [" + columnName[i] + "]=@" + columnName[i] + "");
+                parameters[i] = new SqlParameter("@" + columnName[i] + "", value[i]);
+            }
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            if (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0)
+            {
+                return new ReturnInfo(true);
+            }
+            else
+            {
+                return new ReturnInfo(false, "修改数据失败");
+            }
+        }
+        /// <summary>
+        /// 更新一列(复杂)
+        /// </summary>
+        public static int ComplexSQL(string strQuery)
+        {
+            return DbHelperSQL.ExecuteSql(strQuery.ToString());
+        }
+        /// <summary>
+        /// 通用查询
+        /// </summary>
+        public static DataTable QuerySQL(string strQuery)
+        {
+            return DbHelperSQL.Query(strQuery.ToString());
+        }
+        #endregion
+
+        public static DataTable GetList(int PageSize, int PageIndex, string strWhere, string Order, string Row, ref int recordCount)
+        {
+            SqlParameter[] parameters =
+				{
+					new SqlParameter("@TableName",SqlDbType.NVarChar,255),
+					new SqlParameter("@Fields",SqlDbType.NVarChar,255),
+					new SqlParameter("@OrderField",SqlDbType.NVarChar,255),
+					new SqlParameter("@sqlWhere",SqlDbType.NVarChar,255),
+					new SqlParameter("@pageSize",SqlDbType.Int,4),
+					new SqlParameter("@pageIndex",SqlDbType.Int,4),
+					new SqlParameter("@totalRecord",SqlDbType.Int,4),
+					new SqlParameter("@TotalPage",SqlDbType.Int)
+				 };
+
+            parameters[0].Value = "[User_Log]";
+            parameters[1].Value = Row;
+            parameters[2].Value = Order;
+            parameters[3].Value = strWhere;
+            parameters[4].Value = PageSize;
+            parameters[5].Value = PageIndex;
+            parameters[6].Direction = ParameterDirection.Output;
+            parameters[7].Direction = ParameterDirection.Output;
+
+            DataTable pageDataTable = DbHelperSQL.RunProcedure("JalteBex_Proc_Page", parameters, "page");
+            recordCount = int.Parse(parameters[6].Value.ToString());
+            return pageDataTable;
+        }
+		#endregion  BasicMethod
+	}
+}

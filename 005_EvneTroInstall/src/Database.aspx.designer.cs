@@ -1,0 +1,6 @@
+namespace EvneTro.Install {
+    
+    
+    public partial class Database {
+    }
+}

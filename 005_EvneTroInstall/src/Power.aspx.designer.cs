@@ -1,0 +1,4 @@
+namespace EvneTro.Install {
+    public partial class Power {
+    }
+}
