@@ -368,7 +368,7 @@ namespace EvneTro.Data
             parameters[6].Direction = ParameterDirection.Output;
             parameters[7].Direction = ParameterDirection.Output;
 
-            DataTable pageDataTable = DbHelperSQL.RunProcedure("JalteBex_Proc_Page", parameters, "page");
+            DataTable pageDataTable = DbHelperSQL.RunProcedure("RenroraCorp_Proc_Page", parameters, "page");
             recordCount = int.Parse(parameters[6].Value.ToString());
             return pageDataTable;
         }
