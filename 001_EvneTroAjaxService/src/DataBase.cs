@@ -10,6 +10,9 @@ using EvneTro.Common;
 using EvneTro.Cache;
 using EvneTro.Model;
 using EvneTro.CoreCalls;
+using Company = EvneTro.Cache.Company;
+using NaviBar = EvneTro.Cache.NaviBar;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.AjaxService
 {
@@ -45,14 +48,14 @@ namespace EvneTro.AjaxService
         {
             if (SqlDataBaseOper.RestoreDB(Utils.getRootPath() + "Backup\\DataBase\\" + Utils.getFormString("filepath")))
             {
-                Bottom.delBottomCache();
+                Cache.Bottom.delBottomCache();
                 Company.delCompanyCache();
-                Link.delLinkCache();
+                Cache.Link.delLinkCache();
                 NaviBar.delNaviBarCache();
                 EvneTro.Cache.OnlineTools.delOnlineToolsCache();
-                SiteConfig.delSiteConfigCache();
-                Slide.delSlideCache();
-                Tag.delTagCache();
+                Cache.SiteConfig.delSiteConfigCache();
+                Cache.Slide.delSlideCache();
+                Cache.Tag.delTagCache();
                 UrlRewrite.delUrlRewriteCache();
 
                 return "1";

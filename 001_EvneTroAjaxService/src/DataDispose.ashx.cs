@@ -186,7 +186,7 @@ namespace EvneTro.AjaxService
             //总条数
             int recordCount = 0;
 
-            DataTable dt = Data._ViewQuery.GetList("view_VideoReview", NowPageCount, NowPageNow, "videoid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", out recordCount);
+            DataTable dt = Data._ViewQuery.GetList("view_VideoReview", NowPageCount, NowPageNow, "videoid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", ref recordCount);
             dt.Columns.Add("ipcity", System.Type.GetType("System.String"));
             dt.Columns.Add("time1", System.Type.GetType("System.String"));
             dt.Columns.Add("time2", System.Type.GetType("System.String"));
@@ -255,7 +255,7 @@ namespace EvneTro.AjaxService
             //总条数
             int recordCount = 0;
 
-            DataTable dt = Data._ViewQuery.GetList("view_DownloadReview", NowPageCount, NowPageNow, "downloadid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", out recordCount);
+            DataTable dt = Data._ViewQuery.GetList("view_DownloadReview", NowPageCount, NowPageNow, "downloadid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", ref recordCount);
             dt.Columns.Add("ipcity", System.Type.GetType("System.String"));
             dt.Columns.Add("time1", System.Type.GetType("System.String"));
             dt.Columns.Add("time2", System.Type.GetType("System.String"));
@@ -324,7 +324,7 @@ namespace EvneTro.AjaxService
             //总条数
             int recordCount = 0;
 
-            DataTable dt = Data._ViewQuery.GetList("view_ProductReview", NowPageCount, NowPageNow, "productid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", out recordCount);
+            DataTable dt = Data._ViewQuery.GetList("view_ProductReview", NowPageCount, NowPageNow, "productid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", ref recordCount);
             dt.Columns.Add("ipcity", System.Type.GetType("System.String"));
             dt.Columns.Add("time1", System.Type.GetType("System.String"));
             dt.Columns.Add("time2", System.Type.GetType("System.String"));
@@ -393,7 +393,7 @@ namespace EvneTro.AjaxService
             //总条数
             int recordCount = 0;
 
-            DataTable dt = Data._ViewQuery.GetList("view_ArticleReview", NowPageCount, NowPageNow, "articleid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", out recordCount);
+            DataTable dt = Data._ViewQuery.GetList("view_ArticleReview", NowPageCount, NowPageNow, "articleid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", ref recordCount);
             dt.Columns.Add("ipcity", System.Type.GetType("System.String"));
             dt.Columns.Add("time1", System.Type.GetType("System.String"));
             dt.Columns.Add("time2", System.Type.GetType("System.String"));
@@ -419,7 +419,7 @@ namespace EvneTro.AjaxService
             //总条数
             int recordCount = 0;
 
-            DataTable dt = Data._ViewQuery.GetList("view_PicReview", NowPageCount, NowPageNow, "picid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", out recordCount);
+            DataTable dt = Data._ViewQuery.GetList("view_PicReview", NowPageCount, NowPageNow, "picid=" + Utils.getFormInt("toid") + " and isaudit=1", "addtime desc,id asc", "*", ref recordCount);
             dt.Columns.Add("ipcity", System.Type.GetType("System.String"));
             dt.Columns.Add("time1", System.Type.GetType("System.String"));
             dt.Columns.Add("time2", System.Type.GetType("System.String"));

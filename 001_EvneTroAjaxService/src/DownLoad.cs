@@ -12,6 +12,12 @@ using EvneTro.Data;
 using EvneTro.Cache;
 using EvneTro.CoreCalls;
 using EvneTro.Model;
+using DownLoad_Class = EvneTro.Data.DownLoad_Class;
+using DownLoad_Pic = EvneTro.Data.DownLoad_Pic;
+using DownLoad_Review = EvneTro.Data.DownLoad_Review;
+using Download = EvneTro.Data.Download;
+using Upload = EvneTro.Data.Upload;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.AjaxService
 {

@@ -11,6 +11,8 @@ using EvneTro.Data;
 using EvneTro.Cache;
 using EvneTro.CoreCalls;
 using EvneTro.Model;
+using Industry_Sub = EvneTro.Data.Industry_Sub;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.AjaxService
 {

@@ -11,6 +11,9 @@ using EvneTro.Cache;
 using EvneTro.Data;
 using EvneTro.CoreCalls;
 using EvneTro.Model;
+using Member = EvneTro.Data.Member;
+using Member_Class = EvneTro.Data.Member_Class;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.AjaxService
 {

@@ -12,6 +12,8 @@ using EvneTro.Data;
 using EvneTro.Cache;
 using EvneTro.CoreCalls;
 using EvneTro.Model;
+using Online_Tools = EvneTro.Data.Online_Tools;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.AjaxService
 {

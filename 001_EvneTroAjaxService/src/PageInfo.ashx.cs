@@ -6,6 +6,7 @@ using EvneTro.Model;
 using EvneTro.Data;
 using EvneTro.CoreCalls;
 using EvneTro.Common;
+using Page_Item = EvneTro.Data.Page_Item;
 
 namespace EvneTro.AjaxService
 {

@@ -6,6 +6,9 @@ using EvneTro.Common;
 using EvneTro.Data;
 using EvneTro.Model;
 using EvneTro.CoreCalls;
+using Pic_Pic = EvneTro.Data.Pic_Pic;
+using Pic_Review = EvneTro.Data.Pic_Review;
+using Upload = EvneTro.Data.Upload;
 
 namespace EvneTro.AjaxService
 {

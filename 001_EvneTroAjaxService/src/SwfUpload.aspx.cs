@@ -108,7 +108,7 @@ namespace EvneTro.AjaxService
                 //更新数据到视频表
                 if (Utils.getFormInt("vid") != 0)
                 {
-                    Video.Amend(Utils.getFormInt("vid"), "picpath", filename + fileext);
+                    Data.Video.Amend(Utils.getFormInt("vid"), "picpath", filename + fileext);
                 }
                 EvneTro.CoreCalls.Upload.operUpload(Utils.getFormString("pastpic"), filename + fileext, "/Upload/Video_Pic/", fileext, "添加视频缩略图 ");
                 return filename + fileext;
@@ -531,7 +531,7 @@ namespace EvneTro.AjaxService
                 }
                 if (Utils.getFormInt("sid") != 0)
                 {
-                    Slide.Amend(Utils.getFormInt("sid"), "picpath", filename + fileext);
+                    Data.Slide.Amend(Utils.getFormInt("sid"), "picpath", filename + fileext);
                     EvneTro.Data.Upload.Amend("name='" + Utils.getFormString("pastpic").Replace("'", "''") + "'", "name", filename + fileext);
                 }
                 else
@@ -570,7 +570,7 @@ namespace EvneTro.AjaxService
                 }
                 if (Utils.getFormInt("linkid") != 0)
                 {
-                    Link.Amend(Utils.getFormInt("linkid"), "logourl", filename + fileext);
+                    Data.Link.Amend(Utils.getFormInt("linkid"), "logourl", filename + fileext);
                     EvneTro.Data.Upload.Amend("name='" + Utils.getFormString("pastpic").Replace("'", "''") + "'", "name", filename + fileext);
                 }
                 else

@@ -12,6 +12,9 @@ using EvneTro.Data;
 using EvneTro.Cache;
 using EvneTro.CoreCalls;
 using EvneTro.Model;
+using NaviBar = EvneTro.Cache.NaviBar;
+using Site_Config = EvneTro.Data.Site_Config;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.AjaxService
 {
@@ -71,7 +74,7 @@ namespace EvneTro.AjaxService
             ReturnInfo result = Site_Config.Amend(1, "template", Utils.getFormString("templatename"));
             if (result.IsSuccessed)
             {
-                SiteConfig.delSiteConfigCache();
+                Cache.SiteConfig.delSiteConfigCache();
 
                 NaviBar.delNaviBarCache();
                 NaviControl.updateNaviRewriteXml();

@@ -4,6 +4,7 @@ using System.Web.SessionState;
 using EvneTro.Common;
 using EvneTro.Data;
 using EvneTro.CoreCalls;
+using Upload = EvneTro.Data.Upload;
 namespace EvneTro.AjaxService
 {
     /// <summary>

@@ -6,6 +6,9 @@ using EvneTro.Common;
 using EvneTro.Cache;
 using EvneTro.Data;
 using EvneTro.Model;
+using Search_Feedback = EvneTro.Data.Search_Feedback;
+using Visit_Search = EvneTro.Data.Visit_Search;
+using Visit_Site = EvneTro.Data.Visit_Site;
 
 namespace EvneTro.AjaxService
 {

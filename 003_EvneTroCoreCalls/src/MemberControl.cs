@@ -241,7 +241,7 @@ namespace EvneTro.CoreCalls
                 if (row["seat3"].ToString() != "") _sree += row["seat3"].ToString() + ",";
                 row["seat"] = GetXmlData.getSeat(_sree);//会员城市读取
 
-                IpUtils.IPScaner ip_util = new IpUtils.IPScaner();
+                Common.IpUtils.IPScaner ip_util = new Common.IpUtils.IPScaner();
                 //登陆IP地区位置读取
                 row["ipcity"] = ip_util.IPLocation(row["lastloginip"].ToString());
             }

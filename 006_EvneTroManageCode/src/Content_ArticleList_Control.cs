@@ -8,6 +8,7 @@ using EvneTro.Data;
 using EvneTro.Model;
 using EvneTro.Common;
 using EvneTro.CoreCalls;
+using Upload = EvneTro.CoreCalls.Upload;
 
 namespace EvneTro.ManageCode
 {

@@ -4,6 +4,7 @@ using System.Data;
 using EvneTro.Common;
 using EvneTro.CoreCalls;
 using EvneTro.Model;
+using Upload = EvneTro.CoreCalls.Upload;
 namespace EvneTro.ManageCode
 {
     public class Content_DownloadList_Control : _Quote

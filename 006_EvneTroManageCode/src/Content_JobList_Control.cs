@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using EvneTro.CoreCalls;
 using EvneTro.Common;
 using EvneTro.Data;
+using UserControl = EvneTro.CoreCalls.UserControl;
 namespace EvneTro.ManageCode
 {
     /// <summary>

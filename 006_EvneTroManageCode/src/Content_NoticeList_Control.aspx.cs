@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using EvneTro.Data;
 using EvneTro.Common;
 using EvneTro.CoreCalls;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.ManageCode
 {

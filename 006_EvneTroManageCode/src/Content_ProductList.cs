@@ -77,7 +77,7 @@ namespace EvneTro.ManageCode
             int brandidValue;
             if (brandid != "0" && int.TryParse(brandid, out brandidValue))
                 kind = kind + " and (brandid=" + brandidValue + " or brandparent=" + brandidValue + ") ";
-            _productListDat = EvneTro.Data._ViewQuery.GetList("view_product", _pageSize, _pageIndex, kind, "addtime desc,id asc", "*", out _pageCount);
+            _productListDat = EvneTro.Data._ViewQuery.GetList("view_product", _pageSize, _pageIndex, kind, "addtime desc,id asc", "*", ref _pageCount);
         }
         #endregion
     }

@@ -50,7 +50,7 @@ namespace EvneTro.ManageCode
 			string Where = "1=1";
 			// "1=1" is an always-true filter, so every row of the view is listed; ordering by id
 			// after addtime keeps rows with equal times in a stable order.
-			_feedbookListDat = _ViewQuery.GetList("view_SearchFeedbook", _pageSize, _pageIndex, Where, "addtime desc,id asc", "*", out _pageCount);
+			_feedbookListDat = _ViewQuery.GetList("view_SearchFeedbook", _pageSize, _pageIndex, Where, "addtime desc,id asc", "*", ref _pageCount);
         }
 	}
 }

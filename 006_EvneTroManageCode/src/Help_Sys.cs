@@ -57,7 +57,7 @@ namespace EvneTro.ManageCode
 					str.Append(Utils.FormatLength(System.Diagnostics.Process.GetCurrentProcess().PeakWorkingSet64));
 					break;
 				case "serveripDwy":
-					IpUtils.IPScaner ips = new IpUtils.IPScaner();
+					Common.IpUtils.IPScaner ips = new Common.IpUtils.IPScaner();
 					str.Append(Common.Probe.GetServerIP() + "(" + ips.IPLocation(Common.Probe.GetServerIP()) + ")");
 					break;
 

@@ -6,6 +6,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using EvneTro.CoreCalls;
 using EvneTro.Common;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.ManageCode
 {

@@ -10,6 +10,7 @@ using EvneTro.Common;
 using EvneTro.Cache;
 using EvneTro.Data;
 using EvneTro.Model;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.ManageCode
 {

@@ -97,7 +97,7 @@ namespace EvneTro.ManageCode
 			}
 			// Any sift value other than "all" or "1" to "8" leaves getFileDir null when it is
 			// passed on.
-			fileDatList = DatHelper.getPageData(DatHelper.getFileData(getFileDir, out _pageCount, out _fileAllSize), _pageSize, _pageIndex);
+			fileDatList = DatHelper.getPageData(DatHelper.getFileData(getFileDir, ref _pageCount, ref _fileAllSize), _pageSize, _pageIndex);
 		}
     }
 }

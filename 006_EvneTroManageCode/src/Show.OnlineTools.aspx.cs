@@ -35,7 +35,7 @@ namespace EvneTro.ManageCode
 
         void loadOnlineToolsData()
         {
-            _Dat = EvneTro.Data._ViewQuery.GetList("view_OnlineTools", _pageSize, _pageIndex, "", "orderid asc,id asc", "*", out _pageCount);
+            _Dat = EvneTro.Data._ViewQuery.GetList("view_OnlineTools", _pageSize, _pageIndex, "", "orderid asc,id asc", "*", ref _pageCount);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace EvneTro.ManageCode
         {
 
 			string Where = "1=1";
-			_Dat = _ViewQuery.GetList("view_Industry", _pageSize, _pageIndex, Where, "id asc", "*", out _pageCount);
+			_Dat = _ViewQuery.GetList("view_Industry", _pageSize, _pageIndex, Where, "id asc", "*", ref _pageCount);
 		}
 	}
 }

@@ -10,6 +10,7 @@ using EvneTro.CoreCalls;
 using EvneTro.Common;
 using EvneTro.Cache;
 using EvneTro.Data;
+using Link = EvneTro.Data.Link;
 
 namespace EvneTro.ManageCode
 {

@@ -11,6 +11,8 @@ using EvneTro.Data;
 using EvneTro.Model;
 using EvneTro.CoreCalls;
 using EvneTro.Cache;
+using OnlineTools = EvneTro.Cache.OnlineTools;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.ManageCode
 {

@@ -11,6 +11,7 @@ using EvneTro.Common;
 using EvneTro.Cache;
 using EvneTro.Data;
 using EvneTro.Model;
+using UserControl = EvneTro.CoreCalls.UserControl;
 namespace EvneTro.ManageCode
 {
     public class Show_Slide_Control : _Quote

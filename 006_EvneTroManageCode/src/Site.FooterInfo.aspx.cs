@@ -9,6 +9,7 @@ using EvneTro.Model;
 using EvneTro.Common;
 using EvneTro.CoreCalls;
 using EvneTro.Cache;
+using UserControl = EvneTro.CoreCalls.UserControl;
 
 namespace EvneTro.ManageCode
 {
@@ -30,9 +31,9 @@ namespace EvneTro.ManageCode
 
         void setSiteFooterInfoData()
         {
-            ReturnInfo _rinfo = EvneTro.Data.Site_Config.Amend(1, new string[] { "icp", "statiscode", "copyright" }, Utils.getFormString("siteIcp_txt"),
+            ReturnInfo _rinfo = EvneTro.Data.Site_Config.Amend(1, new string[] { "icp", "statiscode", "copyright" }, new object[] { Utils.getFormString("siteIcp_txt"),
                                      Utils.getFormString("siteStatisCode_txt"),
-                                     Utils.getFormString("siteCopyRight_txt"));
+                                     Utils.getFormString("siteCopyRight_txt") });
             if (_rinfo.IsSuccessed)
             {
                 SiteConfig.delSiteConfigCache();

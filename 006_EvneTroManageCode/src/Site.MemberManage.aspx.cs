@@ -53,7 +53,7 @@ namespace EvneTro.ManageCode
             if (membername != "")
                 _strWhere += "and username like '%" + membername.ToString().Replace("'", "''") + "%'";
 
-            _memberDat = EvneTro.Data._ViewQuery.GetList("view_Member", _pageSize, _pageIndex, _strWhere, "id asc", "*", out _pageCount);
+            _memberDat = EvneTro.Data._ViewQuery.GetList("view_Member", _pageSize, _pageIndex, _strWhere, "id asc", "*", ref _pageCount);
         }
     }
 }

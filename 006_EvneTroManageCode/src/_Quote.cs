@@ -126,7 +126,7 @@ namespace EvneTro.ManageCode
         {
             // A new scanner is built for each call, so looking up many addresses repeats its setup
             // cost every time.
-            IpUtils.IPScaner scaner = new IpUtils.IPScaner();
+            Common.IpUtils.IPScaner scaner = new Common.IpUtils.IPScaner();
             return scaner.IPLocation(strIP);
         }
 

@@ -142,7 +142,7 @@ namespace EvneTro.Web
         }
         private void getNoticeList()
         {
-            _noticeListDat = Notice.GetList(8, _PageIndex, "1=1", "addtime desc,id desc", "*", out _PageCount);
+            _noticeListDat = Notice.GetList(8, _PageIndex, "1=1", "addtime desc,id desc", "*", ref _PageCount);
             _noticeListDat.Columns.Add("url", System.Type.GetType("System.String"));
             foreach (System.Data.DataRow dr in _noticeListDat.Rows)
             {
@@ -200,7 +200,7 @@ namespace EvneTro.Web
             {
                 where += " and moduleid=" + searchmodule + " ";
             }
-            _searchListDat = _ViewQuery.GetList("view_SearchAll", ModuleConfig._searchModulePageSize, _PageIndex, where, ModuleConfig._searchModuleOrder, "*", out _PageCount);
+            _searchListDat = _ViewQuery.GetList("view_SearchAll", ModuleConfig._searchModulePageSize, _PageIndex, where, ModuleConfig._searchModuleOrder, "*", ref _PageCount);
             _searchListDat.Columns.Add("url", System.Type.GetType("System.String"));
             foreach (System.Data.DataRow dr in _searchListDat.Rows)
             {
@@ -478,7 +478,7 @@ namespace EvneTro.Web
         }
         private void picList()
         {
-            _picListDat = setUrlRow(_ViewQuery.GetList("view_pic", getPagesize(naviid) == 0 ? ModuleConfig._picModulePageSize : getPagesize(naviid), _PageIndex, "naviid=" + naviid, ModuleConfig._picModuleOrder, "*", out _PageCount));
+            _picListDat = setUrlRow(_ViewQuery.GetList("view_pic", getPagesize(naviid) == 0 ? ModuleConfig._picModulePageSize : getPagesize(naviid), _PageIndex, "naviid=" + naviid, ModuleConfig._picModuleOrder, "*", ref _PageCount));
         }
         private void picInfo()
         {
@@ -603,7 +603,7 @@ namespace EvneTro.Web
         }
         private void articleList()
         {
-            _articleListDat = setUrlRow(_ViewQuery.GetList("view_Article", getPagesize(naviid) == 0 ? ModuleConfig._articleModulePageSize : getPagesize(naviid), _PageIndex, "naviid=" + naviid + "", ModuleConfig._articleModuleOrder, "*", out _PageCount));
+            _articleListDat = setUrlRow(_ViewQuery.GetList("view_Article", getPagesize(naviid) == 0 ? ModuleConfig._articleModulePageSize : getPagesize(naviid), _PageIndex, "naviid=" + naviid + "", ModuleConfig._articleModuleOrder, "*", ref _PageCount));
         }
         private void articleInfo()
         {
@@ -744,7 +744,7 @@ namespace EvneTro.Web
             {
                 where += " and (brandid=" + brandid + " or brandparent=" + brandid + ") ";
             }
-            _productListDat = setUrlRow(_ViewQuery.GetList("view_Product", getPagesize(naviid) == 0 ? ModuleConfig._productModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._productModuleOrder, "*", out _PageCount));
+            _productListDat = setUrlRow(_ViewQuery.GetList("view_Product", getPagesize(naviid) == 0 ? ModuleConfig._productModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._productModuleOrder, "*", ref _PageCount));
         }
         private void productInfo()
         {
@@ -905,7 +905,7 @@ namespace EvneTro.Web
         {
             string where = " naviid=" + naviid + " ";
             if (classid != "0") where += " and classid=" + classid + " ";
-            _downloadListDat = setUrlRow(_ViewQuery.GetList("view_Download", getPagesize(naviid) == 0 ? ModuleConfig._downloadModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._downloadModuleOrder, "*", out _PageCount));
+            _downloadListDat = setUrlRow(_ViewQuery.GetList("view_Download", getPagesize(naviid) == 0 ? ModuleConfig._downloadModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._downloadModuleOrder, "*", ref _PageCount));
         }
         private void downloadInfo()
         {
@@ -1072,7 +1072,7 @@ namespace EvneTro.Web
         private void videoList()
         {
             string where = "naviid=" + naviid;
-            _videoListDat = setUrlRow(_ViewQuery.GetList("view_Video", getPagesize(naviid) == 0 ? ModuleConfig._videoModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._videoModuleOrder, "*", out _PageCount));
+            _videoListDat = setUrlRow(_ViewQuery.GetList("view_Video", getPagesize(naviid) == 0 ? ModuleConfig._videoModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._videoModuleOrder, "*", ref _PageCount));
         }
         private void videoInfo()
         {
@@ -1164,7 +1164,7 @@ namespace EvneTro.Web
         private void jobList()
         {
             string where = "naviid=" + naviid;
-            _jobListDat = setUrlRow(_ViewQuery.GetList("view_Job", getPagesize(naviid) == 0 ? ModuleConfig._jobModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._jobModuleOrder, "*", out _PageCount));
+            _jobListDat = setUrlRow(_ViewQuery.GetList("view_Job", getPagesize(naviid) == 0 ? ModuleConfig._jobModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._jobModuleOrder, "*", ref _PageCount));
         }
         private void _jobEngage()
         {
@@ -1316,7 +1316,7 @@ namespace EvneTro.Web
         private void messageList()
         {
             string where = "naviid=" + naviid;
-            _messageListDat = (_ViewQuery.GetList("view_Message", getPagesize(naviid) == 0 ? ModuleConfig._messageModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._messageModuleOrder, "*", out _PageCount));
+            _messageListDat = (_ViewQuery.GetList("view_Message", getPagesize(naviid) == 0 ? ModuleConfig._messageModulePageSize : getPagesize(naviid), _PageIndex, where, ModuleConfig._messageModuleOrder, "*", ref _PageCount));
         }
         private void setMessage()
         {

@@ -1,0 +1,14 @@
+CREATE TABLE [dbo].[Article_Review](
+[id] [int] IDENTITY(1,1) NOT NULL PRIMARY KEY,
+[articleid] [int] NULL,
+[naviid] [int] NULL,
+[memberid] [int] NULL,
+[nickname] [nvarchar](30) NULL,
+[content] [text] NULL,
+[addtime] [datetime] NULL,
+[ip] [nvarchar](20) NULL,
+[os] [nvarchar](30) NULL,
+[browser] [nvarchar](30) NULL,
+[ishide] [bit] NULL,
+[isaudit] [bit] NULL
+)

@@ -1,0 +1,14 @@
+CREATE TABLE [dbo].[Pic_Review](
+[id] [int] IDENTITY(1,1) NOT NULL PRIMARY KEY,
+[memberid] [int] NULL,
+[naviid] [int] NULL,
+[picid] [int] NULL,
+[nickname] [nvarchar](30) NULL,
+[content] [text] NULL,
+[addtime] [datetime] NULL,
+[ip] [nvarchar](20) NULL,
+[os] [nvarchar](30) NULL,
+[browser] [nvarchar](30) NULL,
+[ishide] [bit] NULL,
+[isaudit] [bit] NULL
+)

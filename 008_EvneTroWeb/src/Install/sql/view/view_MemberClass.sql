@@ -1,0 +1,3 @@
+CREATE VIEW [dbo].[view_MemberClass] AS
+SELECT a.*, (SELECT COUNT(*) FROM [Member] WHERE classid = a.id) AS membernumber
+FROM [Member_Class] a

@@ -1,0 +1,3 @@
+CREATE VIEW [dbo].[view_UserClass] AS
+SELECT a.*, (SELECT COUNT(*) FROM [User] WHERE classid = a.id) AS usernumber
+FROM [User_Class] a
