@@ -12,6 +12,7 @@ namespace EvneTro.Tests
     {
         public const string Database = "evnetro_test", SqlUser = "sa", SqlPassword = "EvneTro#2026";
         public const string Admin = "admin", AdminPassword = "admin888";
+        public static readonly string Server = Environment.GetEnvironmentVariable("SQL_SERVER") ?? "127.0.0.1";
         public readonly string EndPage, FirstTableAnswer;
 
         public SiteFixture()
@@ -20,13 +21,13 @@ namespace EvneTro.Tests
             b.Get("/Install/Default.aspx");
             b.Get("/Install/Power.aspx");
             b.Get("/Install/Database.aspx");
-            string[] db = { "dbcon_txt", "127.0.0.1", "dbname_txt", Database, "dbuser_txt", SqlUser, "dbpw_txt", SqlPassword };
+            string[] db = { "dbcon_txt", Server, "dbname_txt", Database, "dbuser_txt", SqlUser, "dbpw_txt", SqlPassword };
             if (b.Post("/Install/Ajax/DataBase.ashx", Fields(db, "com", "getdbcon")) != "1") throw new Exception("connection test failed");
             b.Url = Browser.Root + "/Install/Database.aspx";
             b.Post("/Install/InstallDB.aspx", Fields(db, "directory_txt", "Manage"));
             Thread.Sleep(2000); // the new Web.config is picked up, as while a user reads the page
             string page = b.Url;
-            if (b.Post("/Install/Ajax/DataBase.ashx", "com", "createdb", "dbcon", "127.0.0.1", "dbname", Database, "dbuser", SqlUser, "dbpw", SqlPassword, "dbexist", "0") != "1")
+            if (b.Post("/Install/Ajax/DataBase.ashx", "com", "createdb", "dbcon", Server, "dbname", Database, "dbuser", SqlUser, "dbpw", SqlPassword, "dbexist", "0") != "1")
                 throw new Exception("create database failed");
             for (int index = 0; index >= 0;)
             {
