@@ -229,9 +229,9 @@ namespace EvneTro.AjaxService
             //删除内容
             if (Download.DeleData("id=" + Utils.getFormInt("downid")))
             {
-                if (FileHelper.isFileNone("Upload/Download/" + Utils.getFormString("downfile")))
+                if (FileHelper.isFileNone("Upload/DownLoad/" + Utils.getFormString("downfile")))
                 {
-                    FileHelper.FileDel("Upload/Download/" + Utils.getFormString("downfile"));
+                    FileHelper.FileDel("Upload/DownLoad/" + Utils.getFormString("downfile"));
                 }
 
                 UserControl.addUserLog(3, "删除下载[" + Utils.getFormString("downtitle") +"]");

@@ -67,6 +67,7 @@ namespace EvneTro.Install
         {
             StreamWriter sw = new StreamWriter(System.Web.HttpContext.Current.Server.MapPath("/") + "Default.aspx", false);
             StringBuilder sb = new StringBuilder();
+            sb.AppendLine("<%@ Page Language=\"C#\" %>");
             sb.AppendLine("<script type=\"text/C#\" language=\"c#\" runat= \"server\">");
             sb.AppendLine("//页面开始执行");
             sb.AppendLine("private void Page_Load(object sender, System.EventArgs e) ");

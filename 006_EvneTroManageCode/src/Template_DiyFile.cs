@@ -131,7 +131,7 @@ namespace EvneTro.ManageCode
                     // Only files whose extension matches this list get a link; others are listed
                     // as plain names.
                     if (Regex.IsMatch(file.Extension.ToLower(), @"(.html|.htm|.aspx|.asp|.shtml|.js|.css|.inc|.txt|.config|.xml|.php|.js|.sql|.lbi|.dwt)", RegexOptions.IgnoreCase))
-                        Rn = Rn + "<span class=\"file\"><a addtime=\"" + file.LastWriteTime.ToString() + "\" filesize=\"" + file.Length.ToString() + "\" href=\"" + file.DirectoryName.ToString().Replace((Utils.getRootPath() + GetTemplate.getAllTemplateRoot), "").Replace(@"\", @"/") + "/" + file.Name.ToString() + "\">" + file.Name.ToString() + "</a></span><br />";
+                        Rn = Rn + "<span class=\"file\"><a addtime=\"" + file.LastWriteTime.ToString() + "\" filesize=\"" + file.Length.ToString() + "\" href=\"" + file.DirectoryName.ToString().Replace(@"\", @"/").Replace((Utils.getRootPath() + GetTemplate.getAllTemplateRoot).Replace(@"\", @"/"), "") + "/" + file.Name.ToString() + "\">" + file.Name.ToString() + "</a></span><br />";
                     else
                         Rn = Rn + "<span class=\"file\">" + file.Name.ToString() + "</span><br />";
 

@@ -93,7 +93,7 @@ namespace EvneTro.ManageCode
 
             // Every subfolder of Template is a candidate, but only folders holding a
             // template.config become rows.
-            string[] _hostTemplateList_dir = Directory.GetDirectories(Utils.getRootPath() + "Template\\");
+            string[] _hostTemplateList_dir = Array.ConvertAll(Directory.GetDirectories(Utils.getRootPath() + "Template\\"), d => Utils.getRootPath() + "Template\\" + Path.GetFileName(d));
             
             if (_hostTemplateList_dir.Length < 0)
                 return;
