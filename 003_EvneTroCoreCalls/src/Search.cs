@@ -76,8 +76,8 @@ namespace EvneTro.CoreCalls
                         if (GetSiteConfig.siteConfigSuffix.ToString() != "none")
                         {
                             // A pseudo-static suffix gives a flat URL. With keyword "ab" and
-                            // suffix ".html", this yields "/search-0-ab-0.html".
-                            tag.url = "/search-0-" + urlKeyword + "-0" + GetSiteConfig.siteConfigSuffix.ToString();
+                            // suffix "html", this yields "/search-0-ab-0.html".
+                            tag.url = "/search-0-" + urlKeyword + "-0." + GetSiteConfig.siteConfigSuffix.ToString();
                         }
                         else
                         {

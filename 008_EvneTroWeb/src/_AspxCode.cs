@@ -290,7 +290,7 @@ namespace EvneTro.Web
                         DataTable dt = MemberControl.getMemberInfo("id='" + returnInfo.ReturnValue.ToString() + "'");
                         MemberControl.setMemberCookie(dt.Rows[0]["id"].ToString(), dt.Rows[0]["classid"].ToString(), dt.Rows[0]["classname"].ToString(), dt.Rows[0]["membername"].ToString(), dt.Rows[0]["picpath"].ToString(), dt.Rows[0]["realname"].ToString(), dt.Rows[0]["sex"].ToString() == "True" ? "男" : "女", dt.Rows[0]["age"].ToString(), dt.Rows[0]["email"].ToString(), dt.Rows[0]["phone"].ToString(), dt.Rows[0]["seat"].ToString(), dt.Rows[0]["gold"].ToString(), dt.Rows[0]["addtime"].ToString(), dt.Rows[0]["lastlogintime"].ToString(), dt.Rows[0]["lastloginip"].ToString(), dt.Rows[0]["ipcity"].ToString(), dt.Rows[0]["loginnumber"].ToString());
                         EvneTro.CoreCalls.UserControl.addUserLog(0, mModel.membername.ToString() + "会员登录", true);
-                        Response.Write("<script language='javascript' defer>alert('注册成功');location.href=" + getUrl(ModuleConfig._memberModuleRegJumpUrl) + ";</script>");
+                        Response.Write("<script language='javascript' defer>alert('注册成功');location.href='" + getUrl(ModuleConfig._memberModuleRegJumpUrl) + "';</script>");
                     }
                     else { Response.Write("<script language='javascript' defer>alert('注册失败');javascript:history.go(-1);</script>"); }
                 }
@@ -322,7 +322,7 @@ namespace EvneTro.Web
         {
             if (!IsPostBack)
             {
-                if (!_isMemberLogin) { Response.Write("<script language='javascript' defer>alert('请先登录后再操作');location.href=" + getUrl("login") + ";</script>"); return; }
+                if (!_isMemberLogin) { Response.Write("<script language='javascript' defer>alert('请先登录后再操作');location.href='" + getUrl("login") + "';</script>"); return; }
                 EvneTro.Model.Member mModel = new EvneTro.Model.Member();
                 mModel = Member.GetModel("id", int.Parse(_memberID));
                 mModel.classid = ModuleConfig._memberModuleClassId;
@@ -338,7 +338,7 @@ namespace EvneTro.Web
                     MemberControl.delLoginInfo();
                     DataTable dt = MemberControl.getMemberInfo("id='" + mModel.id.ToString() + "'");
                     MemberControl.setMemberCookie(dt.Rows[0]["id"].ToString(), dt.Rows[0]["classid"].ToString(), dt.Rows[0]["classname"].ToString(), dt.Rows[0]["membername"].ToString(), dt.Rows[0]["picpath"].ToString(), dt.Rows[0]["realname"].ToString(), dt.Rows[0]["sex"].ToString() == "True" ? "男" : "女", dt.Rows[0]["age"].ToString(), dt.Rows[0]["email"].ToString(), dt.Rows[0]["phone"].ToString(), dt.Rows[0]["seat"].ToString(), dt.Rows[0]["gold"].ToString(), dt.Rows[0]["addtime"].ToString(), dt.Rows[0]["lastlogintime"].ToString(), dt.Rows[0]["lastloginip"].ToString(), dt.Rows[0]["ipcity"].ToString(), dt.Rows[0]["loginnumber"].ToString());
-                    Response.Write("<script language='javascript' defer>alert('会员资料更新成功');location.href=" + getUrl("memberinfo") + ";</script>");
+                    Response.Write("<script language='javascript' defer>alert('会员资料更新成功');location.href='" + getUrl("memberinfo") + "';</script>");
                 }
                 else { Response.Write("<script language='javascript' defer>alert('更新失败');javascript:history.go(-1);</script>"); }
             }
@@ -347,7 +347,7 @@ namespace EvneTro.Web
         {
             if (!IsPostBack)
             {
-                if (!_isMemberLogin) { Response.Write("<script language='javascript' defer>alert('请先登录后再操作');location.href=" + getUrl("login") + ";</script>"); return; }
+                if (!_isMemberLogin) { Response.Write("<script language='javascript' defer>alert('请先登录后再操作');location.href='" + getUrl("login") + "';</script>"); return; }
                 string membername = _memberName;
                 string password = Utils.GetMD5(Utils.getFormString("password0_text"));
                 //判断当前密码是否正确
@@ -360,7 +360,7 @@ namespace EvneTro.Web
                     if (Member.Update(mModel) == true)
                     {
                         MemberControl.delLoginInfo();
-                        Response.Write("<script language='javascript' defer>alert('登录密码更新成功，请重新登录');location.href=" + getUrl("login") + ";</script>");
+                        Response.Write("<script language='javascript' defer>alert('登录密码更新成功，请重新登录');location.href='" + getUrl("login") + "';</script>");
                     }
                     else { Response.Write("<script language='javascript' defer>alert('密码更新失败');javascript:history.go(-1);</script>"); }
                 }
@@ -537,15 +537,15 @@ namespace EvneTro.Web
                 DataTable _datPrev = setUrlRow(Pic.GetPrev("id", int.Parse(_picID), "naviid=" + naviid));
                 if (_datPrev.Rows.Count > 0)
                 {
-                    _artPrev += "<a href=\"" + _datPrev.Rows[0]["url"].ToString() + "\">" + _datPrev.Rows[0]["title"].ToString() + "</a>";
+                    _PicPrev += "<a href=\"" + _datPrev.Rows[0]["url"].ToString() + "\">" + _datPrev.Rows[0]["title"].ToString() + "</a>";
                 }
-                else { _artPrev += "最前一个了"; }
+                else { _PicPrev += "最前一个了"; }
                 DataTable _datNext = setUrlRow(Pic.GetNext("id", int.Parse(_picID), "naviid=" + naviid));
                 if (_datNext.Rows.Count > 0)
                 {
-                    _artNext += "<a href=\"" + _datNext.Rows[0]["url"].ToString() + "\">" + _datNext.Rows[0]["title"].ToString() + "</a>";
+                    _PicNext += "<a href=\"" + _datNext.Rows[0]["url"].ToString() + "\">" + _datNext.Rows[0]["title"].ToString() + "</a>";
                 }
-                else { _artNext += "最后一个了"; }
+                else { _PicNext += "最后一个了"; }
                 _picSetListDat = _getPicSet(0, "naviid=" + naviid + " and picid=" + _picID, "addtime desc,id asc");
                 if (ModuleConfig._picModuleClick) Pic.Amend(int.Parse(_picID), "clicks", (object)(int.Parse(_dat.Rows[0]["clicks"].ToString()) + 1));
             }

@@ -49,7 +49,10 @@ static class Translator
             int st = i;
             if (char.IsDigit(c) || (c == '.' && char.IsDigit(At(s, i + 1))))
             {
-                while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '.' ||
+                // A number ends at a letter, as in SQL Server ("1=1and x" is "1=1 and x"), save a hex 0x.. or an exponent.
+                bool hex = c == '0' && (At(s, i + 1) == 'x' || At(s, i + 1) == 'X');
+                while (i < s.Length && (char.IsDigit(s[i]) || s[i] == '.' || (hex && char.IsLetterOrDigit(s[i])) ||
+                       ((s[i] == 'e' || s[i] == 'E') && (char.IsDigit(At(s, i + 1)) || At(s, i + 1) == '+' || At(s, i + 1) == '-')) ||
                        ((s[i] == '+' || s[i] == '-') && (s[i - 1] == 'e' || s[i - 1] == 'E')))) i++;
                 r.Add(new Tok(T.Num, s[st..i]));
                 continue;

@@ -76,6 +76,6 @@ namespace EvneTro.Tests
         }
 
         /// <summary>What a Msg.aspx page says: its title.</summary>
-        public string MsgTitle { get { Match m = Regex.Match(Html, "<h2[^>]*>(.*?)</h2>", RegexOptions.Singleline); return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null; } }
+        public string MsgTitle { get { Match m = Regex.Match(Html, "<h2[^>]*>(.*?)</h2>", RegexOptions.Singleline); return m.Success ? WebUtility.HtmlDecode(Regex.Replace(m.Groups[1].Value, "<[^>]+>", "")) : null; } }
     }
 }

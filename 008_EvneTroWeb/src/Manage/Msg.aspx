@@ -4,8 +4,8 @@
 <head><meta charset="utf-8" /><title><%= HttpUtility.HtmlEncode(getMsgTitle) %></title></head>
 <body>
 <div class="<%= getMsgIcoClass %>">
-<h2 class="<%= getMsgTitleClass %>"><%= HttpUtility.HtmlEncode(getMsgTitle) %></h2>
-<p class="content"><%= HttpUtility.HtmlEncode(getMsgContent) %></p>
+<h2 class="<%= getMsgTitleClass %>"><%= getMsgTitle %></h2>
+<p class="content"><%= getMsgContent %></p>
 <p><%= getMsgBtnList %><% if (getMsgBackUrl != "") { %><input type="button" value="返回" onclick="location.href='<%= HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(getMsgBackUrl)) %>'" /><% } %></p>
 </div>
 </body>

@@ -21,11 +21,12 @@
 <p>跳转链接：<input type="text" name="naviJumpLink_txt" value="<%= HttpUtility.HtmlAttributeEncode(_naviJumpLink) %>" /></p>
 <p>打开方式：<label><input type="radio" name="naviTarget_rad" value="0"<%= _naviTarget ? "" : " checked" %> />本窗口</label> <label><input type="radio" name="naviTarget_rad" value="1"<%= _naviTarget ? " checked" : "" %> />新窗口</label></p>
 <p>是否隐藏：<label><input type="radio" name="naviIsHide_rad" value="0"<%= _naviIsHide ? "" : " checked" %> />显示</label> <label><input type="radio" name="naviIsHide_rad" value="1"<%= _naviIsHide ? " checked" : "" %> />隐藏</label></p>
+<% System.Collections.Generic.List<string> templateFiles = EvneTro.CoreCalls.GetTemplate.getTemplateFile().ConvertAll(f => System.IO.Path.GetFileName(f)); templateFiles.Sort(); %>
 <p>列表模板：<select name="naviTemplateList_select"><option value="-1">默认</option>
-<% foreach (System.Data.DataRow dr in _moduleDat.Rows) { %><option value="<%= dr["rewrite_list"].ToString().ToLower() %>"<%= dr["rewrite_list"].ToString().ToLower() == _naviTemplateList ? " selected" : "" %>><%= dr["rewrite_list"] %></option><% } %>
+<% foreach (string t in templateFiles) { %><option value="<%= t.ToLower() %>"<%= t.ToLower() == _naviTemplateList ? " selected" : "" %>><%= t %></option><% } %>
 </select></p>
 <p>内容模板：<select name="naviTemplateInfo_select"><option value="-1">默认</option>
-<% foreach (System.Data.DataRow dr in _moduleDat.Rows) { %><option value="<%= dr["rewrite_info"].ToString().ToLower() %>"<%= dr["rewrite_info"].ToString().ToLower() == _naviTemplateInfo ? " selected" : "" %>><%= dr["rewrite_info"] %></option><% } %>
+<% foreach (string t in templateFiles) { %><option value="<%= t.ToLower() %>"<%= t.ToLower() == _naviTemplateInfo ? " selected" : "" %>><%= t %></option><% } %>
 </select></p>
 <p>每页条数：<select name="naviPagesize_select"><option value="-1">默认</option>
 <% foreach (int n in new int[] { 5, 10, 12, 15, 20, 30, 50 }) { %><option value="<%= n %>"<%= n.ToString() == _naviPagesize ? " selected" : "" %>><%= n %></option><% } %>
