@@ -54,6 +54,7 @@ namespace EvneTro.ManageCode
             history.Values.Add("username", Utils.UrlEncode(DESEncrypt.Encrypt(userName)));
             history.Expires = DateTime.Now.AddDays(30);
             Response.Cookies.Set(history);
+            Request.Cookies.Set(Response.Cookies[RenroraProduct.Token + "_Manage"]); // 日志从请求的登录Cookie取用户名
             UserControl.addUserLog(0, "登录后台");
             Jump.into("Main.aspx");
         }

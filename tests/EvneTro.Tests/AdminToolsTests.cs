@@ -3,15 +3,13 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
-using EvneTro.Common;
 using Xunit;
 
 namespace EvneTro.Tests
 {
     /// <summary>
     /// The back office's members, users and roles, log, statistics, database tools, files and templates,
-    /// run as an admin does in a browser. Members, visits and search terms come from the front site, so
-    /// they are made here through the project's Data classes (the database in App.config).
+    /// run as an admin does in a browser; members, visits and search terms come from the front site.
     /// </summary>
     [Collection("site")]
     public class AdminToolsTests
@@ -57,7 +55,10 @@ namespace EvneTro.Tests
         public void An_admin_changes_a_members_class_gold_and_password_and_deletes_the_member()
         {
             string name = Unique("m");
-            Assert.True(EvneTro.Data.Member.Add(new EvneTro.Model.Member { membername = name, password = Utils.GetMD5("old"), gold = 5, addtime = DateTime.Now, lastlogintime = DateTime.Now, lastloginip = "127.0.0.1" }).IsSuccessed);
+            var m = new Browser();
+            m.Get("/register.html");
+            m.Post("/register.html", "username_text", name, "pw_text", "old");
+            Assert.Contains("注册成功", m.Html);
             var b = Admin();
             b.Get("/Manage/Site_MemberManage.aspx?membername=" + name);
             b.Get("/Manage/" + WebUtility.HtmlDecode(Regex.Match(b.Html, "href=\"(Site_MemberManage_Control.aspx[^\"]*)\"").Groups[1].Value));
@@ -69,10 +70,12 @@ namespace EvneTro.Tests
             string list = b.Get("/Manage/Site_MemberManage.aspx?membername=" + name);
             Assert.Contains("<td class=\"gold\">77</td>", list);
             Assert.Contains("<td>" + className + "</td>", list);
-            int id = int.Parse(Regex.Match(list, "delMember\\((\\d+),").Groups[1].Value);
-            Assert.Equal(Utils.GetMD5("new-pw"), EvneTro.Data.Member.GetFieldValue("password", "id=" + id));
+            m.Get("/login.html");
+            m.Post("/login.html", "username_text", name, "pw_text", "new-pw");
+            Assert.Equal(Browser.Root + "/member.html", m.Url);
 
-            Assert.Equal("1", Ajax(b, "/Manage/Site_MemberManage.aspx", "MemberDispose.ashx", "com", "delmember", "memberid", id.ToString(), "membername", name));
+            string id = Regex.Match(list, "delMember\\((\\d+),").Groups[1].Value;
+            Assert.Equal("1", Ajax(b, "/Manage/Site_MemberManage.aspx", "MemberDispose.ashx", "com", "delmember", "memberid", id, "membername", name));
             Assert.DoesNotContain("class=\"membername\">" + name, b.Get("/Manage/Site_MemberManage.aspx?membername=" + name));
         }
 
@@ -151,16 +154,14 @@ namespace EvneTro.Tests
         [Fact]
         public void Visits_and_search_terms_are_listed_by_date_and_deleted()
         {
-            string page = "/" + Unique("p") + ".html", keyword = Unique("词");
-            DateTime day = new DateTime(2001, 2, 3, 10, 0, 0);
-            Assert.True(EvneTro.Data.Visit_Site.Add(new EvneTro.Model.Visit_Site { pageurl = page, ip = "10.0.0.1", addtime = day, updatetime = day, number = 1 }).IsSuccessed);
-            Assert.True(EvneTro.Data.Visit_Search.Add(new EvneTro.Model.Visit_Search { keyword = keyword, result = 2, number = 3, addtime = day, updatetime = day }).IsSuccessed);
+            string keyword = Unique("kw"), page = "/search-0-" + keyword + "-0.html", today = DateTime.Now.ToString("yyyy-MM-dd");
+            new Browser().Get(page);
             var b = Admin();
             string[][] lists = { new[] { "Data_VisitSite.aspx", page, "delVisit", "delsitevisit" }, new[] { "Data_VisitSearch.aspx", keyword, "delSearch", "delsearchvisit" } };
             foreach (string[] l in lists)
             {
-                string sameDay = "/Manage/" + l[0] + "?starttime=2001-02-03&endtime=2001-02-03";
-                Assert.DoesNotContain(">" + l[1] + "<", b.Get("/Manage/" + l[0] + "?starttime=2001-02-04&endtime=2001-02-05"));
+                string sameDay = "/Manage/" + l[0] + "?starttime=" + today + "&endtime=" + today;
+                Assert.DoesNotContain(">" + l[1] + "<", b.Get("/Manage/" + l[0] + "?starttime=2001-02-03&endtime=2001-02-04"));
                 string row = Regex.Match(b.Get(sameDay), ">" + Regex.Escape(l[1]) + "<.*?</tr>", RegexOptions.Singleline).Value;
                 string sid = Regex.Match(row, l[2] + "\\((\\d+)\\)").Groups[1].Value;
                 Assert.NotEqual("", sid);

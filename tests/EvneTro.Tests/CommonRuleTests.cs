@@ -31,7 +31,7 @@ namespace EvneTro.Tests
             foreach (string value in new[] { "admin", "超级管理员", "" })
             {
                 string cipher = DESEncrypt.Encrypt(value);
-                Assert.Equal(cipher, HttpUtility.UrlEncode(cipher));
+                Assert.Equal(cipher, System.Net.WebUtility.UrlEncode(cipher));
                 Assert.Equal(value, DESEncrypt.Decrypt(cipher));
             }
             Assert.Equal("", DESEncrypt.Decrypt("not-a-cipher"));

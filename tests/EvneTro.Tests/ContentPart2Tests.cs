@@ -7,14 +7,13 @@ namespace EvneTro.Tests
 {
     /// <summary>
     /// Downloads and their categories, videos, job postings, notices, single pages, the guestbook and download/video
-    /// comments, as an admin does in the back office. Applications and guestbook messages come from the front site,
-    /// whose templates are not here: those rows are written through the Data classes (App.config's database, so
-    /// those two tests pass under test.sh).
+    /// comments, as an admin does in the back office; applications, guestbook messages and comments come from the front site's forms.
     /// </summary>
     [Collection("site")]
     public class ContentPart2Tests
     {
         static readonly string Stamp = DateTime.Now.Ticks.ToString();
+        static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
         static int sections;
 
         static Browser Admin()
@@ -27,8 +26,16 @@ namespace EvneTro.Tests
         /// <summary>Adds a top section of a module (1 page, 5 download, 6 video, 7 job, 8 guestbook) on Navi_Add; returns its id.</summary>
         static string Section(Browser b, string module, string name)
         {
+            string rewrite;
+            return Section(b, module, name, out rewrite);
+        }
+
+        /// <summary>The same, with the section's front-site address name.</summary>
+        static string Section(Browser b, string module, string name, out string rewrite)
+        {
+            rewrite = "p2" + (++sections) + Stamp;
             b.Get("/Manage/Navi_Add.aspx?com=add");
-            b.Post("/Manage/Navi_Add.aspx?com=add", "naviModule_hide", module, "naviModule_select", "0", "naviName_txt", name + Stamp, "naviRewrite_txt", "p2" + (++sections) + Stamp,
+            b.Post("/Manage/Navi_Add.aspx?com=add", "naviModule_hide", module, "naviModule_select", "0", "naviName_txt", name + Stamp, "naviRewrite_txt", rewrite,
                 "naviTarget_rad", "0", "naviIsHide_rad", "0", "naviTemplateList_select", "-1", "naviTemplateInfo_select", "-1", "naviPagesize_select", "-1");
             return Regex.Match(b.Html, "naviid=(\\d+)").Groups[1].Value;
         }
@@ -47,6 +54,16 @@ namespace EvneTro.Tests
         }
 
         static string Id(Browser b, string name) { return Regex.Match(b.Html, name + "=(\\d+)").Groups[1].Value; }
+
+        static int Status(Browser b, string path) { b.Get(path); return b.Status; }
+
+        static string[] Fields(string[] a, params string[] b)
+        {
+            var all = new string[a.Length + b.Length];
+            a.CopyTo(all, 0);
+            b.CopyTo(all, a.Length);
+            return all;
+        }
 
         [Fact]
         public void Downloads_are_added_with_a_file_in_a_category_edited_downloaded_and_deleted()
@@ -129,13 +146,11 @@ namespace EvneTro.Tests
             Assert.Equal(404, Status(b, "/Upload/Video/" + file2));
         }
 
-        static int Status(Browser b, string path) { b.Get(path); return b.Status; }
-
         [Fact]
         public void Job_postings_are_added_edited_and_the_applications_to_one_listed()
         {
             Browser b = Admin();
-            string navi = Section(b, "7", "招聘"), q = "naviid=" + navi + "&naviname=j", add = "/Manage/Content_JobList_Control.aspx?com=add&" + q;
+            string rewrite, navi = Section(b, "7", "招聘", out rewrite), q = "naviid=" + navi + "&naviname=j", add = "/Manage/Content_JobList_Control.aspx?com=add&" + q;
             string[] job = { "jobDepartment_txt", "研发部", "jobPlace_txt", "北京", "jobPostnumber_txt", "2", "jobStarttime_txt", "2026-01-01", "jobLasttime_txt", "2026-12-31" };
             b.Post(add, Fields(job, "jobPostname_txt", "工程师"));
             Assert.Equal("添加 [工程师] 成功!", b.MsgTitle);
@@ -148,20 +163,19 @@ namespace EvneTro.Tests
             Assert.Contains("面议", b.Get("/Manage/Content_JobList.aspx?" + q));
             Assert.Contains("请填写开始和截止日期!", b.Get(add));
 
+            var visitor = new Browser();
             foreach (string name in new[] { "王五", "赵六" })
-                Assert.True(EvneTro.Data.Job_Engage.Add(new EvneTro.Model.Job_Engage { jobid = int.Parse(first), naviid = int.Parse(navi), realname = name, tel = "010-1", addtime = DateTime.Now }).IsSuccessed);
+            {
+                string form = "/" + rewrite + "-engage-" + first + ".html";
+                visitor.Get(form);
+                visitor.PostFiles(form, new[] { "realname_text", name, "sex_radio", "1", "age_select", "30", "tel_text", "010-1" }, Tuple.Create("photo_file", "me.png", Png));
+                Assert.Contains("简历提交成功", visitor.Html);
+            }
             string html = b.Get("/Manage/Content_JobEngage.aspx?jobid=" + first + "&" + q);
             Assert.Contains("<td>王五</td>", html);
             Assert.Contains("<td>高级工程师</td>", html);
+            Assert.Equal(200, Status(b, "/Upload/Job_Pic/" + Regex.Match(html, "href=\"/Upload/Job_Pic/([^\"]+)\"").Groups[1].Value));
             Assert.DoesNotContain("赵六", b.Get("/Manage/Content_JobEngage.aspx?jobid=" + first + "&realname=王&" + q));
-        }
-
-        static string[] Fields(string[] a, params string[] b)
-        {
-            var all = new string[a.Length + b.Length];
-            a.CopyTo(all, 0);
-            b.CopyTo(all, a.Length);
-            return all;
         }
 
         [Fact]
@@ -210,13 +224,17 @@ namespace EvneTro.Tests
         public void Guestbook_messages_are_listed_filtered_and_searched()
         {
             Browser b = Admin();
-            string navi = Section(b, "8", "留言"), list = "/Manage/Content_MessageList.aspx?naviid=" + navi;
-            foreach (var m in new[] { Tuple.Create("你好网站", true), Tuple.Create("咨询价格", false) })
-                Assert.True(EvneTro.Data.Message.Add(new EvneTro.Model.Message { naviid = int.Parse(navi), nickname = "访客", content = m.Item1, contact = "qq", isaudit = m.Item2, addtime = DateTime.Now }).IsSuccessed);
+            string rewrite, navi = Section(b, "8", "留言", out rewrite), list = "/Manage/Content_MessageList.aspx?naviid=" + navi;
+            var visitor = new Browser();
+            foreach (string text in new[] { "你好网站", "咨询价格" })
+            {
+                visitor.Get("/" + rewrite + ".html");
+                visitor.Post("/" + rewrite + ".html", "nickname_text", "访客", "contact_text", "qq", "content_text", text);
+            }
             Assert.Contains("你好网站", b.Get(list));
             Assert.Contains("咨询价格", b.Html);
-            Assert.DoesNotContain("你好网站", b.Get(list + "&sift=0"));
-            Assert.Contains("咨询价格", b.Html);
+            Assert.Contains("咨询价格", b.Get(list + "&sift=0&reply=0"));
+            Assert.DoesNotContain("咨询价格", b.Get(list + "&sift=1"));
             Assert.DoesNotContain("咨询价格", b.Get(list + "&key=网站"));
             Assert.Contains("你好网站", b.Html);
         }

@@ -54,6 +54,13 @@ namespace EvneTro.Tests
             return m.Groups[1].Value;
         }
 
+        /// <summary>All page views the back office's visit statistics count.</summary>
+        static int PageViews(Browser admin)
+        {
+            admin.Get("/Manage/Data_VisitSite.aspx");
+            return int.Parse(Regex.Match(admin.Html, "<th>全部</th><td>\\d+</td><td>(\\d+)</td>").Groups[1].Value);
+        }
+
         [Fact]
         public void The_home_page_opens_from_the_root_and_shows_sections_and_new_articles()
         {
@@ -70,6 +77,7 @@ namespace EvneTro.Tests
         public void Each_module_shows_its_section_list_and_an_items_detail_and_the_visits_are_logged()
         {
             var admin = Admin();
+            int views = PageViews(admin);
             string title = Unique("条目");
             string[][] modules = {
                 new[] { "2", "Content_PicList_Control.aspx", "com=add&picid=0", "picTitle_text", "picContent_txt" },
@@ -80,7 +88,6 @@ namespace EvneTro.Tests
                 new[] { "7", "Content_JobList_Control.aspx", "com=add&jobid=0", "jobPostname_txt", "jobPostexplain_txt", "jobStarttime_txt", "2026-01-01", "jobLasttime_txt", "2030-01-01" },
             };
             var b = new Browser();
-            string detail = null;
             foreach (string[] m in modules)
             {
                 string rw = Unique("m" + m[0]), naviid = Section(admin, int.Parse(m[0]), rw);
@@ -90,8 +97,7 @@ namespace EvneTro.Tests
                 Save(admin, m[1], m[2], naviid, fields);
                 b.Get("/" + rw + ".html");
                 Assert.Contains("<h1>" + rw + "</h1>", b.Html);
-                detail = Link(b.Html, title + m[0]);
-                b.Get(detail);
+                b.Get(Link(b.Html, title + m[0]));
                 Assert.Contains("<h1>" + title + m[0] + "</h1>", b.Html);
                 Assert.Contains("内容" + title + m[0], b.Html);
             }
@@ -101,9 +107,7 @@ namespace EvneTro.Tests
             b.Get("/" + about + ".html");
             Assert.Contains("<h1>关于" + title + "</h1>", b.Html);
             Assert.Contains("单页" + title, b.Html);
-
-            admin.Get("/Manage/Data_VisitSite.aspx");
-            Assert.Contains(">" + detail + "<", admin.Html);
+            Assert.Equal(views + 13, PageViews(admin));
         }
 
         [Fact]
