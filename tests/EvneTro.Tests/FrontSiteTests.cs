@@ -219,7 +219,7 @@ namespace EvneTro.Tests
             b.Get(Link(b.Html, title));
             string page = b.Url, toid = Regex.Match(page, "-info-(\\d+)").Groups[1].Value;
             Assert.Equal("1", b.Post("/Ajax/DataDispose.ashx", "com", "addarticlereview", "toid", toid, "naviid", Regex.Match(b.Html, "name=\"naviid\" value=\"(\\d+)\"").Groups[1].Value, "mid", "0", "reviewcontent", text));
-            admin.Get("/Manage/Content_ArticleReview.aspx");
+            admin.Get("/Manage/Content_ArticleReview.aspx?key=" + text);
             string rid = Regex.Match(admin.Html, Regex.Escape(text) + "[\\s\\S]*?rid=(\\d+)&now=1").Groups[1].Value;
             Assert.Equal("1", admin.Post("/Manage/Ajax/Article.ashx", "com", "auditreview", "rid", rid, "now", "1"));
             b.Url = page;
