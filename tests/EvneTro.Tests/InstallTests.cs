@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using EvneTro.Common;
 using Xunit;
 
@@ -34,9 +35,15 @@ namespace EvneTro.Tests
         public void A_wrong_database_password_gets_the_wizards_connection_failed_message()
         {
             var b = new Browser();
-            string page = b.Get("/Install/Database.aspx");
-            Assert.Equal("0", b.Post("/Install/Ajax/DataBase.ashx", "com", "getdbcon", "dbcon_txt", "127.0.0.1", "dbuser_txt", SiteFixture.SqlUser, "dbpw_txt", "wrong"));
-            Assert.Contains("if (t != '1') { say('数据库连接失败", page);
+            b.Get("/Install/Database.aspx");
+            Assert.Equal("0", b.Post("/Install/Ajax/DataBase.ashx", "com", "getdbcon", "dbcon_txt", SiteFixture.Server, "dbuser_txt", SiteFixture.SqlUser, "dbpw_txt", "wrong"));
+            b.Url = Browser.Root + "/Install/Database.aspx";
+            Assert.Contains("数据库连接失败", b.Post("/Install/InstallDB.aspx", "dbcon_txt", SiteFixture.Server, "dbname_txt", SiteFixture.Database,
+                "dbuser_txt", SiteFixture.SqlUser, "dbpw_txt", "wrong", "directory_txt", "Manage"));
+            b.Url = Browser.Root + "/Install/Database.aspx";
+            Assert.Contains("数据库已存在", b.Post("/Install/InstallDB.aspx", "dbcon_txt", SiteFixture.Server, "dbname_txt", SiteFixture.Database,
+                "dbuser_txt", SiteFixture.SqlUser, "dbpw_txt", SiteFixture.SqlPassword, "directory_txt", "Manage"));
+            Thread.Sleep(2000); // the site takes up the restored Web.config before the next test
         }
     }
 }
