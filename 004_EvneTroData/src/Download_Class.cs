@@ -20,7 +20,7 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field, string strWhere)
 		{
-			return int.Parse( (DbHelperSQL.GetSingle("select max(" + Field + ") from [DownLoad_Class] where "+strWhere) ?? 0).ToString());
+			return int.Parse( DbHelperSQL.GetSingle("select max(" + Field + ") from [DownLoad_Class] where "+strWhere).ToString());
 		}
 		/// <summary>
 		/// 得到最小Id

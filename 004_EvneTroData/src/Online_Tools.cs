@@ -21,7 +21,7 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse((DbHelperSQL.GetSingle("select max(" + Field + ") from [Online_Tools] where " + strWhere) ?? 0).ToString()) ;
+            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Online_Tools] where " + strWhere).ToString()) ;
         }
         /// <summary>
         /// 得到最小值

@@ -23,7 +23,7 @@ namespace EvneTro.Data
 		/// <param name="strWhere">where条件</param>
 		public static  int GetMax(string Field, string strWhere) 
 		{
-			return int.Parse((DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Class] where " + strWhere) ?? 0).ToString());
+			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Class] where " + strWhere).ToString());
 		}
 		/// <summary>
 		/// 得到某表某字段的最小值

@@ -14,7 +14,7 @@ namespace EvneTro.Data
     {
         public static int GetMax(string table, string Field, string strWhere)
         {
-            return int.Parse((DbHelperSQL.GetSingle("select max(" + Field + ") from [" + table + "] where " + strWhere) ?? 0).ToString());
+            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [" + table + "] where " + strWhere).ToString());
         }
 
         public static DataTable GetPrev(string table, string Field, int objectId, string strWhere)

@@ -23,7 +23,7 @@ namespace EvneTro.DBUtility
         }
 
         /// <summary>
-        /// 执行查询，返回第一行第一列；无结果时返回 null
+        /// 执行查询，返回第一行第一列；无结果或 NULL 时返回 0（与安装程序的 DbHelperSQL 一致）
         /// </summary>
         public static object GetSingle(string SQLString, params SqlParameter[] cmdParms)
         {
@@ -32,7 +32,7 @@ namespace EvneTro.DBUtility
             {
                 connection.Open();
                 object obj = cmd.ExecuteScalar();
-                return (obj == null || obj == DBNull.Value) ? null : obj;
+                return (obj == null || obj == DBNull.Value) ? 0 : obj;
             }
         }
 
@@ -42,7 +42,7 @@ namespace EvneTro.DBUtility
         public static bool Exists(string strSql)
         {
             object obj = GetSingle(strSql);
-            return obj != null && int.Parse(obj.ToString()) != 0;
+            return int.Parse(obj.ToString()) != 0;
         }
 
         /// <summary>
