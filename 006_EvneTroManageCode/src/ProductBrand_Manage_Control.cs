@@ -108,7 +108,7 @@ namespace EvneTro.ManageCode
             {
                 CoreCalls.UserControl.addUserLog(1, "添加[" + naviname + "] - 产品品牌[" + Utils.getFormString("productBrandName_txt") + "]", false);
 
-                Jump.intoMsg(1, "添加 [" + naviname + "] 产品品牌 [ " + Utils.getFormString("productBrandName_txt") + " ] 成功!", "已成功添加一个产品品牌!", new string[] { "返回编辑", "继续添加" }, new string[] { "ProductBrand_Manage_Control.aspx?com=alter&naviid=" + naviid + "&naviname=" + naviname + "&brandid=" + _rirval.ReturnValue, "ProductBrand_Manage_Control.aspx?com=add&naviid=" + naviid + "&naviname=" + naviname }, "ProductBrand_Manage.aspx?naviid=" + naviid + "&naviname=" + naviname);
+                Jump.intoMsg(1, "添加 [" + naviname + "] 产品品牌 [ " + Utils.getFormString("productBrandName_txt") + " ] 成功!", "已成功添加一个产品品牌!", new string[] { "返回编辑", "继续添加" }, new string[] { "productBrand_Manage_Control.aspx?com=alter&naviid=" + naviid + "&naviname=" + naviname + "&brandid=" + _rirval.ReturnValue, "productBrand_Manage_Control.aspx?com=add&naviid=" + naviid + "&naviname=" + naviname }, "productBrand_Manage.aspx?naviid=" + naviid + "&naviname=" + naviname);
             }
             else
             {
@@ -134,7 +134,7 @@ namespace EvneTro.ManageCode
                 {
                     CoreCalls.UserControl.addUserLog(2, "更新[" + naviname + "] - 产品品牌[" + Utils.getFormString("productBrandName_txt") + "]", false);
 
-                    Jump.intoMsg(1, "更新 [" + naviname + "] 产品品牌 [ " + Utils.getFormString("productBrandName_txt") + " ] 成功!", "已成功更新产品品牌!", new string[] { "重新编辑", "添加产品品牌" }, new string[] { "ProductBrand_Manage_Control.aspx?com=alter&brandid=" + brandid + "&naviid=" + naviid + "&naviname=" + naviname, "ProductBrand_Manage_Control.aspx?com=add&naviid=" + naviid + "&naviname=" + naviname }, "ProductBrand_Manage.aspx?naviid=" + naviid + "&naviname=" + naviname);
+                    Jump.intoMsg(1, "更新 [" + naviname + "] 产品品牌 [ " + Utils.getFormString("productBrandName_txt") + " ] 成功!", "已成功更新产品品牌!", new string[] { "重新编辑", "添加产品品牌" }, new string[] { "productBrand_Manage_Control.aspx?com=alter&brandid=" + brandid + "&naviid=" + naviid + "&naviname=" + naviname, "productBrand_Manage_Control.aspx?com=add&naviid=" + naviid + "&naviname=" + naviname }, "productBrand_Manage.aspx?naviid=" + naviid + "&naviname=" + naviname);
                 }
                 else
                 {
@@ -143,7 +143,7 @@ namespace EvneTro.ManageCode
             }
             else
             {
-                Jump.intoMsg(3, "非法请求", "您的操作不正确,非法请求本站系统!", "ProductBrand_Manage.aspx?naviid=" + naviid + "&naviname=" + naviname);
+                Jump.intoMsg(3, "非法请求", "您的操作不正确,非法请求本站系统!", "productBrand_Manage.aspx?naviid=" + naviid + "&naviname=" + naviname);
             }
         }
     }

@@ -113,7 +113,7 @@ namespace EvneTro.Tests
             string navi = Section(b, "4", "产品" + Stamp), list = "/Manage/Content_ProductList.aspx?naviid=" + navi, add = "/Manage/Content_ProductList_Control.aspx?com=add&naviid=" + navi;
             b.Post("/Manage/ProductClass_Manage_Control.aspx?com=add&naviid=" + navi, "productClass_select", "0", "productClassName_txt", "手机");
             string cls = Regex.Match(b.Html, "classid=(\\d+)").Groups[1].Value;
-            b.Post("/Manage/ProductBrand_Manage_Control.aspx?com=add&naviid=" + navi, "productBrand_select", "0", "productBrandName_txt", "品牌甲");
+            b.Post("/Manage/productBrand_Manage_Control.aspx?com=add&naviid=" + navi, "productBrand_select", "0", "productBrandName_txt", "品牌甲");
             string brand = Regex.Match(b.Html, "brandid=(\\d+)").Groups[1].Value;
             string[] pic = Upload(b, add, "com", "uploadproductpic", "naviid", navi, "proid", "0");
             Assert.Contains("<option value=\"" + cls + "\">手机</option>", b.Get(add));

@@ -4,7 +4,7 @@
 <head><meta charset="utf-8" /><title>产品列表</title></head>
 <body>
 <h2>产品列表 - <%= HttpUtility.HtmlEncode(naviname) %></h2>
-<p><% string q = "naviid=" + HttpUtility.UrlEncode(naviid) + "&amp;naviname=" + HttpUtility.UrlEncode(naviname); %><a href="Content_ProductList_Control.aspx?com=add&amp;<%= q %>">添加产品</a> <a href="ProductClass_Manage.aspx?<%= q %>">产品分类</a> <a href="ProductBrand_Manage.aspx?<%= q %>">产品品牌</a> <a href="Content_ProductReview.aspx?<%= q %>">产品评论</a> <a href="Product_Order_Manage.aspx?<%= q %>">产品订单</a> <a href="Content_ProductAttention.aspx?<%= q %>">产品关注</a></p>
+<p><% string q = "naviid=" + HttpUtility.UrlEncode(naviid) + "&amp;naviname=" + HttpUtility.UrlEncode(naviname); %><a href="Content_ProductList_Control.aspx?com=add&amp;<%= q %>">添加产品</a> <a href="ProductClass_Manage.aspx?<%= q %>">产品分类</a> <a href="productBrand_Manage.aspx?<%= q %>">产品品牌</a> <a href="Content_ProductReview.aspx?<%= q %>">产品评论</a> <a href="Product_Order_Manage.aspx?<%= q %>">产品订单</a> <a href="Content_ProductAttention.aspx?<%= q %>">产品关注</a></p>
 <form method="get" action="Content_ProductList.aspx">
 <input type="hidden" name="naviid" value="<%= HttpUtility.HtmlAttributeEncode(naviid) %>" /><input type="hidden" name="naviname" value="<%= HttpUtility.HtmlAttributeEncode(naviname) %>" />
 标题：<input type="text" name="key" value="<%= HttpUtility.HtmlAttributeEncode(key) %>" />

@@ -5,7 +5,7 @@
 <body>
 <h2>产品品牌 - <%= HttpUtility.HtmlEncode(naviname) %></h2>
 <% string q = "naviid=" + HttpUtility.UrlEncode(naviid) + "&amp;naviname=" + HttpUtility.UrlEncode(naviname); %>
-<p><a href="ProductBrand_Manage_Control.aspx?com=add&amp;<%= q %>">添加品牌</a> <a href="Content_ProductList.aspx?<%= q %>">产品列表</a></p>
+<p><a href="productBrand_Manage_Control.aspx?com=add&amp;<%= q %>">添加品牌</a> <a href="Content_ProductList.aspx?<%= q %>">产品列表</a></p>
 <p class="msg" id="msg" style="color:#c00"></p>
 <table border="1" cellspacing="0" cellpadding="4">
 <tr><th>ID</th><th>图标</th><th>名称</th><th>排序</th><th>操作</th></tr>
@@ -13,7 +13,7 @@
 <tr class="row">
 <td><%= dr["id"] %></td>
 <td><% if (dr["picpath"].ToString() != "") { %><img src="/Upload/Ico/<%= dr["picpath"] %>" alt="" height="30" /><% } %></td>
-<td class="name"><%= dr["parent"].ToString() == "0" ? "" : "├ " %><a href="ProductBrand_Manage_Control.aspx?com=alter&amp;brandid=<%= dr["id"] %>&amp;<%= q %>"><%= HttpUtility.HtmlEncode(dr["name"]) %></a></td>
+<td class="name"><%= dr["parent"].ToString() == "0" ? "" : "├ " %><a href="productBrand_Manage_Control.aspx?com=alter&amp;brandid=<%= dr["id"] %>&amp;<%= q %>"><%= HttpUtility.HtmlEncode(dr["name"]) %></a></td>
 <td><%= dr["orderid"] %></td>
 <td><input type="button" value="上移" onclick="move('upward', <%= dr["id"] %>, <%= dr["orderid"] %>, <%= dr["parent"] %>)" /> <input type="button" value="下移" onclick="move('downward', <%= dr["id"] %>, <%= dr["orderid"] %>, <%= dr["parent"] %>)" />
 <input type="button" value="删除" onclick="if (confirm('确定删除?')) act('com=delproductbrand&brandid=<%= dr["id"] %>&brandname=' + encodeURIComponent('<%= name %>') + '&picfile=' + encodeURIComponent('<%= HttpUtility.JavaScriptStringEncode(dr["picpath"].ToString()) %>'))" /></td>

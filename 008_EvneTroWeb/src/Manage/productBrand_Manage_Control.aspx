@@ -4,9 +4,9 @@
 <head><meta charset="utf-8" /><title><%= com == "alter" ? "编辑产品品牌" : "添加产品品牌" %></title></head>
 <body>
 <h2><%= com == "alter" ? "编辑产品品牌" : "添加产品品牌" %> - <%= HttpUtility.HtmlEncode(naviname) %></h2>
-<p><a href="ProductBrand_Manage.aspx?naviid=<%= HttpUtility.UrlEncode(naviid) %>&amp;naviname=<%= HttpUtility.UrlEncode(naviname) %>">产品品牌</a></p>
+<p><a href="productBrand_Manage.aspx?naviid=<%= HttpUtility.UrlEncode(naviid) %>&amp;naviname=<%= HttpUtility.UrlEncode(naviname) %>">产品品牌</a></p>
 <p class="msg" id="msg" style="color:#c00"></p>
-<form method="post" action="ProductBrand_Manage_Control.aspx?com=<%= com %>&amp;brandid=<%= brandid %>&amp;naviid=<%= HttpUtility.UrlEncode(naviid) %>&amp;naviname=<%= HttpUtility.UrlEncode(naviname) %>" onsubmit="return checkForm()">
+<form method="post" action="productBrand_Manage_Control.aspx?com=<%= com %>&amp;brandid=<%= brandid %>&amp;naviid=<%= HttpUtility.UrlEncode(naviid) %>&amp;naviname=<%= HttpUtility.UrlEncode(naviname) %>" onsubmit="return checkForm()">
 <% if (com != "alter") { %><p>上级品牌：<select name="productBrand_select"><option value="0">顶级品牌</option><% foreach (System.Data.DataRow dr in _productBrandDat(naviid).Rows) { %><option value="<%= dr["id"] %>"><%= HttpUtility.HtmlEncode(dr["name"]) %></option><% } %></select></p><% } %>
 <p>名称：<input type="text" name="productBrandName_txt" id="name" value="<%= HttpUtility.HtmlAttributeEncode(_productBrandName) %>" /></p>
 <p>图标：<input type="hidden" name="brandPicPath_hide" id="pic" value="<%= HttpUtility.HtmlAttributeEncode(_productBrandPicPath) %>" /><img id="picimg" src="<%= _productBrandPicPath == "" ? "" : "/Upload/Ico/" + _productBrandPicPath %>" alt="" height="40" />
