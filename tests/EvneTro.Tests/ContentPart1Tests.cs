@@ -146,7 +146,8 @@ namespace EvneTro.Tests
             string navi = Section(b, "4", "分类" + Stamp);
             foreach (string kind in new[] { "Class", "Brand" })
             {
-                string low = kind.ToLower(), manage = "/Manage/Product" + kind + "_Manage.aspx?naviid=" + navi, ctl = "/Manage/Product" + kind + "_Manage_Control.aspx?naviid=" + navi;
+                string low = kind.ToLower(), page = kind == "Brand" ? "productBrand" : "ProductClass"; // the pages as the code's links name them
+                string manage = "/Manage/" + page + "_Manage.aspx?naviid=" + navi, ctl = "/Manage/" + page + "_Manage_Control.aspx?naviid=" + navi;
                 var ids = new string[2];
                 for (int i = 0; i < 2; i++)
                 {
@@ -154,7 +155,7 @@ namespace EvneTro.Tests
                     Assert.StartsWith("添加 [] 产品", b.MsgTitle);
                     ids[i] = Regex.Match(b.Html, low + "id=(\\d+)").Groups[1].Value;
                 }
-                Assert.Contains("Product" + kind + "_Manage_Control.aspx?com=alter", b.Html);
+                Assert.Contains(page + "_Manage_Control.aspx?com=alter", b.Html);
                 b.Post(ctl + "&com=alter&" + low + "id=" + ids[0], "product" + kind + "Name_txt", kind + "改");
                 Assert.StartsWith("更新 [] 产品", b.MsgTitle);
                 Assert.True(b.Get(manage).IndexOf(kind + "改") < b.Html.IndexOf(kind + "1"));
