@@ -1,3 +1,4 @@
+// SQL Server stand-in (see Program.cs): one client connection: login, SQL batches, RPC (sp_executesql, the paging procedure), transactions, backup and restore.
 using System.Text;
 using Microsoft.Data.Sqlite;
 using static SqlServerStub.TdsWriter;

@@ -1,3 +1,4 @@
+// SQL Server stand-in (see Program.cs): the SQLite side: one database file per name, T-SQL functions, and the SQL Server types of result columns.
 using System.Collections.Concurrent;
 using System.Globalization;
 using Microsoft.Data.Sqlite;

@@ -1,3 +1,4 @@
+// SQL Server stand-in (see Program.cs): TDS 7.4 packets and tokens as Mono's System.Data.SqlClient reads and writes them.
 using System.Numerics;
 using System.Text;
 

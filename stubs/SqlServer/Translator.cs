@@ -1,3 +1,4 @@
+// SQL Server stand-in (see Program.cs): the T-SQL this project sends, translated to SQLite.
 using System.Text;
 
 namespace SqlServerStub;
