@@ -16,20 +16,6 @@ namespace EvneTro.Tests
     {
         static string Unique(string prefix) { return prefix + DateTime.Now.ToString("HHmmssfff"); }
 
-        static Browser Admin()
-        {
-            var b = new Browser();
-            b.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
-            return b;
-        }
-
-        /// <summary>Posts to a handler as the page's own script does, with the page as Referer.</summary>
-        static string Ajax(Browser b, string page, string handler, params string[] fields)
-        {
-            b.Get(page);
-            return b.Post("/Manage/Ajax/" + handler, fields);
-        }
-
         /// <summary>A list page's last page, where rows ordered by id show the newest.</summary>
         static string LastPage(Browser b, string path)
         {
@@ -59,7 +45,7 @@ namespace EvneTro.Tests
             m.Get("/register.html");
             m.Post("/register.html", "username_text", name, "pw_text", "old");
             Assert.Contains("注册成功", m.Html);
-            var b = Admin();
+            var b = Browser.Admin();
             b.Get("/Manage/Site_MemberManage.aspx?membername=" + name);
             b.Get("/Manage/" + WebUtility.HtmlDecode(Regex.Match(b.Html, "href=\"(Site_MemberManage_Control.aspx[^\"]*)\"").Groups[1].Value));
             string action = WebUtility.HtmlDecode(Regex.Match(b.Html, "action=\"([^\"]*)\"").Groups[1].Value);
@@ -75,7 +61,7 @@ namespace EvneTro.Tests
             Assert.Equal(Browser.Root + "/member.html", m.Url);
 
             string id = Regex.Match(list, "delMember\\((\\d+),").Groups[1].Value;
-            Assert.Equal("1", Ajax(b, "/Manage/Site_MemberManage.aspx", "MemberDispose.ashx", "com", "delmember", "memberid", id, "membername", name));
+            Assert.Equal("1", b.Ajax("/Manage/Site_MemberManage.aspx", "MemberDispose", "com", "delmember", "memberid", id, "membername", name));
             Assert.DoesNotContain("class=\"membername\">" + name, b.Get("/Manage/Site_MemberManage.aspx?membername=" + name));
         }
 
@@ -83,19 +69,19 @@ namespace EvneTro.Tests
         public void An_admin_adds_renames_and_deletes_a_member_class()
         {
             string name = Unique("组"), renamed = name + "改";
-            var b = Admin();
+            var b = Browser.Admin();
             b.Get("/Manage/MemberClass_Manage_Control.aspx?com=add");
             b.Post("/Manage/MemberClass_Manage_Control.aspx?com=add&classid=0", "memberClassName_txt", name);
             Assert.Equal("添加会员分类 [ " + name + " ] 成功!", b.MsgTitle);
             string classid = Regex.Match(Button(b, "返回编辑"), "classid=(\\d+)").Groups[1].Value;
-            Assert.Equal("1", Ajax(b, "/Manage/MemberClass_Manage_Control.aspx?com=add", "MemberDispose.ashx", "com", "ismemberclassexist", "memberclassname", name));
+            Assert.Equal("1", b.Ajax("/Manage/MemberClass_Manage_Control.aspx?com=add", "MemberDispose", "com", "ismemberclassexist", "memberclassname", name));
 
             b.Get("/Manage/MemberClass_Manage_Control.aspx?com=alter&classid=" + classid);
             b.Post("/Manage/MemberClass_Manage_Control.aspx?com=alter&classid=" + classid, "memberClassName_txt", renamed);
             Assert.Equal("更新 " + renamed + " 成功!", b.MsgTitle);
             Assert.Contains("<td class=\"classname\">" + renamed + "</td>", LastPage(b, "/Manage/MemberClass_Manage.aspx"));
 
-            Assert.Equal("1", Ajax(b, "/Manage/MemberClass_Manage.aspx", "MemberDispose.ashx", "com", "delmemberclass", "classid", classid, "classname", renamed));
+            Assert.Equal("1", b.Ajax("/Manage/MemberClass_Manage.aspx", "MemberDispose", "com", "delmemberclass", "classid", classid, "classname", renamed));
             Assert.DoesNotContain(renamed, LastPage(b, "/Manage/MemberClass_Manage.aspx"));
         }
 
@@ -103,7 +89,7 @@ namespace EvneTro.Tests
         public void A_user_in_a_new_role_reaches_only_the_pages_of_its_rights()
         {
             string role = Unique("编辑员"), user = Unique("u");
-            var b = Admin();
+            var b = Browser.Admin();
             Assert.Contains("value=\"50101\"", b.Get("/Manage/UserClass_Manage_Control.aspx?com=add"));
             b.Post("/Manage/UserClass_Manage_Control.aspx?com=add&classid=0", "userClassName_txt", role, "userClassRole_hide", "501,50101,");
             string classid = Regex.Match(Button(b, "返回编辑"), "classid=(\\d+)").Groups[1].Value;
@@ -127,7 +113,7 @@ namespace EvneTro.Tests
         public void The_message_after_adding_a_user_shows_the_buttons_it_was_given()
         {
             string user = Unique("msg");
-            var b = Admin();
+            var b = Browser.Admin();
             b.Get("/Manage/Site_UserManage_Control.aspx?com=add");
             b.Post("/Manage/Site_UserManage_Control.aspx?com=add&userid=0", "userName_hide", "", "userClass_select", "1", "userName_txt", user, "userPassword_txt", "pw");
             Assert.Contains("/Manage/Msg.aspx", b.Url);
@@ -141,14 +127,14 @@ namespace EvneTro.Tests
         public void The_operation_log_lists_what_an_admin_did_and_filters_by_type_and_user()
         {
             string name = Unique("日志");
-            var b = Admin();
+            var b = Browser.Admin();
             b.Get("/Manage/MemberClass_Manage_Control.aspx?com=add");
             b.Post("/Manage/MemberClass_Manage_Control.aspx?com=add&classid=0", "memberClassName_txt", name);
             string classid = Regex.Match(Button(b, "返回编辑"), "\\d+").Value;
             Assert.Contains("添加会员分类[" + name + "]", b.Get("/Manage/Site_UserLog.aspx?sift=1&username=" + SiteFixture.Admin));
             Assert.DoesNotContain(name, b.Get("/Manage/Site_UserLog.aspx?sift=3&username=" + SiteFixture.Admin));
             Assert.DoesNotContain(name, b.Get("/Manage/Site_UserLog.aspx?sift=1&username=nobody"));
-            Ajax(b, "/Manage/MemberClass_Manage.aspx", "MemberDispose.ashx", "com", "delmemberclass", "classid", classid, "classname", name);
+            b.Ajax("/Manage/MemberClass_Manage.aspx", "MemberDispose", "com", "delmemberclass", "classid", classid, "classname", name);
         }
 
         [Fact]
@@ -156,7 +142,7 @@ namespace EvneTro.Tests
         {
             string keyword = Unique("kw"), page = "/search-0-" + keyword + "-0.html", today = DateTime.Now.ToString("yyyy-MM-dd");
             new Browser().Get(page);
-            var b = Admin();
+            var b = Browser.Admin();
             string[][] lists = { new[] { "Data_VisitSite.aspx", page, "delVisit", "delsitevisit" }, new[] { "Data_VisitSearch.aspx", keyword, "delSearch", "delsearchvisit" } };
             foreach (string[] l in lists)
             {
@@ -165,7 +151,7 @@ namespace EvneTro.Tests
                 string row = Regex.Match(b.Get(sameDay), ">" + Regex.Escape(l[1]) + "<.*?</tr>", RegexOptions.Singleline).Value;
                 string sid = Regex.Match(row, l[2] + "\\((\\d+)\\)").Groups[1].Value;
                 Assert.NotEqual("", sid);
-                Assert.Equal("1", Ajax(b, sameDay, "Visit.ashx", "com", l[3], "sid", sid));
+                Assert.Equal("1", b.Ajax(sameDay, "Visit", "com", l[3], "sid", sid));
                 Assert.DoesNotContain(">" + l[1] + "<", b.Get(sameDay));
             }
         }
@@ -174,28 +160,28 @@ namespace EvneTro.Tests
         public void A_restored_backup_brings_back_a_changed_row_and_a_backup_is_deleted()
         {
             string name = Unique("备份"), file = Unique("bak");
-            var b = Admin();
+            var b = Browser.Admin();
             b.Post("/Manage/MemberClass_Manage_Control.aspx?com=add&classid=0", "memberClassName_txt", name);
             string edit = "/Manage/" + Button(b, "返回编辑");
-            Assert.Equal("1", Ajax(b, "/Manage/Data_BackupRestore.aspx", "DataBase.ashx", "com", "backup", "filepath", file));
+            Assert.Equal("1", b.Ajax("/Manage/Data_BackupRestore.aspx", "DataBase", "com", "backup", "filepath", file));
             Assert.Contains("<td class=\"filename\">" + file + ".bak</td>", b.Get("/Manage/Data_BackupRestore.aspx"));
 
             b.Get(edit);
             b.Post(edit, "memberClassName_txt", name + "改");
             Assert.Contains("value=\"" + name + "改\"", b.Get(edit));
-            Assert.Equal("1", Ajax(b, "/Manage/Data_BackupRestore.aspx", "DataBase.ashx", "com", "backupdatabase", "filepath", file + ".bak"));
+            Assert.Equal("1", b.Ajax("/Manage/Data_BackupRestore.aspx", "DataBase", "com", "backupdatabase", "filepath", file + ".bak"));
             Assert.Contains("value=\"" + name + "\"", b.Get(edit));
 
-            Assert.Equal("1", Ajax(b, "/Manage/Data_BackupRestore.aspx", "DataBase.ashx", "com", "deldatabase", "filepath", file + ".bak"));
+            Assert.Equal("1", b.Ajax("/Manage/Data_BackupRestore.aspx", "DataBase", "com", "deldatabase", "filepath", file + ".bak"));
             Assert.DoesNotContain(file, b.Get("/Manage/Data_BackupRestore.aspx"));
-            Ajax(b, "/Manage/MemberClass_Manage.aspx", "MemberDispose.ashx", "com", "delmemberclass", "classid", Regex.Match(edit, "\\d+$").Value, "classname", name);
+            b.Ajax("/Manage/MemberClass_Manage.aspx", "MemberDispose", "com", "delmemberclass", "classid", Regex.Match(edit, "\\d+$").Value, "classname", name);
         }
 
         [Fact]
         public void A_select_runs_on_the_query_page_an_update_on_the_execute_page_and_a_mistyped_one_shows_the_error()
         {
             string name = Unique("sql");
-            var b = Admin();
+            var b = Browser.Admin();
             Assert.Contains("<td>" + SiteFixture.Admin + "</td>", b.Post("/Manage/Data_SqlQuery.aspx", "sql_text", "select id, username from [User] where id=1"));
             Assert.Contains("<th>username</th>", b.Html);
 
@@ -213,7 +199,7 @@ namespace EvneTro.Tests
         public void An_uploaded_file_is_listed_downloaded_and_deleted()
         {
             string text = Unique("文件内容");
-            var b = Admin();
+            var b = Browser.Admin();
             string answer = b.PostFiles("/Manage/Ajax/SwfUpload.ashx", new[] { "com", "uploaddownload" }, Tuple.Create("Filedata", "a.txt", Encoding.UTF8.GetBytes(text)));
             string stored = Regex.Match(answer, "'filepath':'([^']+)'").Groups[1].Value;
             string list = b.Get("/Manage/Resource_File.aspx?sift=1");
@@ -221,14 +207,14 @@ namespace EvneTro.Tests
 
             Assert.Equal(text, Encoding.UTF8.GetString(GetBytes(b, "/Manage/" + WebUtility.HtmlDecode(Regex.Match(list, "href=\"(Resource_File.aspx[^\"]*filename=" + Regex.Escape(stored) + "[^\"]*)\"").Groups[1].Value))));
             string path = Regex.Match(list, "del\\('([^']*" + Regex.Escape(stored) + ")'").Groups[1].Value;
-            Assert.Equal("1", Ajax(b, "/Manage/Resource_File.aspx?sift=1", "Resource.ashx", "com", "delfile", "filepath", path, "title", stored));
+            Assert.Equal("1", b.Ajax("/Manage/Resource_File.aspx?sift=1", "Resource", "com", "delfile", "filepath", path, "title", stored));
             Assert.DoesNotContain(stored, b.Get("/Manage/Resource_File.aspx?sift=1"));
         }
 
         [Fact]
         public void A_template_downloaded_as_a_zip_installs_again_and_is_set_as_the_default()
         {
-            var b = Admin();
+            var b = Browser.Admin();
             string manage = b.Get("/Manage/Template_Manage.aspx");
             string current = Regex.Match(manage, "\\(默认\\)</td><td class=\"directory\">([^<]*)<").Groups[1].Value;
             byte[] zip = GetBytes(b, "/Manage/" + WebUtility.HtmlDecode(Regex.Match(manage, "href=\"(Template_Manage.aspx\\?filename=" + current + ".template[^\"]*)\"").Groups[1].Value));
@@ -241,13 +227,13 @@ namespace EvneTro.Tests
             string copyPath = WebUtility.UrlDecode(Regex.Match(b.Html, "directory=" + copy + "&amp;directorypath=([^\"]*)\"").Groups[1].Value);
             try
             {
-                Assert.Equal("1", Ajax(b, "/Manage/Template_Manage.aspx", "TemplateDispose.ashx", "com", "setdefaulttemplate", "templatename", copy));
+                Assert.Equal("1", b.Ajax("/Manage/Template_Manage.aspx", "TemplateDispose", "com", "setdefaulttemplate", "templatename", copy));
                 Assert.Contains("(默认)</td><td class=\"directory\">" + copy + "<", b.Get("/Manage/Template_Manage.aspx"));
             }
             finally
             {
-                Assert.Equal("1", Ajax(b, "/Manage/Template_Manage.aspx", "TemplateDispose.ashx", "com", "setdefaulttemplate", "templatename", current));
-                Ajax(b, "/Manage/Template_Manage.aspx", "TemplateDispose.ashx", "com", "deltemplate", "filepath", copyPath, "title", copy);
+                Assert.Equal("1", b.Ajax("/Manage/Template_Manage.aspx", "TemplateDispose", "com", "setdefaulttemplate", "templatename", current));
+                b.Ajax("/Manage/Template_Manage.aspx", "TemplateDispose", "com", "deltemplate", "filepath", copyPath, "title", copy);
             }
             Assert.Contains("(默认)</td><td class=\"directory\">" + current + "<", b.Get("/Manage/Template_Manage.aspx"));
             Assert.DoesNotContain(copy, b.Html);
@@ -257,22 +243,22 @@ namespace EvneTro.Tests
         public void A_template_file_is_edited_and_restored_from_its_backup()
         {
             string intro = Unique("改过的说明");
-            var b = Admin();
+            var b = Browser.Admin();
             Assert.Contains("href=\"template.config\"", b.Get("/Manage/Template_DiyFile.aspx"));
             string original = b.Post("/Manage/Ajax/TemplateDispose.ashx", "com", "gettemplatefile", "filename", "template.config");
             Assert.Contains("<intro>", original);
             Assert.Equal(original, b.Get("/Manage/Template_DiyFile.aspx?file=template.config&path=template.config"));
             string backup = WebUtility.HtmlDecode(Regex.Match(b.Get("/Manage/Template_Backup.aspx"), "<td class=\"filename\">([^<]*备份template.config)</td>").Groups[1].Value);
 
-            Assert.Equal("1", Ajax(b, "/Manage/Template_DiyFile.aspx", "TemplateDispose.ashx", "com", "settemplatefile", "filename", "template.config", "code", Regex.Replace(original, "<intro>.*?</intro>", "<intro>" + intro + "</intro>")));
+            Assert.Equal("1", b.Ajax("/Manage/Template_DiyFile.aspx", "TemplateDispose", "com", "settemplatefile", "filename", "template.config", "code", Regex.Replace(original, "<intro>.*?</intro>", "<intro>" + intro + "</intro>")));
             Assert.Contains("<td class=\"intro\">" + intro + "</td>", b.Get("/Manage/Template_Manage.aspx"));
 
             string saved = b.Get("/Manage/Template_Backup.aspx?filename=" + WebUtility.UrlEncode(backup));
             Assert.Equal(original, saved);
-            Assert.Equal("1", Ajax(b, "/Manage/Template_DiyFile.aspx", "TemplateDispose.ashx", "com", "settemplatefile", "filename", "template.config", "code", saved));
+            Assert.Equal("1", b.Ajax("/Manage/Template_DiyFile.aspx", "TemplateDispose", "com", "settemplatefile", "filename", "template.config", "code", saved));
             Assert.DoesNotContain(intro, b.Get("/Manage/Template_Manage.aspx"));
 
-            Assert.Equal("1", Ajax(b, "/Manage/Template_Backup.aspx", "TemplateDispose.ashx", "com", "deltemplatebackup", "filepath", backup));
+            Assert.Equal("1", b.Ajax("/Manage/Template_Backup.aspx", "TemplateDispose", "com", "deltemplatebackup", "filepath", backup));
             Assert.DoesNotContain(backup, b.Get("/Manage/Template_Backup.aspx"));
         }
     }

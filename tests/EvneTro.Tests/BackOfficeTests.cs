@@ -10,17 +10,10 @@ namespace EvneTro.Tests
     {
         static readonly string Manage = Browser.Root + "/Manage/";
 
-        static Browser Admin()
-        {
-            var b = new Browser();
-            b.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
-            return b;
-        }
-
         [Fact]
         public void The_admin_signs_in_with_the_captcha_and_sees_Main_and_Home()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             Assert.Equal(Manage + "Main.aspx", b.Url);
             Assert.Contains("<b>" + SiteFixture.Admin + "</b>", b.Html);
             Assert.Contains("src=\"Home.aspx\"", b.Html);
@@ -44,7 +37,7 @@ namespace EvneTro.Tests
         public void A_user_whose_class_lacks_a_pages_right_is_refused_that_page()
         {
             string name = "ed" + DateTime.Now.Ticks;
-            Browser admin = Admin();
+            Browser admin = Browser.Admin();
             // The class page's script lists the ticked menu ids, each followed by a comma: 506 is Site_Memorandum.aspx.
             admin.Post("/Manage/UserClass_Manage_Control.aspx?com=add", "userClassName_txt", name, "userClassRole_hide", "506,");
             string classId = Regex.Match(admin.Html, "classid=(\\d+)").Groups[1].Value;
@@ -67,7 +60,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_memo_is_saved_and_listed_on_Home()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string home = b.Get("/Manage/Home.aspx"), memo = "备忘" + DateTime.Now.Ticks;
             Assert.Contains("\"com=getlatelymemorandum\"", home);
             Assert.Equal("1", b.Post("/Manage/Ajax/Memorandum.ashx", "com", "setmemorandum", "setcontent", memo));
@@ -78,7 +71,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Sign_out_returns_to_Login()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             b.Get("/Manage/Logout.aspx");
             Assert.Equal(Manage + "Login.aspx", b.Url);
             b.Get("/Manage/Main.aspx");

@@ -75,6 +75,21 @@ namespace EvneTro.Tests
             return Post("/Manage/Login.aspx", "username", user, "password", password, "verifycode", Cookie("RenroraCorpVerify"));
         }
 
+        /// <summary>A browser signed in to the back office as the installed admin.</summary>
+        public static Browser Admin()
+        {
+            var b = new Browser();
+            b.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
+            return b;
+        }
+
+        /// <summary>Posts to a back-office handler as the page's own script does, with the page as Referer.</summary>
+        public string Ajax(string page, string handler, params string[] fields)
+        {
+            Get(page);
+            return Post("/Manage/Ajax/" + handler + ".ashx", fields);
+        }
+
         /// <summary>What a Msg.aspx page says: its title.</summary>
         public string MsgTitle { get { Match m = Regex.Match(Html, "<h2[^>]*>(.*?)</h2>", RegexOptions.Singleline); return m.Success ? WebUtility.HtmlDecode(Regex.Replace(m.Groups[1].Value, "<[^>]+>", "")) : null; } }
     }

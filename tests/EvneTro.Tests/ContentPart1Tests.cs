@@ -11,13 +11,6 @@ namespace EvneTro.Tests
         static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
         static readonly string Stamp = DateTime.Now.Ticks.ToString();
 
-        static Browser Admin()
-        {
-            var b = new Browser();
-            b.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
-            return b;
-        }
-
         /// <summary>Adds a top section of a module (2 album, 3 article, 4 product) on Navi_Add and returns its id.</summary>
         static string Section(Browser b, string module, string name)
         {
@@ -38,18 +31,12 @@ namespace EvneTro.Tests
             return r.Split('|');
         }
 
-        static string Ajax(Browser b, string page, string handler, params string[] fields)
-        {
-            b.Get(page);
-            return b.Post("/Manage/Ajax/" + handler + ".ashx", fields);
-        }
-
         static int Rows(string html) { return Regex.Matches(html, "<tr class=\"row\">").Count; }
 
         [Fact]
         public void Articles_are_added_with_a_cover_and_pictures_edited_listed_searched_flagged_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "3", "新闻" + Stamp), list = "/Manage/Content_ArticleList.aspx?naviid=" + navi, add = "/Manage/Content_ArticleList_Control.aspx?com=add&naviid=" + navi;
             string[] pic = Upload(b, add, "com", "uploadarticlepic", "naviid", navi, "artid", "0");
             Assert.Contains("delPic(" + pic[1] + ", '" + pic[0] + "')", b.Get(add));
@@ -69,9 +56,9 @@ namespace EvneTro.Tests
             Assert.Contains(">作者乙<", b.Get(list + "&key=" + Uri.EscapeDataString("改过")));
             Assert.Equal(1, Rows(b.Html));
             Assert.Equal(1, Rows(b.Get(list + "&sift=1")));
-            Assert.Equal("1", Ajax(b, list, "Article", "com", "attribute", "artid", first, "number", "1", "now", "0", "log", "x"));
+            Assert.Equal("1", b.Ajax(list, "Article", "com", "attribute", "artid", first, "number", "1", "now", "0", "log", "x"));
             Assert.Equal(2, Rows(b.Get(list + "&sift=1")));
-            Assert.Equal("1", Ajax(b, list, "Article", "com", "delarticle", "artid", second, "arttitle", "第二篇文章"));
+            Assert.Equal("1", b.Ajax(list, "Article", "com", "delarticle", "artid", second, "arttitle", "第二篇文章"));
             Assert.DoesNotContain("第二篇文章", b.Get(list));
 
             b.Get("/Manage/Content_ArticleList_Control.aspx?com=alter&naviid=" + navi);
@@ -81,7 +68,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_picture_album_is_added_with_pictures_edited_filtered_flagged_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "2", "图册" + Stamp), list = "/Manage/Content_PicList.aspx?naviid=" + navi, add = "/Manage/Content_PicList_Control.aspx?com=add&naviid=" + navi;
             string[] pic = Upload(b, add, "com", "uploadpic", "naviid", navi, "picid", "0");
             b.Post(add, "picTitle_text", "风景", "picPic_hide", pic[0], "picPicSet_hide", pic[1] + ",", "picValue1", "值一");
@@ -94,9 +81,9 @@ namespace EvneTro.Tests
 
             Assert.Contains("src=\"/Upload/Insets/" + pic[0] + "\"", b.Get(list));
             Assert.Equal(0, Rows(b.Get(list + "&sift=2")));
-            Assert.Equal("1", Ajax(b, list, "Pic", "com", "attribute", "picid", id, "number", "2", "now", "0", "log", "x"));
+            Assert.Equal("1", b.Ajax(list, "Pic", "com", "attribute", "picid", id, "number", "2", "now", "0", "log", "x"));
             Assert.Equal(1, Rows(b.Get(list + "&sift=2")));
-            Assert.Equal("1", Ajax(b, list, "Pic", "com", "delpic", "picid", id, "pictitle", "山水"));
+            Assert.Equal("1", b.Ajax(list, "Pic", "com", "delpic", "picid", id, "pictitle", "山水"));
             Assert.Equal(0, Rows(b.Get(list)));
             var v = new Browser();
             v.Get("/Upload/Picture/" + pic[0]);
@@ -109,7 +96,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_product_is_added_with_its_category_brand_and_price_edited_searched_flagged_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "4", "产品" + Stamp), list = "/Manage/Content_ProductList.aspx?naviid=" + navi, add = "/Manage/Content_ProductList_Control.aspx?com=add&naviid=" + navi;
             b.Post("/Manage/ProductClass_Manage_Control.aspx?com=add&naviid=" + navi, "productClass_select", "0", "productClassName_txt", "手机");
             string cls = Regex.Match(b.Html, "classid=(\\d+)").Groups[1].Value;
@@ -130,9 +117,9 @@ namespace EvneTro.Tests
             Assert.Contains("<td class=\"brand\">品牌甲</td>", row);
             Assert.Matches("<td class=\"price\">888(\\.0+)?</td>", row);
             Assert.Equal(0, Rows(b.Get(list + "&key=" + Uri.EscapeDataString("新"))));
-            Assert.Equal("1", Ajax(b, list, "Product", "com", "attribute", "proid", id, "number", "3", "now", "0", "log", "x"));
+            Assert.Equal("1", b.Ajax(list, "Product", "com", "attribute", "proid", id, "number", "3", "now", "0", "log", "x"));
             Assert.Equal(1, Rows(b.Get(list + "&sift=3")));
-            Assert.Equal("1", Ajax(b, list, "Product", "com", "delproduct", "proid", id, "protitle", "旧手机"));
+            Assert.Equal("1", b.Ajax(list, "Product", "com", "delproduct", "proid", id, "protitle", "旧手机"));
             Assert.Equal(0, Rows(b.Get(list)));
 
             b.Get("/Manage/Content_ProductList_Control.aspx?com=alter&naviid=" + navi);
@@ -142,7 +129,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Categories_and_brands_are_added_edited_moved_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "4", "分类" + Stamp);
             foreach (string kind in new[] { "Class", "Brand" })
             {
@@ -161,11 +148,11 @@ namespace EvneTro.Tests
                 Assert.True(b.Get(manage).IndexOf(kind + "改") < b.Html.IndexOf(kind + "1"));
 
                 string order = Regex.Match(b.Html, "move\\('downward', " + ids[0] + ", (\\d+), 0\\)").Groups[1].Value;
-                Assert.Equal("1", Ajax(b, manage, "Product", "com", "downwardproduct" + low, "objectid", ids[0], "orderid", order, "parentid", "0", "naviid", navi));
+                Assert.Equal("1", b.Ajax(manage, "Product", "com", "downwardproduct" + low, "objectid", ids[0], "orderid", order, "parentid", "0", "naviid", navi));
                 Assert.True(b.Get(manage).IndexOf(kind + "改") > b.Html.IndexOf(kind + "1"));
                 order = Regex.Match(b.Html, "move\\('downward', " + ids[0] + ", (\\d+), 0\\)").Groups[1].Value;
-                Assert.Equal("2", Ajax(b, manage, "Product", "com", "downwardproduct" + low, "objectid", ids[0], "orderid", order, "parentid", "0", "naviid", navi));
-                Assert.Equal("1", Ajax(b, manage, "Product", "com", "delproduct" + low, low + "id", ids[1], low + "name", kind + "1", "picfile", ""));
+                Assert.Equal("2", b.Ajax(manage, "Product", "com", "downwardproduct" + low, "objectid", ids[0], "orderid", order, "parentid", "0", "naviid", navi));
+                Assert.Equal("1", b.Ajax(manage, "Product", "com", "delproduct" + low, low + "id", ids[1], low + "name", kind + "1", "picfile", ""));
                 Assert.Equal(1, Rows(b.Get(manage)));
 
                 b.Post(ctl + "&com=alter", "product" + kind + "Name_txt", "x");
@@ -176,7 +163,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_visitors_comment_is_audited_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "3", "评论" + Stamp), text = "评论" + Stamp, list = "/Manage/Content_ArticleReview.aspx?key=" + Uri.EscapeDataString(text);
             b.Post("/Manage/Content_ArticleList_Control.aspx?com=add&naviid=" + navi, "articleTitle_text", "可评论的文章");
             string art = Regex.Match(b.Html, "artid=(\\d+)").Groups[1].Value;
@@ -186,9 +173,9 @@ namespace EvneTro.Tests
 
             Assert.Contains("未审核", b.Get(list));
             string rid = Regex.Match(b.Html, "com=auditreview&rid=(\\d+)&now=1").Groups[1].Value;
-            Assert.Equal("1", Ajax(b, list, "Article", "com", "auditreview", "rid", rid, "now", "1", "nickname", "游客", "title", "可评论的文章"));
+            Assert.Equal("1", b.Ajax(list, "Article", "com", "auditreview", "rid", rid, "now", "1", "nickname", "游客", "title", "可评论的文章"));
             Assert.Equal(1, Rows(b.Get(list + "&sift=1")));
-            Assert.Equal("1", Ajax(b, list, "Article", "com", "delreview", "rid", rid));
+            Assert.Equal("1", b.Ajax(list, "Article", "com", "delreview", "rid", rid));
             Assert.Equal(0, Rows(b.Get(list)));
         }
 
@@ -197,7 +184,7 @@ namespace EvneTro.Tests
         {
             // The order is a member's, made on the front site; it is written here through the project's Data class, so the
             // database is the one App.config names (test.sh's).
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "4", "订单" + Stamp), code = "B" + Stamp;
             b.Post("/Manage/Content_ProductList_Control.aspx?com=add&naviid=" + navi, "productTitle_text", "订购的产品", "proPrice_text", "10");
             int pro = int.Parse(Regex.Match(b.Html, "proid=(\\d+)").Groups[1].Value);
@@ -207,10 +194,10 @@ namespace EvneTro.Tests
             Assert.Contains("<td>订购的产品</td>", b.Get(list));
             Assert.Contains("未处理", b.Html);
             string oid = Regex.Match(b.Html, "oid=(\\d+)").Groups[1].Value;
-            Assert.Equal("1", Ajax(b, list, "Product", "com", "productorderstate", "oid", oid, "now", "1", "barcode", code));
+            Assert.Equal("1", b.Ajax(list, "Product", "com", "productorderstate", "oid", oid, "now", "1", "barcode", code));
             Assert.Equal(1, Rows(b.Get(list + "&sift=1")));
-            Assert.Contains("\"number\"", Ajax(b, list, "Product", "com", "getorder", "oid", oid));
-            Assert.Equal("1", Ajax(b, list, "Product", "com", "delorder", "oid", oid, "barcode", code));
+            Assert.Contains("\"number\"", b.Ajax(list, "Product", "com", "getorder", "oid", oid));
+            Assert.Equal("1", b.Ajax(list, "Product", "com", "delorder", "oid", oid, "barcode", code));
             Assert.Equal(0, Rows(b.Get(list)));
         }
     }

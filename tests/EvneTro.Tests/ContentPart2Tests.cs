@@ -16,13 +16,6 @@ namespace EvneTro.Tests
         static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
         static int sections;
 
-        static Browser Admin()
-        {
-            var b = new Browser();
-            b.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
-            return b;
-        }
-
         /// <summary>Adds a top section of a module (1 page, 5 download, 6 video, 7 job, 8 guestbook) on Navi_Add; returns its id.</summary>
         static string Section(Browser b, string module, string name)
         {
@@ -47,12 +40,6 @@ namespace EvneTro.Tests
             return b.PostFiles("/Manage/Ajax/SwfUpload.ashx", fields, Tuple.Create("Filedata", name, System.Text.Encoding.UTF8.GetBytes(text)));
         }
 
-        static string Ajax(Browser b, string page, string handler, params string[] fields)
-        {
-            b.Get(page);
-            return b.Post("/Manage/Ajax/" + handler + ".ashx", fields);
-        }
-
         static string Id(Browser b, string name) { return Regex.Match(b.Html, name + "=(\\d+)").Groups[1].Value; }
 
         static int Status(Browser b, string path) { b.Get(path); return b.Status; }
@@ -68,7 +55,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Downloads_are_added_with_a_file_in_a_category_edited_downloaded_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "5", "下载"), q = "naviid=" + navi + "&naviname=dl", list = "/Manage/Content_DownLoadList.aspx?" + q, add = "/Manage/Content_DownLoadList_Control.aspx?com=add&" + q;
             b.Post("/Manage/DownLoadClass_Manage_Control.aspx?com=add&" + q, "downloadClassName_txt", "手册", "downloadClass_select", "0");
             string cls = Id(b, "classid");
@@ -92,7 +79,7 @@ namespace EvneTro.Tests
             string link = WebUtility.HtmlDecode(Regex.Match(html, "href=\"(Content_DownLoadList.aspx\\?[^\"]*filename=[^\"]+)\"").Groups[1].Value);
             Assert.Equal("manual text", b.Get("/Manage/" + link));
 
-            Assert.Equal("1", Ajax(b, list, "DownLoad", "com", "deldownload", "downid", first, "downfile", path, "downtitle", "安装手册第二版"));
+            Assert.Equal("1", b.Ajax(list, "DownLoad", "com", "deldownload", "downid", first, "downfile", path, "downtitle", "安装手册第二版"));
             Assert.DoesNotContain("安装手册第二版", b.Get(list));
             Assert.Contains("驱动程序", b.Html);
             Assert.Equal(404, Status(b, "/Upload/DownLoad/" + path));
@@ -103,7 +90,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Download_categories_are_added_moved_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "5", "分类"), q = "naviid=" + navi + "&naviname=c", page = "/Manage/DownLoadClass_Manage.aspx?" + q;
             b.Post("/Manage/DownLoadClass_Manage_Control.aspx?com=add&" + q, "downloadClassName_txt", "甲类", "downloadClass_select", "0");
             Assert.Equal("添加 [c] 下载分类 [ 甲类 ] 成功!", b.MsgTitle);
@@ -113,20 +100,20 @@ namespace EvneTro.Tests
             Assert.True(b.Get(page).IndexOf("甲类") < b.Html.IndexOf("乙类"));
 
             string move = Regex.Match(b.Html, "move\\('upward', " + z + ", (\\d+), 0\\)").Groups[1].Value;
-            Assert.Equal("1", Ajax(b, page, "DownLoad", "com", "upwarddownloadclass", "objectid", z, "orderid", move, "parentid", "0", "naviid", navi));
+            Assert.Equal("1", b.Ajax(page, "DownLoad", "com", "upwarddownloadclass", "objectid", z, "orderid", move, "parentid", "0", "naviid", navi));
             Assert.True(b.Get(page).IndexOf("乙类") < b.Html.IndexOf("甲类"));
             move = Regex.Match(b.Html, "move\\('upward', " + z + ", (\\d+), 0\\)").Groups[1].Value;
             Assert.Contains("else if (r == \"2\") say(way == \"upward\" ? \"已经是第一个了!\"", b.Html);
-            Assert.Equal("2", Ajax(b, page, "DownLoad", "com", "upwarddownloadclass", "objectid", z, "orderid", move, "parentid", "0", "naviid", navi));
+            Assert.Equal("2", b.Ajax(page, "DownLoad", "com", "upwarddownloadclass", "objectid", z, "orderid", move, "parentid", "0", "naviid", navi));
 
-            Assert.Equal("1", Ajax(b, page, "DownLoad", "com", "deldownloadclass", "classid", a, "classname", "甲类"));
+            Assert.Equal("1", b.Ajax(page, "DownLoad", "com", "deldownloadclass", "classid", a, "classname", "甲类"));
             Assert.DoesNotContain("甲类", b.Get(page));
         }
 
         [Fact]
         public void A_video_is_added_with_its_file_edited_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "6", "视频"), q = "naviid=" + navi + "&naviname=v", list = "/Manage/Content_VideoList.aspx?" + q, add = "/Manage/Content_VideoList_Control.aspx?com=add&" + q;
             string file = Upload(b, add, "clip.mp4", "video one", "com", "uploadvideo", "pastfile", "");
             b.Post(add, "videoTitle_text", "宣传片", "videoPath_hide", file);
@@ -141,7 +128,7 @@ namespace EvneTro.Tests
             Assert.Contains("/Upload/Video/" + file2, b.Get(list));
             Assert.Equal(404, Status(b, "/Upload/Video/" + file));
 
-            Assert.Equal("1", Ajax(b, list, "Video", "com", "delvideo", "videoid", id, "videofile", file2, "videotitle", "宣传片新版"));
+            Assert.Equal("1", b.Ajax(list, "Video", "com", "delvideo", "videoid", id, "videofile", file2, "videotitle", "宣传片新版"));
             Assert.DoesNotContain("宣传片新版", b.Get(list));
             Assert.Equal(404, Status(b, "/Upload/Video/" + file2));
         }
@@ -149,7 +136,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Job_postings_are_added_edited_and_the_applications_to_one_listed()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string rewrite, navi = Section(b, "7", "招聘", out rewrite), q = "naviid=" + navi + "&naviname=j", add = "/Manage/Content_JobList_Control.aspx?com=add&" + q;
             string[] job = { "jobDepartment_txt", "研发部", "jobPlace_txt", "北京", "jobPostnumber_txt", "2", "jobStarttime_txt", "2026-01-01", "jobLasttime_txt", "2026-12-31" };
             b.Post(add, Fields(job, "jobPostname_txt", "工程师"));
@@ -181,7 +168,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Notices_are_added_edited_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             b.Post("/Manage/Content_NoticeList_Control.aspx?com=add", "noticeTitle_text", "放假通知" + Stamp, "noticeContent_txt", "五一放假");
             Assert.Equal("添加 [放假通知" + Stamp + "] 成功!", b.MsgTitle);
             string id = Id(b, "toid");
@@ -189,14 +176,14 @@ namespace EvneTro.Tests
             b.Post("/Manage/Content_NoticeList_Control.aspx?com=alter&toid=" + id, "noticeTitle_text", "调休通知" + Stamp, "noticeContent_txt", "调休");
             Assert.Equal("更新 [调休通知" + Stamp + "] 成功!", b.MsgTitle);
             Assert.Contains("调休通知" + Stamp, b.Get("/Manage/Content_NoticeList.aspx"));
-            Assert.Equal("1", Ajax(b, "/Manage/Content_NoticeList.aspx", "Notice", "com", "delnotice", "toid", id));
+            Assert.Equal("1", b.Ajax("/Manage/Content_NoticeList.aspx", "Notice", "com", "delnotice", "toid", id));
             Assert.DoesNotContain("调休通知" + Stamp, b.Get("/Manage/Content_NoticeList.aspx"));
         }
 
         [Fact]
         public void A_single_pages_content_and_items_are_written_edited_moved_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "1", "关于"), page = "/Manage/Content_PageList.aspx?naviid=" + navi + "&naviname=about";
             Assert.Contains("Content_PageList.aspx?naviid=" + navi + "&amp;", b.Get("/Manage/Content_Tree.aspx"));
             b.Get(page);
@@ -212,18 +199,18 @@ namespace EvneTro.Tests
             html = b.Get(page);
             Assert.Contains("上海</textarea>", html);
             string order = Regex.Match(html, "move\\('upward', " + tel + ", (\\d+)\\)").Groups[1].Value;
-            Assert.Equal("1", Ajax(b, page, "PageInfo", "com", "upward", "objectid", tel, "orderid", order, "pageid", pageid));
+            Assert.Equal("1", b.Ajax(page, "PageInfo", "com", "upward", "objectid", tel, "orderid", order, "pageid", pageid));
             Assert.True(b.Get(page).IndexOf("value=\"电话\"") < b.Html.IndexOf("value=\"地址\""));
             order = Regex.Match(b.Html, "move\\('upward', " + tel + ", (\\d+)\\)").Groups[1].Value;
-            Assert.Equal("2", Ajax(b, page, "PageInfo", "com", "upward", "objectid", tel, "orderid", order, "pageid", pageid));
-            Assert.Equal("1", Ajax(b, page, "PageInfo", "com", "delpageitem", "pageitemid", addr, "pagename", "about"));
+            Assert.Equal("2", b.Ajax(page, "PageInfo", "com", "upward", "objectid", tel, "orderid", order, "pageid", pageid));
+            Assert.Equal("1", b.Ajax(page, "PageInfo", "com", "delpageitem", "pageitemid", addr, "pagename", "about"));
             Assert.DoesNotContain("value=\"地址\"", b.Get(page));
         }
 
         [Fact]
         public void Guestbook_messages_are_listed_filtered_and_searched()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string rewrite, navi = Section(b, "8", "留言", out rewrite), list = "/Manage/Content_MessageList.aspx?naviid=" + navi;
             var visitor = new Browser();
             foreach (string text in new[] { "你好网站", "咨询价格" })
@@ -242,7 +229,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Download_and_video_comments_are_audited_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string dnavi = Section(b, "5", "评下载"), vnavi = Section(b, "6", "评视频");
             b.Post("/Manage/Content_DownLoadList_Control.aspx?com=add&naviid=" + dnavi, "downTitle_text", "被评下载");
             string down = Id(b, "downid");
@@ -255,10 +242,10 @@ namespace EvneTro.Tests
                 Assert.Equal("1", visitor.Post("/Manage/Ajax/DataDispose.ashx", "com", "add" + c.Item1 + "review", "toid", c.Item3, "naviid", c.Item2, "reviewcontent", text));
                 string rid = Regex.Match(b.Get("/Manage/Content_" + c.Item4 + "Review.aspx?key=" + text), "id=\"row(\\d+)\"").Groups[1].Value;
                 Assert.Contains(text, b.Html);
-                Assert.Equal("1", Ajax(b, page, c.Item4, "com", "auditreview", "rid", rid, "now", "1", "nickname", "游客", "title", "t"));
+                Assert.Equal("1", b.Ajax(page, c.Item4, "com", "auditreview", "rid", rid, "now", "1", "nickname", "游客", "title", "t"));
                 Assert.Contains(text, b.Get(page + "&sift=1"));
                 Assert.DoesNotContain(text, b.Get(page + "&sift=0"));
-                Assert.Equal("1", Ajax(b, page, c.Item4, "com", "delreview", "rid", rid, "nickname", "游客", "title", "t"));
+                Assert.Equal("1", b.Ajax(page, c.Item4, "com", "delreview", "rid", rid, "nickname", "游客", "title", "t"));
                 Assert.DoesNotContain(text, b.Get(page));
             }
         }

@@ -14,13 +14,6 @@ namespace EvneTro.Tests
     {
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
-        static Browser Admin()
-        {
-            var admin = new Browser();
-            admin.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
-            return admin;
-        }
-
         /// <summary>Adds a section (its name is its rewrite name) and returns its id.</summary>
         static string Section(Browser admin, int module, string rewrite, string pagesize = "-1")
         {
@@ -64,7 +57,7 @@ namespace EvneTro.Tests
         [Fact]
         public void The_home_page_opens_from_the_root_and_shows_sections_and_new_articles()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string rw = Unique("news"), title = Article(admin, Section(admin, 3, rw), Unique("新文章"));
             var b = new Browser();
             b.Get("/");
@@ -76,7 +69,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Each_module_shows_its_section_list_and_an_items_detail_and_the_visits_are_logged()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             int views = PageViews(admin);
             string title = Unique("条目");
             string[][] modules = {
@@ -113,7 +106,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_visitor_pages_through_a_long_list()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string rw = Unique("paged"), naviid = Section(admin, 3, rw, "5");
             for (int i = 1; i <= 6; i++) Article(admin, naviid, rw + "第" + i + "篇");
             var b = new Browser();
@@ -129,7 +122,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_visitor_searches_and_sends_search_feedback()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string key = Unique("kw"), naviid = Section(admin, 3, Unique("sn")), title = Article(admin, naviid, "关于" + key + "的文章", "<p>正文提到" + key + "。</p>");
             var b = new Browser();
             b.Get("/search-0-" + key + "-0.html");
@@ -146,7 +139,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_visitor_reads_the_notices()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string title = Unique("公告");
             admin.Get("/Manage/Content_NoticeList_Control.aspx?com=add&toid=0");
             admin.Post("/Manage/Content_NoticeList_Control.aspx?com=add&toid=0", "noticeTitle_text", title, "noticeContent_txt", "公告内容" + title);
@@ -160,7 +153,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_guestbook_message_is_posted_and_seen_in_the_back_office()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string rw = Unique("gb"), naviid = Section(admin, 8, rw), text = Unique("留言内容");
             var b = new Browser();
             b.Get("/" + rw + ".html");
@@ -175,7 +168,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_visitor_applies_for_a_job_with_a_photo()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string rw = Unique("jobs"), naviid = Section(admin, 7, rw), post = Unique("职位"), name = Unique("应聘者");
             Save(admin, "Content_JobList_Control.aspx", "com=add&jobid=0", naviid, "jobPostname_txt", post, "jobStarttime_txt", "2026-01-01", "jobLasttime_txt", "2030-01-01", "jobPostnumber_txt", "2");
             var b = new Browser();
@@ -196,7 +189,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_visitor_downloads_a_file()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string rw = Unique("dl"), naviid = Section(admin, 5, rw), title = Unique("资料");
             admin.Get("/Manage/Content_DownLoadList_Control.aspx?com=add&naviid=" + naviid + "&naviname=x");
             string uploaded = admin.PostFiles("/Manage/Ajax/SwfUpload.ashx", new[] { "com", "uploaddownload" }, Tuple.Create("Filedata", "guide.txt", Encoding.ASCII.GetBytes("file body " + title.Length)));
@@ -212,7 +205,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_visitor_comments_on_an_article_and_sees_it_once_approved()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string title = Article(admin, Section(admin, 3, Unique("cm")), Unique("评论文章")), text = Unique("评论");
             var b = new Browser();
             b.Get("/default.html");
@@ -229,7 +222,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_member_registers_edits_the_profile_and_password_orders_comments_and_signs_out()
         {
-            var admin = Admin();
+            var admin = Browser.Admin();
             string pro = Unique("产品"), rw = Unique("pro"), naviid = Section(admin, 4, rw);
             Save(admin, "Content_ProductList_Control.aspx", "com=add&proid=0", naviid, "productTitle_text", pro, "proPrice_text", "88");
             string art = Article(admin, Section(admin, 3, Unique("ma")), Unique("会员评论文章"));

@@ -16,19 +16,6 @@ namespace EvneTro.Tests
         static readonly string Stamp = DateTime.Now.Ticks.ToString("x");
         static readonly string Site = Path.Combine(Environment.GetEnvironmentVariable("RUN_DIR") ?? "../../../../run", "site");
 
-        static Browser Admin()
-        {
-            var b = new Browser();
-            b.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
-            return b;
-        }
-
-        static string Ajax(Browser b, string page, string handler, params string[] fields)
-        {
-            b.Get(page);
-            return b.Post("/Manage/Ajax/" + handler + ".ashx", fields);
-        }
-
         /// <summary>The fields a browser posts from the page's first post form, with changes (a null value unticks a box).</summary>
         static string[] Form(string html, params string[] changes)
         {
@@ -87,7 +74,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Sections_of_several_modules_are_added_top_and_child_edited_and_written_to_the_rewrite_rules()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string news = Section(b, "3", "0", "新闻" + Stamp, "news" + Stamp), child = Section(b, "3", news, "行业动态" + Stamp, "hydt" + Stamp);
             string products = Section(b, "4", "0", "产品" + Stamp, "prod" + Stamp);
             b.Get("/Manage/Navi_Add.aspx?com=alter&naviid=" + child);
@@ -107,13 +94,13 @@ namespace EvneTro.Tests
         [Fact]
         public void A_section_gets_an_seo_name_and_keywords_and_custom_url_rules_are_saved()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string id = Section(b, "2", "0", "图库" + Stamp, "tk" + Stamp);
             b.Get("/Manage/Navi_Rewrite.aspx");
             b.Post("/Manage/Navi_Rewrite.aspx", Form(b.Html, "linkseo_" + id, "gallery" + Stamp));
             Assert.Equal("更新成功!", b.MsgTitle);
             Assert.Contains("<suffix reg=\"/gallery" + Stamp + ".html\" page=\"PicList.aspx?naviid=" + id + "\" />", RewriteRules());
-            Assert.Equal("1", Ajax(b, "/Manage/Navi_Mange.aspx", "Navi", "com", "promotion", "type", "key", "objectid", id, "naviname", "图库", "content", "图片,摄影" + Stamp));
+            Assert.Equal("1", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "promotion", "type", "key", "objectid", id, "naviname", "图库", "content", "图片,摄影" + Stamp));
             Assert.Contains("value=\"图片,摄影" + Stamp + "\"", b.Get("/Manage/Navi_Mange.aspx"));
 
             string rules = Value(b.Get("/Manage/Navi_SysRewrite.aspx"), "postData_hide");
@@ -127,26 +114,26 @@ namespace EvneTro.Tests
         [Fact]
         public void Sections_move_up_and_down_and_one_is_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string parent = Section(b, "5", "0", "下载" + Stamp, "xz" + Stamp), a = Section(b, "5", parent, "软件" + Stamp, "rj" + Stamp), c = Section(b, "5", parent, "文档" + Stamp, "wd" + Stamp);
             string page = b.Get("/Manage/Navi_Mange.aspx"), oa = Order(page, a), oc = Order(page, c);
-            Assert.Equal("1", Ajax(b, "/Manage/Navi_Mange.aspx", "Navi", "com", "upward", "objectid", c, "orderid", oc, "naviparent", parent));
+            Assert.Equal("1", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "upward", "objectid", c, "orderid", oc, "naviparent", parent));
             page = b.Get("/Manage/Navi_Mange.aspx");
             Assert.Equal(oa, Order(page, c));
             Assert.True(page.IndexOf("文档" + Stamp) < page.IndexOf("软件" + Stamp));
-            Assert.Equal("2", Ajax(b, "/Manage/Navi_Mange.aspx", "Navi", "com", "upward", "objectid", c, "orderid", oa, "naviparent", parent));
-            Assert.Equal("1", Ajax(b, "/Manage/Navi_Mange.aspx", "Navi", "com", "downward", "objectid", c, "orderid", oa, "naviparent", parent));
-            Assert.Equal("1", Ajax(b, "/Manage/Navi_Mange.aspx", "Navi", "com", "delnavi", "naviid", a, "navimodule", "5", "naviname", "软件" + Stamp));
+            Assert.Equal("2", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "upward", "objectid", c, "orderid", oa, "naviparent", parent));
+            Assert.Equal("1", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "downward", "objectid", c, "orderid", oa, "naviparent", parent));
+            Assert.Equal("1", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "delnavi", "naviid", a, "navimodule", "5", "naviname", "软件" + Stamp));
             Assert.DoesNotContain("软件" + Stamp, b.Get("/Manage/Navi_Mange.aspx"));
             Assert.DoesNotContain("/rj" + Stamp + ".html", RewriteRules());
-            Assert.Equal("1", Ajax(b, "/Manage/Navi_Mange.aspx", "Navi", "com", "updatenavicache"));
-            Assert.Equal("1", Ajax(b, "/Manage/Navi_Mange.aspx", "Navi", "com", "updatenavirewrite"));
+            Assert.Equal("1", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "updatenavicache"));
+            Assert.Equal("1", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "updatenavirewrite"));
         }
 
         [Fact]
         public void A_names_pinyin_comes_while_typing_it()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             Assert.Contains("onkeyup=\"getPinyin()\"", b.Get("/Manage/Navi_Add.aspx?com=add"));
             Assert.Equal("xinwen", b.Post("/Manage/Ajax/Pinyin.ashx", "cntext", "新闻"));
         }
@@ -154,7 +141,7 @@ namespace EvneTro.Tests
         [Fact]
         public void A_section_name_already_taken_gets_the_pages_message()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             Section(b, "1", "0", "关于" + Stamp, "gy" + Stamp);
             Assert.Contains("栏目名称已存在!", b.Get("/Manage/Navi_Add.aspx?com=add"));
             Assert.Equal("1", b.Post("/Manage/Ajax/Navi.ashx", "com", "isnaviexist", "naviname", "关于" + Stamp));
@@ -164,7 +151,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Each_modules_settings_are_saved_and_read_back()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             var changes = new Dictionary<string, string[]>
             {
                 { "Module_Article", new[] { "listcount_txt", "13", "isreview_chk", null, "listorder_select", "clicks desc,id desc" } },
@@ -195,7 +182,7 @@ namespace EvneTro.Tests
         [Fact]
         public void The_sites_name_template_suffix_footer_and_watermark_are_saved_and_read_back()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             Section(b, "8", "0", "留言" + Stamp, "ly" + Stamp);
             string[] config = Form(b.Get("/Manage/Site_BaseConfig.aspx"));
             b.Post("/Manage/Site_BaseConfig.aspx", Form(b.Html, "siteName_txt", "新站名" + Stamp, "sitetemplate_select", "default", "sitesuffix_select", "shtml"));
@@ -204,7 +191,7 @@ namespace EvneTro.Tests
             Assert.Equal("shtml", Value(b.Html, "sitesuffix_select"));
             Assert.Equal("default", Value(b.Html, "sitetemplate_select"));
             Assert.Contains("<suffix reg=\"/ly" + Stamp + ".shtml\"", RewriteRules());
-            Assert.Equal("1", Ajax(b, "/Manage/Site_BaseConfig.aspx", "SiteConfig", "com", "updatecache"));
+            Assert.Equal("1", b.Ajax("/Manage/Site_BaseConfig.aspx", "SiteConfig", "com", "updatecache"));
             b.Post("/Manage/Site_BaseConfig.aspx", config);
             Assert.Contains("<suffix reg=\"/ly" + Stamp + ".html\"", RewriteRules());
 
@@ -228,7 +215,7 @@ namespace EvneTro.Tests
         [Fact]
         public void The_company_profile_is_saved_with_province_city_and_industry()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             b.Get("/Manage/Company.aspx");
             b.Post("/Manage/Company.aspx", Form(b.Html, "comName_txt", "某某科技" + Stamp, "comTel_txt", "020-1234", "comProvices_select", "3", "comCity_select", "4",
                 "comDistricts_select", "9", "comIndustry_select", "1", "comIndustrySub_select", "2", "comInfo_txt", "公司简介" + Stamp));
@@ -242,7 +229,7 @@ namespace EvneTro.Tests
         [Fact]
         public void Footer_links_are_added_edited_moved_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             var ids = new List<string>();
             foreach (string name in new[] { "关于我们" + Stamp, "联系我们" + Stamp })
             {
@@ -255,17 +242,17 @@ namespace EvneTro.Tests
             Assert.Equal("更新 公司简介" + Stamp + " 成功!", b.MsgTitle);
             Assert.Equal("1", Value(b.Get(edit), "bottomLinkTarget_radio"));
             string list = List(b, "/Manage/Bottom_Manage.aspx"), first = Order(list, ids[0]);
-            Assert.Equal("1", Ajax(b, "/Manage/Bottom_Manage.aspx", "Bottom", "com", "upward", "objectid", ids[1], "orderid", Order(list, ids[1])));
+            Assert.Equal("1", b.Ajax("/Manage/Bottom_Manage.aspx", "Bottom", "com", "upward", "objectid", ids[1], "orderid", Order(list, ids[1])));
             Assert.Equal(first, Order(List(b, "/Manage/Bottom_Manage.aspx"), ids[1]));
-            Assert.Equal("1", Ajax(b, "/Manage/Bottom_Manage.aspx", "Bottom", "com", "delbottom", "bid", ids[0], "title", "公司简介"));
+            Assert.Equal("1", b.Ajax("/Manage/Bottom_Manage.aspx", "Bottom", "com", "delbottom", "bid", ids[0], "title", "公司简介"));
             Assert.DoesNotContain("公司简介" + Stamp, List(b, "/Manage/Bottom_Manage.aspx"));
-            Assert.Equal("1", Ajax(b, "/Manage/Bottom_Manage.aspx", "Bottom", "com", "updatecache"));
+            Assert.Equal("1", b.Ajax("/Manage/Bottom_Manage.aspx", "Bottom", "com", "updatecache"));
         }
 
         [Fact]
         public void Friend_links_text_and_picture_are_added_edited_moved_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             b.Get("/Manage/Show_Links_Control.aspx?com=add");
             string logo = b.PostFiles("/Manage/Ajax/SwfUpload.ashx", new[] { "com", "uploadlinklogo", "linkid", "0", "pastpic", "" }, Tuple.Create("Filedata", "logo.gif", Gif));
             var ids = new List<string>();
@@ -283,18 +270,18 @@ namespace EvneTro.Tests
             Assert.Equal("更新 改名友链" + Stamp + " 成功!", b.MsgTitle);
             Assert.Equal("简介", Value(b.Get(edit), "siteLinkIntro_txt"));
             string list = List(b, "/Manage/Show_Links.aspx?sift=text"), order = Order(list, ids[1]);
-            Assert.Equal("1", Ajax(b, "/Manage/Show_Links.aspx?sift=text", "Link", "com", "upward", "linktype", "text", "objectid", ids[2], "orderid", Order(list, ids[2])));
+            Assert.Equal("1", b.Ajax("/Manage/Show_Links.aspx?sift=text", "Link", "com", "upward", "linktype", "text", "objectid", ids[2], "orderid", Order(list, ids[2])));
             Assert.Equal(order, Order(List(b, "/Manage/Show_Links.aspx?sift=text"), ids[2]));
-            Assert.Equal("1", Ajax(b, "/Manage/Show_Links.aspx", "Link", "com", "dellink", "linkid", ids[0], "picfile", logo, "linkname", "图片友链"));
+            Assert.Equal("1", b.Ajax("/Manage/Show_Links.aspx", "Link", "com", "dellink", "linkid", ids[0], "picfile", logo, "linkname", "图片友链"));
             Assert.DoesNotContain("图片友链" + Stamp, List(b, "/Manage/Show_Links.aspx"));
             Assert.False(File.Exists(Path.Combine(Site, "Upload/Link", logo)));
-            Assert.Equal("1", Ajax(b, "/Manage/Show_Links.aspx", "Link", "com", "updatecache"));
+            Assert.Equal("1", b.Ajax("/Manage/Show_Links.aspx", "Link", "com", "updatecache"));
         }
 
         [Fact]
         public void Slides_are_added_edited_moved_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             string navi = Section(b, "2", "0", "幻灯栏目" + Stamp, "hd" + Stamp), list = "/Manage/Show_Slide.aspx?naviid=" + navi;
             var ids = new List<string>();
             foreach (string title in new[] { "幻灯一" + Stamp, "幻灯二" + Stamp })
@@ -311,17 +298,17 @@ namespace EvneTro.Tests
             Assert.Equal("更新 [幻灯一" + Stamp + "] 幻灯片成功!", b.MsgTitle);
             Assert.Equal("标语" + Stamp, Value(b.Get(edit), "slideSlogan_txt"));
             string page = b.Get(list);
-            Assert.Equal("1", Ajax(b, list, "Slide", "com", "downward", "naviid", navi, "objectid", ids[1], "orderid", Order(page, ids[1])));
+            Assert.Equal("1", b.Ajax(list, "Slide", "com", "downward", "naviid", navi, "objectid", ids[1], "orderid", Order(page, ids[1])));
             Assert.Equal(Order(page, ids[1]), Order(b.Get(list), ids[0]));
-            Assert.Equal("1", Ajax(b, list, "Slide", "com", "delslide", "sid", ids[1], "picfile", "", "title", "幻灯二"));
+            Assert.Equal("1", b.Ajax(list, "Slide", "com", "delslide", "sid", ids[1], "picfile", "", "title", "幻灯二"));
             Assert.DoesNotContain("幻灯二" + Stamp, b.Get(list));
-            Assert.Equal("1", Ajax(b, list, "Slide", "com", "updatecache"));
+            Assert.Equal("1", b.Ajax(list, "Slide", "com", "updatecache"));
         }
 
         [Fact]
         public void Online_contacts_are_added_edited_moved_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             var ids = new List<string>();
             foreach (string account in new[] { "qq" + Stamp, "skype" + Stamp })
             {
@@ -335,17 +322,17 @@ namespace EvneTro.Tests
             Assert.Matches("skype" + Stamp + "</a></td>", List(b, "/Manage/Show_OnlineTools.aspx"));
             Assert.Equal("2", Value(b.Get(edit), "type_select"));
             string list = List(b, "/Manage/Show_OnlineTools.aspx"), first = Order(list, ids[0]);
-            Assert.Equal("1", Ajax(b, "/Manage/Show_OnlineTools.aspx", "OnlineTools", "com", "upwardproductclass", "objectid", ids[1], "orderid", Order(list, ids[1]), "naviname", "skype"));
+            Assert.Equal("1", b.Ajax("/Manage/Show_OnlineTools.aspx", "OnlineTools", "com", "upwardproductclass", "objectid", ids[1], "orderid", Order(list, ids[1]), "naviname", "skype"));
             Assert.Equal(first, Order(List(b, "/Manage/Show_OnlineTools.aspx"), ids[1]));
-            Assert.Equal("1", Ajax(b, "/Manage/Show_OnlineTools.aspx", "OnlineTools", "com", "del", "id", ids[0], "name", "qq"));
+            Assert.Equal("1", b.Ajax("/Manage/Show_OnlineTools.aspx", "OnlineTools", "com", "del", "id", ids[0], "name", "qq"));
             Assert.DoesNotContain("qq" + Stamp, List(b, "/Manage/Show_OnlineTools.aspx"));
-            Assert.Equal("1", Ajax(b, "/Manage/Show_OnlineTools.aspx", "OnlineTools", "com", "updatecache"));
+            Assert.Equal("1", b.Ajax("/Manage/Show_OnlineTools.aspx", "OnlineTools", "com", "updatecache"));
         }
 
         [Fact]
         public void Industries_and_sub_industries_are_added_edited_and_deleted()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             b.Post("/Manage/Show_Industry_Control.aspx?com=add", "Industry_select", "0", "industryName_txt", "餐饮" + Stamp);
             Assert.Equal("添加行业分类 [ 餐饮" + Stamp + " ] 成功!", b.MsgTitle);
             string top = Regex.Match(b.Html, "id=(\\d+)&amp;type=0").Groups[1].Value;
@@ -356,15 +343,15 @@ namespace EvneTro.Tests
             b.Post(edit, Form(b.Html, "industryName_txt", "西餐" + Stamp));
             Assert.Equal("更新行业分类 [ 西餐" + Stamp + " ] 成功!", b.MsgTitle);
             Assert.Matches("餐饮" + Stamp + "</a></td><td>1</td>.*?├ <a[^>]*>西餐" + Stamp, List(b, "/Manage/Show_Industry.aspx").Replace("\n", ""));
-            Assert.Equal("1", Ajax(b, "/Manage/Show_Industry.aspx", "Industry", "com", "delindustrysub", "id", sub, "name", "西餐"));
-            Assert.Equal("1", Ajax(b, "/Manage/Show_Industry.aspx", "Industry", "com", "delindustry", "id", top, "name", "餐饮"));
+            Assert.Equal("1", b.Ajax("/Manage/Show_Industry.aspx", "Industry", "com", "delindustrysub", "id", sub, "name", "西餐"));
+            Assert.Equal("1", b.Ajax("/Manage/Show_Industry.aspx", "Industry", "com", "delindustry", "id", top, "name", "餐饮"));
             Assert.DoesNotContain("餐饮" + Stamp, List(b, "/Manage/Show_Industry.aspx"));
         }
 
         [Fact]
         public void Tags_are_added_edited_and_deleted_and_a_taken_name_gets_the_pages_message()
         {
-            Browser b = Admin();
+            Browser b = Browser.Admin();
             b.Post("/Manage/Site_Tag_Control.aspx?com=add", "tagName_text", "建站" + Stamp, "tagUrl_txt", "/t.html", "tagColor_hide", "#ff0000", "tagIsbold_chk", "0");
             Assert.Equal("添加Tag [建站" + Stamp + "] 成功!", b.MsgTitle);
             string id = Regex.Match(b.Html, "tagid=(\\d+)").Groups[1].Value;
@@ -376,8 +363,8 @@ namespace EvneTro.Tests
             Assert.Equal("更新 [建站" + Stamp + "] 成功!", b.MsgTitle);
             Assert.Null(Value(b.Get(edit), "tagIsbold_chk"));
             Assert.Contains("/u.html", b.Get("/Manage/Site_Tag.aspx?key=" + Uri.EscapeDataString("建站" + Stamp)));
-            Assert.Equal("1", Ajax(b, "/Manage/Site_Tag.aspx", "Tag", "com", "updatecache"));
-            Assert.Equal("1", Ajax(b, "/Manage/Site_Tag.aspx", "Tag", "com", "deltag", "tagid", id, "tagname", "建站"));
+            Assert.Equal("1", b.Ajax("/Manage/Site_Tag.aspx", "Tag", "com", "updatecache"));
+            Assert.Equal("1", b.Ajax("/Manage/Site_Tag.aspx", "Tag", "com", "deltag", "tagid", id, "tagname", "建站"));
             Assert.DoesNotContain(">建站" + Stamp + "</a>", b.Get("/Manage/Site_Tag.aspx?key=" + Uri.EscapeDataString("建站" + Stamp)));
         }
     }

@@ -17,8 +17,7 @@ namespace EvneTro.Tests
 
         static Browser Admin(string page)
         {
-            var b = new Browser();
-            b.Login(SiteFixture.Admin, SiteFixture.AdminPassword);
+            var b = Browser.Admin();
             b.Get(page);
             return b;
         }
