@@ -109,10 +109,10 @@ namespace EvneTro.AjaxService
 
             FileHelper.fileDown(downloadurl, Utils.getRootPath() + "Temp//", filename);
 
-            string Url = Utils.getRootPath() + "Template\\" + TempName;
-            if (System.IO.Directory.Exists(Utils.getRootPath() + "Template/" + TempName + "/"))
+            string Url = Utils.getRootPath() + "template\\" + TempName;
+            if (System.IO.Directory.Exists(Utils.getRootPath() + "template/" + TempName + "/"))
             {
-                Url = Utils.getRootPath() + "Template\\" + TempName + StringPlus.GetRandString(4, "1234567890");
+                Url = Utils.getRootPath() + "template\\" + TempName + StringPlus.GetRandString(4, "1234567890");
             }
 
             EvneTro.Common.Compression.GZip GZ = new EvneTro.Common.Compression.GZip();

@@ -197,14 +197,15 @@ namespace EvneTro.CoreCalls
             HttpContext.Current.Request.Cookies[RenroraProduct.Token + "_Manage"].Expires = DateTime.Now.AddDays(-7);
         }
         /// <summary>
-        /// 写用户日志
+        /// 写用户日志：页面记自身地址，ajax 处理程序记来源页地址，与三参数调用的用法一致
         /// </summary>
         public static void addUserLog(int type, String content)
         {
-            // 页面记自身地址，ajax 处理程序记来源页地址，与三参数调用的用法一致
             addUserLog(type, content, !(System.Web.HttpContext.Current.Handler is System.Web.UI.Page));
         }
-
+        /// <summary>
+        /// 写用户日志
+        /// </summary>
         public static void addUserLog(int type, String content,bool isLast)
         {
             Model.User_Log Log = new Model.User_Log();

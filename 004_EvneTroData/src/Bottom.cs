@@ -76,8 +76,9 @@ namespace EvneTro.Data
             return _TableQuery.Amend("Bottom", id, new string[] { columnName }, new object[] { value });
         }
 
-        public static DataTable GetList(int PageSize, int PageIndex, string strWhere, string Order, string Row, ref int recordCount)
+        public static DataTable GetList(int PageSize, int PageIndex, string strWhere, string Order, string Row, out int recordCount)
         {
+            recordCount = 0;
             return _TableQuery.GetList("Bottom", PageSize, PageIndex, strWhere, Order, Row, ref recordCount);
         }
     }

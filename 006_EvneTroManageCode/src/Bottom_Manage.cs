@@ -40,7 +40,7 @@ namespace EvneTro.ManageCode
         /// </summary>
         private void loadBottomData()
         {
-            _bottomDat = EvneTro.Data.Bottom.GetList(_pageSize, _pageIndex, "", "orderid asc,id asc", "*", ref _pageCount);
+            _bottomDat = EvneTro.Data.Bottom.GetList(_pageSize, _pageIndex, "", "orderid asc,id asc", "*", out _pageCount);
         }
         #endregion
     }

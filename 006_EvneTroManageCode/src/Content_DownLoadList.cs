@@ -73,8 +73,8 @@ namespace EvneTro.ManageCode
         {
             if (fileName != "" && downloadName != "")
             {
-                string baseFolder = Path.GetFullPath(Utils.getRootPath() + "Upload/DownLoad/");
-                string FilePath = Path.GetFullPath(Utils.getRootPath() + "Upload/DownLoad/" + fileName);
+                string baseFolder = Path.GetFullPath(Utils.getRootPath() + "UpLoad/DownLoad/");
+                string FilePath = Path.GetFullPath(Utils.getRootPath() + "UpLoad/DownLoad/" + fileName);
                 if (!FilePath.StartsWith(baseFolder, StringComparison.OrdinalIgnoreCase))
                 {
                     return;

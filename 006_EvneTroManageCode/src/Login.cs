@@ -38,7 +38,7 @@ namespace EvneTro.ManageCode
                 _loginMessage = "验证码错误!";
                 return;
             }
-            System.Data.DataTable user = EvneTro.Data.User.GetList(1, "username='" + userName.Replace("'", "''") + "'", "");
+            System.Data.DataTable user = EvneTro.DBUtility.DbHelperSQL.Query("select top 1 * from [User] where username=@username", new System.Data.SqlClient.SqlParameter("@username", userName)).Tables[0];
             if (user.Rows.Count == 0 || user.Rows[0]["password"].ToString() != Utils.GetMD5(Utils.getFormString("password")))
             {
                 _loginMessage = "用户名或密码错误!";

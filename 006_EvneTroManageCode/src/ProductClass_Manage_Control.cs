@@ -128,6 +128,7 @@ namespace EvneTro.ManageCode
                 updatemodel.picpath = Utils.getFormString("classPicPath_hide");
                 updatemodel.intro = Utils.getFormString("productIntro_txt");
                 updatemodel.keyword = Utils.getFormString("productKeyWord_txt");
+                updatemodel.description = Utils.getFormString("productDescription_txt");
 
                 if (Data.Product_Class.Update(updatemodel))
                 {

@@ -234,7 +234,7 @@ namespace EvneTro.Web
             {
                 Response.Write("<script language='javascript' defer>alert('您还没登录！');location.href='" + getUrl("login") + "';</script>");
             }
-            else memberReviewList = _ViewQuery.GetList("view_ReviewAll", 1, "*", "memberid=" + _memberID, "id asc");
+            else memberReviewList = _ViewQuery.GetList("view_ReviewAll", 0, "*", "memberid=" + _memberID, "id asc");
         }
         private void memberOrder()
         {
@@ -250,7 +250,7 @@ namespace EvneTro.Web
             {
                 Response.Write("<script language='javascript' defer>alert('您还没登录！');location.href='" + getUrl("login") + "';</script>");
             }
-            else memberJobEngageList = _ViewQuery.GetList("view_JobEngage", 1, "*", "memberid=" + _memberID, "id asc");
+            else memberJobEngageList = _ViewQuery.GetList("view_JobEngage", 0, "*", "memberid=" + _memberID, "id asc");
         }
         private void setRegister()
         {

@@ -143,8 +143,9 @@ namespace EvneTro.Tests
                     ids[i] = Regex.Match(b.Html, low + "id=(\\d+)").Groups[1].Value;
                 }
                 Assert.Contains(page + "_Manage_Control.aspx?com=alter", b.Html);
-                b.Post(ctl + "&com=alter&" + low + "id=" + ids[0], "product" + kind + "Name_txt", kind + "改");
+                b.Post(ctl + "&com=alter&" + low + "id=" + ids[0], "product" + kind + "Name_txt", kind + "改", "productDescription_txt", kind + "描述");
                 Assert.StartsWith("更新 [] 产品", b.MsgTitle);
+                Assert.Contains("value=\"" + kind + "描述\"", b.Get(ctl + "&com=alter&" + low + "id=" + ids[0]));
                 Assert.True(b.Get(manage).IndexOf(kind + "改") < b.Html.IndexOf(kind + "1"));
 
                 string order = Regex.Match(b.Html, "move\\('downward', " + ids[0] + ", (\\d+), 0\\)").Groups[1].Value;

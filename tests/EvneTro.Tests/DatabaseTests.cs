@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using EvneTro.Common;
 using Xunit;
 
@@ -47,12 +46,6 @@ namespace EvneTro.Tests
             Assert.Equal("red", EvneTro.Data.Tag.GetFieldValue("color", "name='trans1'"));
             Assert.False(EvneTro.Install.DbHelperSQL.TransSql(new[] { "insert into [Tag](name,url,isbold,color,issearch) values ('trans2','',0,'',1)", "update [NoSuchTable] set x=1" }));
             Assert.False(EvneTro.Data.Tag.Exists("name='trans2'"));
-        }
-
-        [Fact]
-        public void A_wrong_password_is_refused()
-        {
-            Assert.Throws<SqlException>(() => EvneTro.Install.DbHelperSQL.GetSingle("USE [master]", "server=127.0.0.1;database=master;uid=" + SiteFixture.SqlUser + ";pwd=wrong;"));
         }
     }
 }

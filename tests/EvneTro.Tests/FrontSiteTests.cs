@@ -258,12 +258,21 @@ namespace EvneTro.Tests
             m.Get(Link(m.Html, art));
             string mid = Regex.Match(m.Html, "name=\"mid\" value=\"(\\d+)\"").Groups[1].Value;
             Assert.NotEqual("0", mid);
-            Assert.Equal("1", m.Post("/Ajax/DataDispose.ashx", "com", "addarticlereview", "toid", Regex.Match(m.Url, "-info-(\\d+)").Groups[1].Value, "naviid", "0", "mid", mid, "reviewcontent", text));
+            string toid = Regex.Match(m.Url, "-info-(\\d+)").Groups[1].Value;
+            foreach (string review in new[] { text, text + "又" })
+                Assert.Equal("1", m.Post("/Ajax/DataDispose.ashx", "com", "addarticlereview", "toid", toid, "naviid", "0", "mid", mid, "reviewcontent", review));
+            string post = Unique("职位"), jobs = Unique("mj");
+            Save(admin, "Content_JobList_Control.aspx", "com=add&jobid=0", Section(admin, 7, jobs), "jobPostname_txt", post, "jobStarttime_txt", "2026-01-01", "jobLasttime_txt", "2030-01-01");
+            m.Get("/" + jobs + ".html");
+            m.Get(Link(m.Html, "应聘"));
+            for (int i = 0; i < 2; i++) m.PostFiles(m.Url, new[] { "realname_text", "王明" }, Tuple.Create("photo_file", "me.gif", new byte[1]));
             m.Get("/memberorder.html");
             Assert.Contains(pro, m.Html);
             m.Get("/memberreview.html");
-            Assert.Contains(text, m.Html);
+            Assert.Equal(2, Regex.Matches(m.Html, text).Count);
             Assert.Contains(art, m.Html);
+            m.Get("/memberjobengage.html");
+            Assert.Equal(2, Regex.Matches(m.Html, post).Count);
 
             m.Get("/logout.html");
             Assert.Contains("已成功退出登录", m.Html);

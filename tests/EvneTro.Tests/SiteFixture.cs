@@ -13,7 +13,7 @@ namespace EvneTro.Tests
         public const string Database = "evnetro_test", SqlUser = "sa", SqlPassword = "EvneTro#2026";
         public const string Admin = "admin", AdminPassword = "admin888";
         public static readonly string Server = Environment.GetEnvironmentVariable("SQL_SERVER") ?? "127.0.0.1";
-        public readonly string EndPage, FirstTableAnswer;
+        public readonly string EndPage;
 
         public SiteFixture()
         {
@@ -33,7 +33,6 @@ namespace EvneTro.Tests
             {
                 b.Url = page;
                 string answer = b.Post("/Install/Ajax/DataBase.ashx", "com", "createtable", "index", index.ToString());
-                if (index == 0) FirstTableAnswer = answer;
                 if (answer.Contains("status:'0'")) throw new Exception("install script failed: " + answer);
                 index = int.Parse(System.Text.RegularExpressions.Regex.Match(answer, "index:'(-?\\d+)'").Groups[1].Value);
             }

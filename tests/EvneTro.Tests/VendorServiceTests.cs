@@ -56,22 +56,61 @@ namespace EvneTro.Tests
             Assert.Equal("1", b.Post("/Manage/Ajax/TemplateDispose.ashx", "com", "installtemplate", "filename", "blue.template", "downloadurl", link));
             b.Get("/Manage/Template_Manage.aspx");
             Assert.Contains("蓝色企业", b.Html);
+            Assert.Contains("src=\"images/none-template-pic.gif\"", b.Html);
+            string blue = Regex.Match(b.Html, "setDefault\\('(blue\\d*)'\\)").Groups[1].Value;
+            Assert.Equal("1", b.Post("/Manage/Ajax/TemplateDispose.ashx", "com", "setdefaulttemplate", "templatename", blue));
+            try
+            {
+                var visitor = new Browser();
+                Assert.Contains("/Template/" + blue + "/css/style.css", visitor.Get("/default.html"));
+                Assert.Contains("src=\"/Images/logo.gif\"", visitor.Html);
+                visitor.Get("/notice.html");
+                Assert.Equal(200, visitor.Status);
+                foreach (string art in new[] { "/Images/logo.gif", "/Manage/images/none-template-pic.gif" })
+                {
+                    visitor.Get(art);
+                    Assert.Equal(200, visitor.Status);
+                }
+            }
+            finally
+            {
+                b.Get("/Manage/Template_Manage.aspx");
+                b.Post("/Manage/Ajax/TemplateDispose.ashx", "com", "setdefaulttemplate", "templatename", "default");
+            }
+        }
+
+        /// <summary>A new section of the module, filled with the maker's sample data from Navi_Mange; its id.</summary>
+        static string SampleSection(Browser b, string module, string rewrite)
+        {
+            b.Get("/Manage/Navi_Add.aspx?com=add");
+            b.Post("/Manage/Navi_Add.aspx?com=add", "naviModule_hide", module, "naviModule_select", "0", "naviName_txt", "示例栏目" + rewrite, "naviEn_name_txt", "",
+                "naviRewrite_txt", rewrite, "naviJumpLink_txt", "", "naviTarget_rad", "0", "naviIsHide_rad", "0",
+                "naviTemplateList_select", "-1", "naviTemplateInfo_select", "-1", "naviPagesize_select", "-1");
+            string naviid = Regex.Match(b.Html, "naviid=(\\d+)").Groups[1].Value;
+            b.Get("/Manage/Navi_Mange.aspx");
+            Assert.Contains("com=addpreliminarydata&amp;moduleid=" + module + "&amp;naviid=" + naviid + "'", b.Html);
+            Assert.Equal("1", b.Post("/Manage/Ajax/Navi.ashx", "com", "addpreliminarydata", "moduleid", module, "naviid", naviid));
+            return naviid;
         }
 
         [Fact]
         public void A_section_gets_the_makers_sample_data()
         {
-            string name = "示例栏目" + DateTime.Now.Ticks;
-            Browser b = Admin("/Manage/Navi_Add.aspx?com=add");
-            b.Post("/Manage/Navi_Add.aspx?com=add", "naviModule_hide", "3", "naviModule_select", "0", "naviName_txt", name, "naviEn_name_txt", "",
-                "naviRewrite_txt", "sample" + DateTime.Now.Ticks, "naviJumpLink_txt", "", "naviTarget_rad", "0", "naviIsHide_rad", "0",
-                "naviTemplateList_select", "-1", "naviTemplateInfo_select", "-1", "naviPagesize_select", "-1");
-            string naviid = Regex.Match(b.Html, "naviid=(\\d+)").Groups[1].Value;
-            b.Get("/Manage/Navi_Mange.aspx");
-            Assert.Contains("com=addpreliminarydata&amp;moduleid=3&amp;naviid=" + naviid + "'", b.Html);
-            Assert.Equal("1", b.Post("/Manage/Ajax/Navi.ashx", "com", "addpreliminarydata", "moduleid", "3", "naviid", naviid));
+            Browser b = Browser.Admin();
+            string naviid = SampleSection(b, "3", "sample" + DateTime.Now.Ticks);
             b.Get("/Manage/Content_ArticleList.aspx?naviid=" + naviid);
             Assert.Contains("示例文章：公司成立十周年", b.Html);
+        }
+
+        [Fact]
+        public void The_sample_download_opens_on_the_front_site()
+        {
+            string rewrite = "sampledl" + DateTime.Now.Ticks;
+            SampleSection(Browser.Admin(), "5", rewrite);
+            var visitor = new Browser();
+            string info = Regex.Match(visitor.Get("/" + rewrite + ".html"), "href=\"(/" + rewrite + "-info-\\d+\\.html)\"").Groups[1].Value;
+            Assert.Equal(200, visitor.Status);
+            Assert.Matches("大小：[\\d.]+ KB", visitor.Get(info));
         }
 
         [Fact]

@@ -1,0 +1,7 @@
+<%@ Page Language="C#" Inherits="EvneTro.Web._AspxCode" %>
+<%-- Template store sample "blue" (stubs/VendorService stand-in data): a plain template the front site renders. --%>
+<!-- #include file="Head.ascx" -->
+<h2><%= getNaviName(naviid) %></h2><ul>
+<% foreach (System.Data.DataRow dr in _articleListDat.Rows) { %><li><a href="<%= dr["url"] %>"><%= dr["title"] %></a></li><% } %>
+</ul><p><%= getArticlePagesInfo %></p>
+<!-- #include file="Foot.ascx" -->

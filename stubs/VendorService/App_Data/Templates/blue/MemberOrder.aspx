@@ -1,0 +1,9 @@
+<%@ Page Language="C#" Inherits="EvneTro.Web._AspxCode" %>
+<%-- Template store sample "blue" (stubs/VendorService stand-in data): a plain template the front site renders. --%>
+<!-- #include file="Head.ascx" -->
+<% if (!_isMemberLogin) { %><p><a href="<%= getUrl("login") %>">登录</a></p><% } else { %>
+<h2>我的订单</h2><ul>
+<% foreach (System.Data.DataRow dr in memberOrderList.Rows) { %><li><%= dr["title"] %> × <%= dr["number"] %></li><% } %>
+</ul>
+<% } %>
+<!-- #include file="Foot.ascx" -->
