@@ -15,7 +15,7 @@ namespace EvneTro.Tests
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
         /// <summary>Adds a section (its name is its rewrite name) and returns its id.</summary>
-        static string Section(Browser admin, int module, string rewrite, string pagesize = "-1")
+        internal static string Section(Browser admin, int module, string rewrite, string pagesize = "-1")
         {
             admin.Get("/Manage/Navi_Add.aspx?com=add");
             admin.Post("/Manage/Navi_Add.aspx?com=add&naviid=0", "naviModule_hide", module.ToString(), "naviModule_select", "0", "naviName_txt", rewrite,

@@ -80,16 +80,12 @@ namespace EvneTro.Tests
         }
 
         /// <summary>A new section of the module, filled with the maker's sample data from Navi_Mange; its id.</summary>
-        static string SampleSection(Browser b, string module, string rewrite)
+        static string SampleSection(Browser b, int module, string rewrite)
         {
-            b.Get("/Manage/Navi_Add.aspx?com=add");
-            b.Post("/Manage/Navi_Add.aspx?com=add", "naviModule_hide", module, "naviModule_select", "0", "naviName_txt", "示例栏目" + rewrite, "naviEn_name_txt", "",
-                "naviRewrite_txt", rewrite, "naviJumpLink_txt", "", "naviTarget_rad", "0", "naviIsHide_rad", "0",
-                "naviTemplateList_select", "-1", "naviTemplateInfo_select", "-1", "naviPagesize_select", "-1");
-            string naviid = Regex.Match(b.Html, "naviid=(\\d+)").Groups[1].Value;
+            string naviid = FrontSiteTests.Section(b, module, rewrite);
             b.Get("/Manage/Navi_Mange.aspx");
             Assert.Contains("com=addpreliminarydata&amp;moduleid=" + module + "&amp;naviid=" + naviid + "'", b.Html);
-            Assert.Equal("1", b.Post("/Manage/Ajax/Navi.ashx", "com", "addpreliminarydata", "moduleid", module, "naviid", naviid));
+            Assert.Equal("1", b.Post("/Manage/Ajax/Navi.ashx", "com", "addpreliminarydata", "moduleid", module.ToString(), "naviid", naviid));
             return naviid;
         }
 
@@ -97,7 +93,7 @@ namespace EvneTro.Tests
         public void A_section_gets_the_makers_sample_data()
         {
             Browser b = Browser.Admin();
-            string naviid = SampleSection(b, "3", "sample" + DateTime.Now.Ticks);
+            string naviid = SampleSection(b, 3, "sample" + DateTime.Now.Ticks);
             b.Get("/Manage/Content_ArticleList.aspx?naviid=" + naviid);
             Assert.Contains("示例文章：公司成立十周年", b.Html);
         }
@@ -106,7 +102,7 @@ namespace EvneTro.Tests
         public void The_sample_download_opens_on_the_front_site()
         {
             string rewrite = "sampledl" + DateTime.Now.Ticks;
-            SampleSection(Browser.Admin(), "5", rewrite);
+            SampleSection(Browser.Admin(), 5, rewrite);
             var visitor = new Browser();
             string info = Regex.Match(visitor.Get("/" + rewrite + ".html"), "href=\"(/" + rewrite + "-info-\\d+\\.html)\"").Groups[1].Value;
             Assert.Equal(200, visitor.Status);
