@@ -106,7 +106,10 @@ namespace EvneTro.Tests
             var visitor = new Browser();
             string info = Regex.Match(visitor.Get("/" + rewrite + ".html"), "href=\"(/" + rewrite + "-info-\\d+\\.html)\"").Groups[1].Value;
             Assert.Equal(200, visitor.Status);
-            Assert.Matches("大小：[\\d.]+ KB", visitor.Get(info));
+            string page = visitor.Get(info);
+            Assert.Matches("大小：[\\d.]+ KB", page);
+            visitor.Get(Regex.Match(page, "href=\"(/" + rewrite + "-file-\\d+\\.html)\"").Groups[1].Value);
+            Assert.Equal(200, visitor.Status);
         }
 
         [Fact]
