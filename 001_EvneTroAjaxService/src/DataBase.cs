@@ -46,7 +46,7 @@ namespace EvneTro.AjaxService
         #region 数据库还原
         private string backupDataBase()
         {
-            if (SqlDataBaseOper.RestoreDB(Utils.getRootPath() + "Backup\\DataBase\\" + Utils.getFormString("filepath")))
+            if (SqlDataBaseOper.RestoreDB(Utils.getRootPath() + "Backup\\DataBase\\" + System.IO.Path.GetFileName(Utils.getFormString("filepath"))))
             {
                 Cache.Bottom.delBottomCache();
                 Company.delCompanyCache();
@@ -71,7 +71,7 @@ namespace EvneTro.AjaxService
         #region 数据库删除
         private string delDataBase()
         {
-            FileHelper.FileDel("Backup\\DataBase\\" + Utils.getFormString("filepath"));
+            FileHelper.FileDel("Backup\\DataBase\\" + System.IO.Path.GetFileName(Utils.getFormString("filepath")));
             return "1";
         }
         #endregion
@@ -79,7 +79,7 @@ namespace EvneTro.AjaxService
         #region 数据备份
         private string dataBackup()
         {
-            if (SqlDataBaseOper.BackUpDB(Utils.getRootPath() + "/Backup/DataBase/" + Utils.getFormString("filepath") + ".bak"))
+            if (SqlDataBaseOper.BackUpDB(Utils.getRootPath() + "/Backup/DataBase/" + System.IO.Path.GetFileName(Utils.getFormString("filepath")) + ".bak"))
             {
                 return "1";
             }
