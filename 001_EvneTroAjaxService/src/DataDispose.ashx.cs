@@ -148,7 +148,7 @@ namespace EvneTro.AjaxService
             item.naviid = Utils.getFormInt("naviid");
             item.isaudit = false;
             item.ishide = false;
-            item.memberid = Utils.getFormInt("mid");
+            item.memberid = MemberControl.MemberLogin ? int.Parse(MemberControl.nowMemberID) : 0;
             if (item.memberid == 0)
             {
                 item.nickname = "游客";
@@ -217,7 +217,7 @@ namespace EvneTro.AjaxService
             item.naviid = Utils.getFormInt("naviid");
             item.isaudit = false;
             item.ishide = false;
-            item.memberid = Utils.getFormInt("mid");
+            item.memberid = MemberControl.MemberLogin ? int.Parse(MemberControl.nowMemberID) : 0;
             if (item.memberid == 0)
             {
                 item.nickname = "游客";
@@ -286,7 +286,7 @@ namespace EvneTro.AjaxService
             item.naviid = Utils.getFormInt("naviid");
             item.isaudit = false;
             item.ishide = false;
-            item.memberid = Utils.getFormInt("mid");
+            item.memberid = MemberControl.MemberLogin ? int.Parse(MemberControl.nowMemberID) : 0;
             if (item.memberid == 0)
             {
                 item.nickname = "游客";
@@ -355,7 +355,7 @@ namespace EvneTro.AjaxService
             item.naviid = Utils.getFormInt("naviid");
             item.isaudit = false;
             item.ishide = false;
-            item.memberid = Utils.getFormInt("mid");
+            item.memberid = MemberControl.MemberLogin ? int.Parse(MemberControl.nowMemberID) : 0;
             if (item.memberid == 0)
             {
                 item.nickname = "游客";
@@ -450,7 +450,7 @@ namespace EvneTro.AjaxService
             item.naviid = Utils.getFormInt("naviid");
             item.isaudit = false;
             item.ishide = false;
-            item.memberid = Utils.getFormInt("mid");
+            item.memberid = MemberControl.MemberLogin ? int.Parse(MemberControl.nowMemberID) : 0;
             if (item.memberid == 0)
             {
                 item.nickname = "游客";
