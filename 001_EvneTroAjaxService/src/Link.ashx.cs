@@ -99,7 +99,7 @@ namespace EvneTro.AjaxService
         private string delLink()
         {
             Data.Upload.DeleData("name='" + (Utils.getFormString("picfile") ?? "").Replace("'", "''") + "'");
-            if (Utils.getFormString("picfile") != "")
+            if (Utils.getFormString("picfile") != "" && !Utils.getFormString("picfile").Contains(".."))
             {
                 if (FileHelper.isFileNone("Upload/Link/" + Utils.getFormString("picfile")))
                 {
