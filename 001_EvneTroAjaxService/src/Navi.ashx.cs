@@ -630,7 +630,7 @@ namespace EvneTro.AjaxService
                             {
                                 EvneTro.Common.FileHelper.FileDel("Upload/Video/" + dtVideo.Rows[i]["videopath"].ToString());
                             }
-                            EvneTro.Data.Upload.DeleData("name='" + dtVideo.Rows[i]["filepath"].ToString().Replace("'", "''") + "'");
+                            EvneTro.Data.Upload.DeleData("name='" + dtVideo.Rows[i]["picpath"].ToString().Replace("'", "''") + "'");
                             EvneTro.Data.Upload.DeleData("name='" + dtVideo.Rows[i]["videopath"].ToString().Replace("'", "''") + "'");
                         }
 
