@@ -193,7 +193,7 @@ namespace EvneTro.AjaxService
             Pic_Pic.DeleData("id=" + Utils.getFormInt("picsetid"));
             Upload.DeleData("name='" + (Utils.getFormString("picfile") ?? "").Replace("'", "''") + "'");
    
-            if (FileHelper.isFileNone("Upload/Picture/" + Utils.getFormString("picfile")))
+            if (!(Utils.getFormString("picfile") ?? "").Contains("..") && FileHelper.isFileNone("Upload/Picture/" + Utils.getFormString("picfile")))
             {
                 //文件存在，可以删除
 
