@@ -208,7 +208,7 @@ namespace EvneTro.AjaxService
             #region 删除附件表记录
             Data.Upload.DeleData("name='" + Utils.getFormString("picfile").Replace("'", "''") + "'");
             #endregion
-            if (FileHelper.isFileNone("Upload/Picture/" + Utils.getFormString("picfile")))
+            if (!Utils.getFormString("picfile").Contains("..") && FileHelper.isFileNone("Upload/Picture/" + Utils.getFormString("picfile")))
             {
                 FileHelper.FileDel("Upload/Picture/" + Utils.getFormString("picfile"));
                 FileHelper.FileDel("Upload/Insets/" + Utils.getFormString("picfile"));
@@ -335,7 +335,7 @@ namespace EvneTro.AjaxService
             #endregion
             if (Utils.getFormString("picfile") != "")
             {
-                if (FileHelper.isFileNone("Upload/Ico/" + Utils.getFormString("picfile")))
+                if (!Utils.getFormString("picfile").Contains("..") && FileHelper.isFileNone("Upload/Ico/" + Utils.getFormString("picfile")))
                 {
                     FileHelper.FileDel("Upload/Ico/" + Utils.getFormString("picfile"));
                 }
@@ -405,7 +405,7 @@ namespace EvneTro.AjaxService
             #endregion
             if (Utils.getFormString("picfile") != "")
             {
-                if (FileHelper.isFileNone("Upload/Ico/" + Utils.getFormString("picfile")))
+                if (!Utils.getFormString("picfile").Contains("..") && FileHelper.isFileNone("Upload/Ico/" + Utils.getFormString("picfile")))
                 {
                     FileHelper.FileDel("Upload/Ico/" + Utils.getFormString("picfile"));
                 }
