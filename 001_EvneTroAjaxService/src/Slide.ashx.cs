@@ -102,7 +102,7 @@ namespace EvneTro.AjaxService
         private string delSlide()
         {
             Data.Upload.DeleData("name='" + (Utils.getFormString("picfile") ?? "").Replace("'", "''") + "'");
-            if (Utils.getFormString("picfile") != "")
+            if (Utils.getFormString("picfile") != "" && !(Utils.getFormString("picfile") ?? "").Contains(".."))
             {
                 if (FileHelper.isFileNone("Upload/Slide/" + Utils.getFormString("picfile")))
                 {
