@@ -57,20 +57,22 @@ namespace EvneTro.AjaxService
                     System.IO.Directory.CreateDirectory(Utils.getRootPath() + "Temp");
                 }
                 string upname = System.IO.Path.GetFileName(upfile.FileName);
-                upfile.SaveAs(Utils.getRootPath() + "Temp\\" + upname);
+                string tmpname = StringPlus.GetRandFileName() + ".template";
+                upfile.SaveAs(Utils.getRootPath() + "Temp\\" + tmpname);
                 string filepath = Utils.getRootPath() + "template\\" + upname.Replace(".template", "");
                 if (System.IO.Directory.Exists(Utils.getRootPath() + "template/" + upname.Replace(".template", "") + "/"))
                 {
                     filepath = Utils.getRootPath() + "template\\" + upname.Replace(".template", "") + StringPlus.GetRandString(4, "1234567890");
                 }
                 GZip gz = new GZip();
-                if (!gz.Decompress(Utils.getRootPath() + "Temp\\", filepath, upname).Errors)
+                if (!gz.Decompress(Utils.getRootPath() + "Temp\\", filepath, tmpname).Errors)
                 {
                     FileHelper.DeleteFolder(Utils.getRootPath() + "Temp");
                     result.Append("1");
                 }
                 else
                 {
+                    FileHelper.DeleteFolder(Utils.getRootPath() + "Temp");
                     result.Append("0");
                 }
             }
@@ -619,7 +621,19 @@ namespace EvneTro.AjaxService
         private static string getFileExt(HttpPostedFile upfile)
         {
             string name = System.IO.Path.GetFileName(upfile.FileName);
-            return name.Substring(name.LastIndexOf("."));
+            string ext = name.Substring(name.LastIndexOf("."));
+            if (isScriptExt(ext))
+            {
+                throw new HttpException(403, "不支持的文件类型");
+            }
+            return ext;
+        }
+
+        private static bool isScriptExt(string ext)
+        {
+            string[] blocked = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".asa", ".cer", ".cdx", ".axd", ".svc", ".soap", ".rem", ".config", ".cshtml", ".vbhtml", ".master", ".php", ".jsp", ".shtml", ".shtm", ".stm" };
+            string e = ext.Split(':')[0].TrimEnd('.', ' ').ToLowerInvariant();
+            return ext.Contains(":") || Array.IndexOf(blocked, e) >= 0;
         }
 
         private static string getPastName(string key)
