@@ -26,6 +26,7 @@ namespace EvneTro.AjaxService
             if (!Utils.isPrevUrl) return;
             if (!Utils.isPost) return;
             if (!Utils.isPostValue) return;
+            if (!UserControl.UserLogin) return;
             string json = "";
             switch (Utils.getFormString("com").ToLower())
             {
@@ -93,6 +94,9 @@ namespace EvneTro.AjaxService
         #region 模板删除
         private string delTemplate()
         {
+            string templateDir = System.IO.Path.GetFullPath(Utils.getRootPath() + "template") + System.IO.Path.DirectorySeparatorChar;
+            string fullPath = System.IO.Path.GetFullPath(Utils.getFormString("filepath").Replace('\\', System.IO.Path.DirectorySeparatorChar));
+            if (!fullPath.StartsWith(templateDir, StringComparison.OrdinalIgnoreCase) || fullPath.TrimEnd('\\', '/').Length < templateDir.Length) return "0";
             FileHelper.DeleteFolders(Utils.getFormString("filepath"));
             UserControl.addUserLog(3, UserControl.nowUserName + "删除了模板" + Utils.getFormString("title"));
             return "1";
@@ -105,6 +109,7 @@ namespace EvneTro.AjaxService
 
             string filename = Utils.getFormString("filename");
             string TempName = Utils.getFormString("filename").ToString().Replace(".template", "");
+            if (filename != System.IO.Path.GetFileName(filename) || TempName.Trim('.').Length == 0) return "0";
             string downloadurl = Utils.getFormString("downloadurl");
 
             FileHelper.fileDown(downloadurl, Utils.getRootPath() + "Temp//", filename);
@@ -146,6 +151,8 @@ namespace EvneTro.AjaxService
 
         private string delTemplateBackup()
         {
+            string backupRoot = System.IO.Path.GetFullPath(Utils.getRootPath() + "Backup\\Template\\");
+            if (!System.IO.Path.GetFullPath(backupRoot + Utils.getFormString("filepath")).StartsWith(backupRoot, StringComparison.OrdinalIgnoreCase)) return "0";
             FileHelper.FileDel("Backup\\Template\\" + Utils.getFormString("filepath"));
             return "1";
         }
