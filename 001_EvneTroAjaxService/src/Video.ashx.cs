@@ -56,7 +56,7 @@ namespace EvneTro.AjaxService
             }
             Upload.DeleData("name='" + (Utils.getFormString("pastfile") ?? "").Replace("'", "''") + "'");
           
-            if (FileHelper.isFileNone("Upload/Video/" + Utils.getFormString("pastfile")))
+            if (!(Utils.getFormString("pastfile") ?? "").Contains("..") && FileHelper.isFileNone("Upload/Video/" + Utils.getFormString("pastfile")))
             {
                 //文件存在，可以删除
                 FileHelper.FileDel("Upload/Video/" + Utils.getFormString("pastfile"));
@@ -126,7 +126,7 @@ namespace EvneTro.AjaxService
             ReturnInfo _bo;
             if (Utils.getFormString("now") == "0")
             {
-                _arrayAttribute = new string[] { "attribute" + Utils.getFormString("number"), "updatetime" };
+                _arrayAttribute = new string[] { "attribute" + Utils.getFormInt("number"), "updatetime" };
                 _objValue = new object[] { true, DateTime.Now };
                 _bo = EvneTro.Data.Video.Amend(int.Parse(Utils.getFormString("videoid").ToString()), _arrayAttribute, _objValue);
                 if (_bo.IsSuccessed)
@@ -140,7 +140,7 @@ namespace EvneTro.AjaxService
             }
             else
             {
-                _arrayAttribute = new string[] { "attribute" + Utils.getFormString("number"), "updatetime" };
+                _arrayAttribute = new string[] { "attribute" + Utils.getFormInt("number"), "updatetime" };
                 _objValue = new object[] { false, DateTime.Now };
                 _bo = EvneTro.Data.Video.Amend(int.Parse(Utils.getFormString("videoid").ToString()), _arrayAttribute, _objValue);
                 if (_bo.IsSuccessed)
@@ -161,7 +161,7 @@ namespace EvneTro.AjaxService
             Upload.DeleData("name='" + (Utils.getFormString("videofile") ?? "").Replace("'", "''") + "'");
             if (EvneTro.Data.Video.DeleData("id=" + Utils.getFormInt("videoid")))
             {
-                if (FileHelper.isFileNone("Upload/Video/" + Utils.getFormString("videofile")))
+                if (!(Utils.getFormString("videofile") ?? "").Contains("..") && FileHelper.isFileNone("Upload/Video/" + Utils.getFormString("videofile")))
                 {
                     //文件存在，可以删除
                     FileHelper.FileDel("Upload/Video/" + Utils.getFormString("videofile"));
