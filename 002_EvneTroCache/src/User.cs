@@ -34,7 +34,8 @@ namespace EvneTro.Cache
 			dt.Columns.Add("class", System.Type.GetType("System.String"));
 			dt.Columns.Add("power", System.Type.GetType("System.String"));
 			dt.Columns.Add("ipwry", System.Type.GetType("System.String"));
-			// An unknown user gives no rows, so Rows[0] throws here.
+			// An unknown user gives no rows, so nothing is cached.
+			if (dt.Rows.Count == 0) return;
 			if (dt.Rows[0]["classid"].ToString() != "0")
 			{
 				dt.Rows[0]["class"] = Data.User_Class.GetFieldValue("name", "id=" + dt.Rows[0]["classid"].ToString());
