@@ -53,7 +53,7 @@ namespace EvneTro.CoreCalls
         }
         public static Boolean siteConfigIsVisit
         {
-            get { return Convert.ToBoolean(getSiteInfo()["isvisit"]); }
+            get { string isVisit = getSiteInfo()["isvisit"]; return !string.IsNullOrEmpty(isVisit) && Convert.ToBoolean(isVisit); }
         }
         public static Dictionary<string, string> getSiteInfo()
         {
