@@ -217,7 +217,7 @@ namespace EvneTro.CoreCalls
                         Log.addtime = DateTime.Now;
                         Log.intro = content;
                         Log.ip = Probe.GetIP();
-                        Log.objectpage = isLast ? System.Web.HttpContext.Current.Request.UrlReferrer.AbsolutePath.ToString() : System.Web.HttpContext.Current.Request.Url.AbsolutePath.ToString();
+                        Log.objectpage = (isLast && System.Web.HttpContext.Current.Request.UrlReferrer != null) ? System.Web.HttpContext.Current.Request.UrlReferrer.AbsolutePath.ToString() : System.Web.HttpContext.Current.Request.Url.AbsolutePath.ToString();
                         Log.type = type;
                         Log.username = nowUserName;
                         Data.User_Log.Add(Log);
@@ -227,7 +227,7 @@ namespace EvneTro.CoreCalls
                     Log.addtime = DateTime.Now;
                     Log.intro = content;
                     Log.ip = Probe.GetIP();
-                    Log.objectpage = isLast ? System.Web.HttpContext.Current.Request.UrlReferrer.AbsolutePath.ToString() : System.Web.HttpContext.Current.Request.Url.AbsolutePath.ToString();
+                    Log.objectpage = (isLast && System.Web.HttpContext.Current.Request.UrlReferrer != null) ? System.Web.HttpContext.Current.Request.UrlReferrer.AbsolutePath.ToString() : System.Web.HttpContext.Current.Request.Url.AbsolutePath.ToString();
                     Log.type = type;
                     Log.username = nowUserName;
                     Data.User_Log.Add(Log);
