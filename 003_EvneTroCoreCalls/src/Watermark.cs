@@ -100,9 +100,12 @@ namespace EvneTro.CoreCalls
                 }
                 finally
                 {
-                    img = ImageUtils.ImageWatermark(image, pngImage, Int32.Parse(_alpha), Int32.Parse(_location));
-                    img.Save(Utils.getRootPath() + picName);
-                    img.Dispose();
+                    if (image != null)
+                    {
+                        img = ImageUtils.ImageWatermark(image, pngImage, Int32.Parse(_alpha), Int32.Parse(_location));
+                        img.Save(Utils.getRootPath() + picName);
+                        img.Dispose();
+                    }
                 }
             }
             else//文字水印
@@ -117,9 +120,12 @@ namespace EvneTro.CoreCalls
                 }
                 finally
                 {
-                    img = ImageUtils.TextWatermark(image, _text, "黑体", Int32.Parse(_size), "000000", Int32.Parse(_alpha), Int32.Parse(_location));
-                    img.Save(Utils.getRootPath() + picName);
-                    img.Dispose();
+                    if (image != null)
+                    {
+                        img = ImageUtils.TextWatermark(image, _text, "黑体", Int32.Parse(_size), "000000", Int32.Parse(_alpha), Int32.Parse(_location));
+                        img.Save(Utils.getRootPath() + picName);
+                        img.Dispose();
+                    }
                 }
             }
         }
