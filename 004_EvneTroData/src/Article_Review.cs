@@ -21,7 +21,8 @@ namespace EvneTro.Data
         /// <returns>返回当前字段最大值</returns>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Article_Review] where " + strWhere) + "");
+            string max = DbHelperSQL.GetSingle("select max(" + Field + ") from [Article_Review] where " + strWhere) + "";
+            return max == "" ? 0 : int.Parse(max);
         }
         /// <summary>
         /// 数据最小值
@@ -307,7 +308,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
         /// <summary>
         /// 获得数据列表
