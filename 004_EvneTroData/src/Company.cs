@@ -19,7 +19,12 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field,string strWhere)
 		{
-			return int.Parse(EvneTro.DBUtility.DbHelperSQL.GetSingle("select max("+Field+") from [Company] where "+strWhere).ToString());
+			object obj=EvneTro.DBUtility.DbHelperSQL.GetSingle("select max("+Field+") from [Company] where "+strWhere);
+			if(obj==null || obj==DBNull.Value)
+			{
+				return 0;
+			}
+			return int.Parse(obj.ToString());
 		}
 
 		/// <summary>
@@ -27,7 +32,12 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMin(string Field,string strWhere)
 		{
-			return int.Parse(EvneTro.DBUtility.DbHelperSQL.GetSingle("select min("+Field+") from [Company] where "+strWhere).ToString());
+			object obj=EvneTro.DBUtility.DbHelperSQL.GetSingle("select min("+Field+") from [Company] where "+strWhere);
+			if(obj==null || obj==DBNull.Value)
+			{
+				return 0;
+			}
+			return int.Parse(obj.ToString());
 		}
 
 
@@ -253,7 +263,12 @@ namespace EvneTro.Data
 			}
 
 
-			return EvneTro.DBUtility.DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+			DataTable dt=EvneTro.DBUtility.DbHelperSQL.Query(strSql.ToString());
+			if(dt.Rows.Count==0)
+			{
+				return "";
+			}
+			return dt.Rows[0][field].ToString();
 		}
 
 		/// <summary>
