@@ -20,7 +20,8 @@ namespace EvneTro.Data
         /// <param name="strWhere">条件</param> 
         public static int GetMax(string Field, string strWhere)
         {
-           return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [DownLoad_Pic] where " + strWhere).ToString());
+           object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [DownLoad_Pic] where " + strWhere);
+           return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
 
         /// <summary>
@@ -30,7 +31,8 @@ namespace EvneTro.Data
         /// <param name="strWhere">条件</param>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [DownLoad_Pic] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [DownLoad_Pic] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
 
         /// <summary>
@@ -258,7 +260,8 @@ namespace EvneTro.Data
 			{
 				strSql.Append(" where " + strWhere);
 			}
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
 		}
         #endregion
 
