@@ -20,14 +20,16 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field, string strWhere)
 		{
-			return int.Parse( DbHelperSQL.GetSingle("select max(" + Field + ") from [DownLoad_Class] where "+strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [DownLoad_Class] where "+strWhere);
+			return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 		/// <summary>
 		/// 得到最小Id
 		/// </summary>
 		public static int GetMin(string Field, string strWhere)
 		{
-			return int.Parse( DbHelperSQL.GetSingle("select min(" + Field + ") from [DownLoad_Class] where "+strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [DownLoad_Class] where "+strWhere);
+			return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 		/// <summary>
 		/// 得到前一记录
