@@ -21,7 +21,9 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field,string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Industry] where "+strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Industry] where "+strWhere);
+			if (obj == null || obj == DBNull.Value || obj.ToString() == "") return 0;
+			return int.Parse(obj.ToString());
 		}
 		
 		/// <summary>
@@ -29,7 +31,9 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMin(string Field,string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Industry] where "+strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Industry] where "+strWhere);
+			if (obj == null || obj == DBNull.Value || obj.ToString() == "") return 0;
+			return int.Parse(obj.ToString());
 		}
 		
 		/// <summary>
