@@ -128,7 +128,12 @@ namespace EvneTro.Data
             {
                 builder.Append(" where " + strWhere);
             }
-            return EvneTro.DBUtility.DbHelperSQL.Query(builder.ToString()).Rows[0][field].ToString();
+            DataTable table = EvneTro.DBUtility.DbHelperSQL.Query(builder.ToString());
+            if (table.Rows.Count == 0)
+            {
+                return "";
+            }
+            return table.Rows[0][field].ToString();
         }
 
         public static int GetCount(string strWhere)
@@ -205,12 +210,22 @@ namespace EvneTro.Data
 
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(EvneTro.DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [Industry_Sub] where " + strWhere).ToString());
+            object obj = EvneTro.DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [Industry_Sub] where " + strWhere);
+            if (obj == null)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
         }
 
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(EvneTro.DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Industry_Sub] where " + strWhere).ToString());
+            object obj = EvneTro.DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Industry_Sub] where " + strWhere);
+            if (obj == null)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
         }
 
         public static DataTable GetNext(string Field, int objectId, string strWhere)
