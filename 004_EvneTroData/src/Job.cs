@@ -20,12 +20,14 @@ namespace EvneTro.Data
 
         public static int GetMax(string Field,string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Job] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Job] where " + strWhere);
+            return (obj == null || obj.ToString() == "") ? 0 : int.Parse(obj.ToString());
         }
 
         public static int GetMin(string Field,string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Job] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Job] where " + strWhere);
+            return (obj == null || obj.ToString() == "") ? 0 : int.Parse(obj.ToString());
         }
         public static System.Data.DataTable GetPrev(string  Field, int objectId, string strWhere)
         {
@@ -589,7 +591,8 @@ namespace EvneTro.Data
                 strSql.Append(" where " + strWhere);
             }
 
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            System.Data.DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 		/// <summary>
 		/// 获得数据列表
