@@ -20,6 +20,7 @@ namespace EvneTro.Data
         public static int GetMax(string Field, string strWhere)
         {
             object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Job_Engage] where " + strWhere + "");
+            if (obj == null || obj.ToString() == "") return 0;
             return int.Parse(obj.ToString());
         }
         /// <summary>
@@ -28,6 +29,7 @@ namespace EvneTro.Data
         public static int GetMin(string Field, string strWhere)
         {
             object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Job_Engage] where " + strWhere + "");
+            if (obj == null || obj.ToString() == "") return 0;
             return int.Parse(obj.ToString());
         }
         /// <summary>
@@ -335,7 +337,9 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            if (dt.Rows.Count == 0) return "";
+            return dt.Rows[0][field].ToString();
 		}
 		/// <summary>
 		/// 获得数据列表
