@@ -23,14 +23,16 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Member] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Member] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 返回字段的最小数
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Member] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Member] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
 
         /// <summary>
@@ -500,7 +502,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 
 
