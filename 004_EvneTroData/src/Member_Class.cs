@@ -23,14 +23,16 @@ namespace EvneTro.Data
 		/// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Member_Class] where " + strWhere).ToString());
+            string value = Convert.ToString(DbHelperSQL.GetSingle("select max(" + Field + ") from [Member_Class] where " + strWhere));
+            return value == "" ? 0 : int.Parse(value);
         }
         /// <summary>
 		/// 得到最小ID或者字段的最小值
 		/// </summary>
 		public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Member_Class] where " + strWhere).ToString());
+            string value = Convert.ToString(DbHelperSQL.GetSingle("select min(" + Field + ") from [Member_Class] where " + strWhere));
+            return value == "" ? 0 : int.Parse(value);
 		}
         /// <summary>
         /// 得到一个对象的上一条记录
@@ -202,7 +204,8 @@ namespace EvneTro.Data
 			{
 				strSql.Append(" where "+strWhere);
 			}
-			return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+			DataTable dt = DbHelperSQL.Query(strSql.ToString());
+			return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
 		}
 
         /// <summary>
