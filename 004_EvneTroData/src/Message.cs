@@ -18,7 +18,8 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field, string strWhere)
 		{		
-			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Message] where " + strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Message] where " + strWhere);
+			return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 		#endregion
 
@@ -28,7 +29,8 @@ namespace EvneTro.Data
 		/// </summary>
         public static int GetMin(string Field, string strWhere)
 		{
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Message] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Message] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 		#endregion
 
