@@ -20,7 +20,8 @@ namespace EvneTro.Data
 
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Message_Reply] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Message_Reply] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
 
         #endregion GetMax
@@ -29,7 +30,8 @@ namespace EvneTro.Data
 
         public static int GetMin(string Field, string strWhere)
 		{
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Message_Reply] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Message_Reply] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 
         #endregion GetMin
@@ -230,7 +232,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 
 		/// <summary>
