@@ -23,7 +23,8 @@ namespace EvneTro.Data
         /// <returns>返回最大值</returns>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Module] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Module] where " + strWhere);
+            return obj == null ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 取得某字段的最小值
@@ -33,7 +34,8 @@ namespace EvneTro.Data
         /// <returns>返回最小值</returns>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Module] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Module] where " + strWhere);
+            return obj == null ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 获取记录前一条记录
@@ -98,7 +100,7 @@ namespace EvneTro.Data
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into [Module](");
-            strSql.Append("name,alias,intro,rewrite_list,rewrite_info,issole,open");
+            strSql.Append("name,alias,intro,rewrite_list,rewrite_info,issole,[open]");
             strSql.Append(") values (");
             strSql.Append("@name,@alias,@intro,@rewrite_list,@rewrite_info,@issole,@open)");
             strSql.Append(";select @@IDENTITY");
@@ -141,7 +143,7 @@ namespace EvneTro.Data
             strSql.Append("rewrite_list = @rewrite_list,");
             strSql.Append("rewrite_info = @rewrite_info,");
             strSql.Append("issole = @issole,");
-            strSql.Append("open = @open");
+            strSql.Append("[open] = @open");
             strSql.Append(" where id=@id ");
             SqlParameter[] parameters = {
 					new SqlParameter("@id", SqlDbType.Int,4) , 
@@ -200,7 +202,7 @@ namespace EvneTro.Data
         public static EvneTro.Model.Module GetModel(string Field, int id)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select id, name, alias, intro, rewrite_list, rewrite_info, issole, open  ");
+            strSql.Append("select id, name, alias, intro, rewrite_list, rewrite_info, issole, [open]  ");
             strSql.Append("  from [Module] ");
             strSql.Append(" where " + Field + "=@id");
             SqlParameter[] parameters = {
