@@ -21,14 +21,16 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [NaviBar] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [NaviBar] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 获得字段中最小值
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [NaviBar] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [NaviBar] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 取得上一条记录
@@ -322,7 +324,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 
         /// <summary>
