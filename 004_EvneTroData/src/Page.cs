@@ -22,7 +22,9 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Page] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Page] where " + strWhere);
+            if (obj == null || obj == DBNull.Value) return 0;
+            return int.Parse(obj.ToString());
         }
 
         /// <summary>
@@ -32,7 +34,9 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Page] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Page] where " + strWhere);
+            if (obj == null || obj == DBNull.Value) return 0;
+            return int.Parse(obj.ToString());
         }
 
         /// <summary>
@@ -407,7 +411,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 
         /// <summary>
