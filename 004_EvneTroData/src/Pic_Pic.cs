@@ -17,7 +17,9 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field, string strWhere)
 		{
-			return int.Parse(DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [Pic_Pic] where " + strWhere).ToString());
+			object obj = DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [Pic_Pic] where " + strWhere);
+			if (obj == null || obj.ToString() == "") return 0;
+			return int.Parse(obj.ToString());
 		}
 
 		/// <summary>
@@ -25,7 +27,9 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMin(string Field, string strWhere)
 		{
-			return int.Parse(DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Pic_Pic] where " + strWhere).ToString());
+			object obj = DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Pic_Pic] where " + strWhere);
+			if (obj == null || obj.ToString() == "") return 0;
+			return int.Parse(obj.ToString());
 		}
 
         /// <summary>
@@ -234,7 +238,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DBUtility.DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            System.Data.DataTable dt = DBUtility.DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 
 		/// <summary>
