@@ -20,14 +20,16 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field,string strWhere)
         {
-            return int.Parse(DBUtility.DbHelperSQL.GetSingle("select max("+Field+") from [Pic_Review] where "+strWhere).ToString());
+            object obj = DBUtility.DbHelperSQL.GetSingle("select max("+Field+") from [Pic_Review] where "+strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 获取最小值
         /// </summary>
         public static int GetMin(string Field,string strWhere)
         {
-            return int.Parse(DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Pic_Review] where " + strWhere).ToString());
+            object obj = DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Pic_Review] where " + strWhere);
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 获取上一条记录
@@ -292,6 +294,10 @@ return new ReturnInfo(true, null, obj);
 			}
 
 			DataTable dt = DBUtility.DbHelperSQL.Query(strSql.ToString());
+			if (dt.Rows.Count == 0)
+			{
+				return "";
+			}
 			return dt.Rows[0][field].ToString();
 		}
 
