@@ -21,7 +21,9 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field,string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Brand] where "+strWhere+"").ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Brand] where "+strWhere+"");
+			if (obj == null || obj == DBNull.Value) return 0;
+			return int.Parse(obj.ToString());
 		}
 
         /// <summary>
@@ -29,7 +31,9 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Brand] where "+strWhere+"").ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Brand] where "+strWhere+"");
+            if (obj == null || obj == DBNull.Value) return 0;
+            return int.Parse(obj.ToString());
         }
         /// <summary>
         /// 得到前一条记录
@@ -243,7 +247,9 @@ namespace EvneTro.Data
             strSql.Append(" FROM [Product_Brand] ");
             if (strWhere.Trim() != "")
                 strSql.Append(" where "+ strWhere);
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            if (dt.Rows.Count == 0) return "";
+            return dt.Rows[0][field].ToString();
         }
 		/// <summary>
 		/// 获得前几行数据
