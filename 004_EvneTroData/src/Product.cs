@@ -15,7 +15,9 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field,string strWhere)
 		{  
-            return int.Parse(DBUtility.DbHelperSQL.GetSingle("select max("+Field+") from [Product] where "+strWhere).ToString());
+            object obj = DBUtility.DbHelperSQL.GetSingle("select max("+Field+") from [Product] where "+strWhere);
+            if (obj == null || obj == DBNull.Value) return 0;
+            return int.Parse(obj.ToString());
 		}
 
         /// <summary>
@@ -23,7 +25,9 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Product] where " + strWhere).ToString());
+            object obj = DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Product] where " + strWhere);
+            if (obj == null || obj == DBNull.Value) return 0;
+            return int.Parse(obj.ToString());
         }
 
 
@@ -693,7 +697,9 @@ namespace EvneTro.Data
 			{
 				strSql.Append(" where "+strWhere);
 			}
-			return DBUtility.DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+			DataTable dt = DBUtility.DbHelperSQL.Query(strSql.ToString());
+			if (dt.Rows.Count == 0) return "";
+			return dt.Rows[0][field].ToString();
 		}
 
         /// <summary>  
