@@ -23,7 +23,8 @@ namespace EvneTro.Data
 		/// <param name="strWhere">where条件</param>
 		public static  int GetMax(string Field, string strWhere) 
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Class] where " + strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Class] where " + strWhere);
+			return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 		/// <summary>
 		/// 得到某表某字段的最小值
@@ -32,7 +33,8 @@ namespace EvneTro.Data
 		/// <param name="strWhere">where条件</param>
 		public static  int GetMin(string Field, string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Class] where " + strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Class] where " + strWhere);
+			return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 		/// <summary>
 		/// 得到某表某字段  上一条 记录，如果没有返回一个空DataTable
@@ -257,7 +259,12 @@ namespace EvneTro.Data
 			{
 				strSql.Append(" where " + strWhere );
 			}
-			return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();  
+			DataTable dt = DbHelperSQL.Query(strSql.ToString());
+			if (dt.Rows.Count == 0)
+			{
+				return "";
+			}
+			return dt.Rows[0][field].ToString();  
 		}
 		/// <summary>
 		/// 获得数据列表(比DataSet效率高，推荐使用)
