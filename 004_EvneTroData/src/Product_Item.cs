@@ -21,14 +21,16 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Item] where " + strWhere).ToString()) ;
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Item] where " + strWhere);
+            return (obj == null || obj.ToString() == "") ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 得到最小值
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Item] where " + strWhere).ToString()) ;
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Item] where " + strWhere);
+            return (obj == null || obj.ToString() == "") ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 得到一个上一条记录
@@ -226,7 +228,12 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            if (dt.Rows.Count == 0)
+            {
+                return "";
+            }
+            return dt.Rows[0][field].ToString();
         }
         /// <summary>
         /// 获得数据列表
