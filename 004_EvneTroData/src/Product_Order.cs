@@ -21,14 +21,16 @@ namespace  EvneTro.Data
         /// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Order] where " + strWhere + "").ToString());
+            object obj = DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [Product_Order] where " + strWhere + "");
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
         /// <summary>
         /// 获得最小值
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Order] where " + strWhere + "").ToString());
+            object obj = DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [Product_Order] where " + strWhere + "");
+            return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
         }
         public static DataTable GetPrev(string Field,int objectId,string strWhere)
         {
@@ -414,7 +416,8 @@ namespace  EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DBUtility.DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DBUtility.DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
         #endregion
 
