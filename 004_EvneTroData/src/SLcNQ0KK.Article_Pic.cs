@@ -21,7 +21,9 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field,string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Article_Pic] where "+strWhere+"").ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Article_Pic] where "+strWhere+"");
+			if (obj == null || obj == DBNull.Value || obj.ToString() == "") return 0;
+			return int.Parse(obj.ToString());
 		}
 
         /// <summary>
@@ -29,7 +31,9 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Article_Pic] where "+strWhere+"").ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Article_Pic] where "+strWhere+"");
+            if (obj == null || obj == DBNull.Value || obj.ToString() == "") return 0;
+            return int.Parse(obj.ToString());
         }
         /// <summary>
         /// 得到前一条记录
@@ -225,7 +229,9 @@ namespace EvneTro.Data
             strSql.Append(" FROM [Article_Pic] ");
             if (strWhere.Trim() != "")
                 strSql.Append(" where "+ strWhere);
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            if (dt.Rows.Count == 0) return "";
+            return dt.Rows[0][field].ToString();
         }
 		/// <summary>
 		/// 获得前几行数据
