@@ -23,14 +23,24 @@ namespace EvneTro.Data
 		/// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Search_Feedback] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Search_Feedback] where " + strWhere);
+            if (obj == null || obj == DBNull.Value)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
         }
         /// <summary>
 		/// 得到最小ID或者字段的最小值
 		/// </summary>
 		public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Search_Feedback] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Search_Feedback] where " + strWhere);
+            if (obj == null || obj == DBNull.Value)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
 		}
         /// <summary>
         /// 得到一个对象的上一条记录
@@ -271,7 +281,12 @@ namespace EvneTro.Data
 			{
 				strSql.Append(" where "+strWhere);
 			}
-			return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+			DataTable dt = DbHelperSQL.Query(strSql.ToString());
+			if (dt.Rows.Count == 0)
+			{
+				return "";
+			}
+			return dt.Rows[0][field].ToString();
 		}
 
         /// <summary>
