@@ -23,7 +23,12 @@ namespace EvneTro.Data
 		///<param name="strWhere">查询条件</param>
 		public static int GetMax(string Field,string strWhere)
 		{
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Site_Config] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Site_Config] where " + strWhere);
+            if (obj == null || obj == DBNull.Value)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
 		}
 
 		/// <summary>
@@ -33,7 +38,12 @@ namespace EvneTro.Data
 		///<param name="strWhere">查询条件</param>
 		public static int GetMin(string Field,string strWhere)
 		{
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Site_Config] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Site_Config] where " + strWhere);
+            if (obj == null || obj == DBNull.Value)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
 		}
 
         /// <summary>
