@@ -20,14 +20,14 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field,string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Slide] where " + strWhere).ToString());
+            return int.Parse((DbHelperSQL.GetSingle("select max(" + Field + ") from [Slide] where " + strWhere) ?? 0).ToString());
         }
         /// <summary>
         /// 得到最小ID或者符合某条件下的最小值
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Slide] where " + strWhere).ToString());
+            return int.Parse((DbHelperSQL.GetSingle("select min(" + Field + ") from [Slide] where " + strWhere) ?? 0).ToString());
         }
         /// <summary>
         /// 取得上一条资料
@@ -239,7 +239,8 @@ namespace EvneTro.Data
                 strSql.Append(" where " + strWhere);
             }
 
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 		/// <summary>
 		/// 获得数据列表
