@@ -20,7 +20,12 @@ namespace EvneTro.Data
 
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Upload] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Upload] where " + strWhere);
+            if (obj == null || obj.ToString() == "")
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
         }
 
         #endregion GetMax
@@ -29,7 +34,12 @@ namespace EvneTro.Data
 
         public static int GetMin(string Field, string strWhere)
 		{
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Upload] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Upload] where " + strWhere);
+            if (obj == null || obj.ToString() == "")
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
 		}
 
         #endregion GetMin
@@ -246,7 +256,12 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            if (dt.Rows.Count == 0)
+            {
+                return "";
+            }
+            return dt.Rows[0][field].ToString();
         }
 
 		/// <summary>
