@@ -17,7 +17,8 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field, string strWhere)
 		{
-			return int.Parse(DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [User_Class] where " + strWhere).ToString());
+			object obj = DBUtility.DbHelperSQL.GetSingle("select max(" + Field + ") from [User_Class] where " + strWhere);
+			return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 
 		/// <summary>
@@ -25,7 +26,8 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMin(string Field, string strWhere)
 		{
-			return int.Parse(DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [User_Class] where " + strWhere).ToString());
+			object obj = DBUtility.DbHelperSQL.GetSingle("select min(" + Field + ") from [User_Class] where " + strWhere);
+			return (obj == null || obj == DBNull.Value) ? 0 : int.Parse(obj.ToString());
 		}
 
         /// <summary>
@@ -206,7 +208,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DBUtility.DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            System.Data.DataTable dt = DBUtility.DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 
 		/// <summary>
