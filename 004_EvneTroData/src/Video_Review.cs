@@ -20,14 +20,18 @@ namespace EvneTro.Data
         /// </summary>
         public static int GetMax(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Video_Review] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Video_Review] where " + strWhere);
+            if (obj == null || obj == DBNull.Value) return 0;
+            return int.Parse(obj.ToString());
         }
         /// <summary>
         /// 获得最小值
         /// </summary>
         public static int GetMin(string Field, string strWhere)
         {
-            return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Video_Review] where " + strWhere).ToString());
+            object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Video_Review] where " + strWhere);
+            if (obj == null || obj == DBNull.Value) return 0;
+            return int.Parse(obj.ToString());
         }
         /// <summary>
         /// 上一条记录
@@ -282,7 +286,9 @@ namespace EvneTro.Data
                 strSql.Append(" where " + strWhere);
             }
 
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            if (dt.Rows.Count == 0) return "";
+            return dt.Rows[0][field].ToString();
         }
 		/// <summary>
 		/// 获得数据列表
