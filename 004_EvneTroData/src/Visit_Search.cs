@@ -21,7 +21,8 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMax(string Field,string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Visit_Search] where "+strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Visit_Search] where "+strWhere);
+			return (obj == null || obj.ToString() == "") ? 0 : int.Parse(obj.ToString());
 		}
 		
 		/// <summary>
@@ -29,7 +30,8 @@ namespace EvneTro.Data
 		/// </summary>
 		public static int GetMin(string Field,string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Visit_Search] where "+strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Visit_Search] where "+strWhere);
+			return (obj == null || obj.ToString() == "") ? 0 : int.Parse(obj.ToString());
 		}
 		
 		/// <summary>
@@ -270,7 +272,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-		    return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+		    DataTable dt = DbHelperSQL.Query(strSql.ToString());
+		    return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
 		}
 
 		/// <summary>
