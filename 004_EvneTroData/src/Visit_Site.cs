@@ -26,7 +26,10 @@ namespace EvneTro.Data
 		/// <returns>最大值</returns>
 		public static int GetMax(string Field, string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select max(" + Field + ") from [Visit_Site] where " + strWhere ).ToString());
+			object obj = DbHelperSQL.GetSingle("select max(" + Field + ") from [Visit_Site] where " + strWhere );
+			if (obj == null || obj == DBNull.Value)
+				return 0;
+			return int.Parse(obj.ToString());
 		}
 		/// <summary>
 		/// 取得最小值
@@ -35,7 +38,10 @@ namespace EvneTro.Data
 		/// <param name="strWhere">自定义条件</param>
 		public static int GetMin(string Field, string strWhere)
 		{
-			return int.Parse(DbHelperSQL.GetSingle("select min(" + Field + ") from [Visit_Site] where " + strWhere).ToString());
+			object obj = DbHelperSQL.GetSingle("select min(" + Field + ") from [Visit_Site] where " + strWhere);
+			if (obj == null || obj == DBNull.Value)
+				return 0;
+			return int.Parse(obj.ToString());
 		}
 		/// <summary>
 		/// 获取指定字段的上一条记录
