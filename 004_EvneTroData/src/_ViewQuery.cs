@@ -60,7 +60,7 @@ namespace EvneTro.Data
             {
                 strSql.Append(" top " + Top.ToString());
             }
-            strSql.Append(" * ");
+            strSql.Append(" " + (field == null || field.Trim() == "" ? "*" : field) + " ");
             strSql.Append(" FROM " + TableName + " ");
             if (strWhere.Trim() != "")
             {
