@@ -51,6 +51,16 @@ namespace EvneTro.Install
 
             //获取节点
             XmlNode xmlNode = xml.SelectSingleNode("configuration/system.web/httpModules");
+            if (xmlNode == null)
+            {
+                XmlNode webNode = xml.SelectSingleNode("configuration/system.web") ?? xml.SelectSingleNode("configuration").AppendChild(xml.CreateElement("system.web"));
+                xmlNode = webNode.AppendChild(xml.CreateElement("httpModules"));
+            }
+            //已存在则不重复添加
+            if (xmlNode.SelectSingleNode("add[@name='RenroraCorpHttpModule']") != null)
+            {
+                return;
+            }
             //添加元素
             XmlElement xe = xml.CreateElement("add");
             xe.SetAttribute("type", "EvneTro.HttpModule.UrlRewrite,EvneTro.HttpModule");
