@@ -37,9 +37,8 @@ namespace EvneTro.ManageCode
             // discarded and replaced by this lookup.
             c_m = EvneTro.Data.Company.GetModel("id", 1);
             c_m.address =EvneTro.Common.Utils.getFormString("comAddress_txt");
-            // deal is filled from the same form field as info, so both columns end up holding the
-            // same text.
-            c_m.deal = EvneTro.Common.Utils.getFormString("comInfo_txt");
+            // deal is filled from its own form field, separate from info.
+            c_m.deal = EvneTro.Common.Utils.getFormString("comDeal_txt");
             c_m.fox = EvneTro.Common.Utils.getFormString("comFox_txt");
             c_m.email = EvneTro.Common.Utils.getFormString("comEmail_txt");
             // An empty select is stored as "0" so the pair always has two parts, e.g. "12,0" when

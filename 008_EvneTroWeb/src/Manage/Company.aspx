@@ -29,6 +29,7 @@
 <% foreach (System.Xml.XmlNode n in xmlData("IndustrySub.xml", "s")) { %><option value="<%= n.Attributes["id"].Value %>" data-p="<%= n.Attributes["parent"].Value %>"<%= n.Attributes["id"].Value == part(_comIndustry, 1) ? " selected" : "" %>><%= HttpUtility.HtmlEncode(n.Attributes["industrysubname"].Value) %></option><% } %>
 </select></p>
 <p>公司简介：<textarea name="comInfo_txt" rows="8" cols="70"><%= HttpUtility.HtmlEncode(_comInfo) %></textarea></p>
+<p>交易条款：<textarea name="comDeal_txt" rows="8" cols="70"><%= HttpUtility.HtmlEncode(_comDeal) %></textarea></p>
 <p><input type="submit" value="保存" /></p>
 </form>
 <script>
