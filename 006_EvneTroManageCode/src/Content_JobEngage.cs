@@ -36,11 +36,11 @@ namespace EvneTro.ManageCode
                 if (naviid.ToLower() != "all")
                     extUrl += "&naviid=" + naviid;
                 if (naviname != "")
-                    extUrl += "&naviname=" + naviname;
+                    extUrl += "&naviname=" + HttpUtility.UrlEncode(naviname);
                 if (jobid != "")
                     extUrl += "&jobid=" + jobid;
                 if (realname != "")
-                    extUrl += "&realname=" + realname;
+                    extUrl += "&realname=" + HttpUtility.UrlEncode(realname);
 
                 return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, _Quote.getFormUrl + "?page={@page}" + extUrl, true);
             }
