@@ -25,7 +25,7 @@ namespace EvneTro.ManageCode
         {
             get
             {
-                return EvneTro.CoreCalls.ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?naviid=" + naviid + "&naviname=" + naviname + "&page={@page}", true);
+                return EvneTro.CoreCalls.ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?naviid=" + System.Uri.EscapeDataString(naviid ?? "") + "&naviname=" + System.Uri.EscapeDataString(naviname ?? "") + "&page={@page}", true);
             }
         }
 
