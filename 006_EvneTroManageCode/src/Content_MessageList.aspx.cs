@@ -38,9 +38,9 @@ namespace EvneTro.ManageCode
                 string _url = string.Empty;
                 if (naviid != 0) _url += "&naviid=" + naviid;
                 // Only non-default filters are added to the page links, so the links stay short.
-                if (sift.ToLower() != "all") _url += "&sift=" + sift;
-                if (reply.ToLower() != "all") _url += "&reply=" + reply;
-                if (key != "") _url += "&key=" + key;
+                if (sift.ToLower() != "all") _url += "&sift=" + HttpUtility.UrlEncode(sift);
+                if (reply.ToLower() != "all") _url += "&reply=" + HttpUtility.UrlEncode(reply);
+                if (key != "") _url += "&key=" + HttpUtility.UrlEncode(key);
                 return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?page={@page}" + _url, true);
             }
         }
