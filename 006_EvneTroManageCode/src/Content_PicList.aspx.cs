@@ -32,11 +32,11 @@ namespace EvneTro.ManageCode
             get
             {
                 string _url = "";
-                if (sift != "") _url += "&sift=" + sift;
+                if (sift != "") _url += "&sift=" + HttpUtility.UrlEncode(sift);
                 
                 // Carries the section and the filter into each page link so paging keeps the same
                 // view.
-                return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?naviid=" + naviid + "&naviname=" + naviname + "&page={@page}" + _url, true);
+                return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?naviid=" + HttpUtility.UrlEncode(naviid) + "&naviname=" + HttpUtility.UrlEncode(naviname) + "&page={@page}" + _url, true);
             }
         }
         //用于页面的循环的筛选行为
