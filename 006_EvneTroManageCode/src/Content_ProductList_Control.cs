@@ -189,9 +189,14 @@ namespace EvneTro.ManageCode
                 // updatetime changes on each save while addtime stays as stored.
                 product.updatetime = System.DateTime.Now;
                 product.jumplink = Utils.getFormString("proJump_text");
-                // decimal.Parse throws on an empty or non-numeric price, so the whole save is
-                // aborted.
-                product.price = decimal.Parse(Utils.getFormString("proPrice_text"));
+                // An empty or non-numeric price aborts the whole save with an error message.
+                decimal price;
+                if (!decimal.TryParse(Utils.getFormString("proPrice_text"), out price))
+                {
+                    EvneTro.Common.Jump.intoMsg(0, "更新失败!", "请检查各项填写是否正确!");
+                    return;
+                }
+                product.price = price;
                 product.value1 = Utils.getFormString("proValue1");
                 product.value2 = Utils.getFormString("proValue2");
                 product.value3 = Utils.getFormString("proValue3");
@@ -256,7 +261,13 @@ namespace EvneTro.ManageCode
             product.keyword = Utils.getFormString("productkey_text");
             product.picpath = Utils.getFormString("productPic_hide");
             product.rewrite = Utils.getFormString("productJump_text");
-            product.price = decimal.Parse(Utils.getFormString("proPrice_text"));
+            decimal price;
+            if (!decimal.TryParse(Utils.getFormString("proPrice_text"), out price))
+            {
+                EvneTro.Common.Jump.intoMsg(0, "添加失败!", "请检查各项填写是否正确!");
+                return;
+            }
+            product.price = price;
             product.t_color = Utils.getFormString("productTitleColor_hide");
             product.t_isbold = (Utils.getFormString("productTitleisbold_chk") == "0" ? true : false);
             product.title = Utils.getFormString("productTitle_text");
