@@ -43,15 +43,15 @@ namespace EvneTro.ManageCode
             {
                 string str = string.Empty;
                 if (sift.ToLower() != "all")
-                    str += "&sift=" + sift;
+                    str += "&sift=" + HttpUtility.UrlEncode(sift);
                 if (naviid.ToLower() != "")
-                    str += "&naviid=" + naviid;
+                    str += "&naviid=" + HttpUtility.UrlEncode(naviid);
                 if (naviname != "")
-                    str += "&naviname=" + naviname;
+                    str += "&naviname=" + HttpUtility.UrlEncode(naviname);
                 if (membername != "")
-                    str += "&membername=" + membername;
+                    str += "&membername=" + HttpUtility.UrlEncode(membername);
                 if (key != "")
-                    str += "&key=" + key;
+                    str += "&key=" + HttpUtility.UrlEncode(key);
                 return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?page={@page}" + str, true);
             }
         }
