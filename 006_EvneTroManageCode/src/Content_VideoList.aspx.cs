@@ -35,11 +35,11 @@ namespace EvneTro.ManageCode
             get
             {
                 string _url = "";
-                 if (sift != "") _url += "&sift=" + sift;
-                 if (key != "") _url += "&key=" + key.ToString();
+                 if (sift != "") _url += "&sift=" + HttpUtility.UrlEncode(sift);
+                 if (key != "") _url += "&key=" + HttpUtility.UrlEncode(key.ToString());
                 // Rebuilds the query string so that moving between pages keeps the section, the
                 // filter and the keyword.
-                return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?naviid=" + naviid + "&naviname=" + naviname + "&page={@page}" + _url, true);
+                return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?naviid=" + HttpUtility.UrlEncode(naviid) + "&naviname=" + HttpUtility.UrlEncode(naviname) + "&page={@page}" + _url, true);
             }
         }
         //用于页面的循环的筛选行为
