@@ -27,7 +27,7 @@ namespace EvneTro.ManageCode
         /// </summary>
         protected override void Page_OnLoad()
         {
-            // Only the edit mode preloads fields; add mode leaves the static fields as they are.
+            // Only the edit mode preloads fields; add mode leaves the fields empty.
             if (com == "alter")
             {
                 loadDownLoadClassData();
@@ -49,10 +49,9 @@ namespace EvneTro.ManageCode
 
         #region 基本信息区域
         /// <summary>
-        /// These fields are static, so they are shared by every request in the application domain
-        /// and keep the last loaded category until overwritten.
+        /// These fields belong to each page instance, so every request starts with empty values.
         /// </summary>
-        public static string
+        public string
                 _downloadClassName = string.Empty,
                 _downloadClassOrderID = string.Empty,
                 _downloadClassNaviID = string.Empty,
