@@ -30,8 +30,11 @@ namespace EvneTro.ManageCode
         {
             XMLWriter xwrite = new XMLWriter(HttpContext.Current.Server.MapPath("~/XmlConfig/ModuleOnlineTools.config"));
             xwrite.SetXmlNodeValue("configuration/isuse", Utils.getFormString("isuse_chk") == "" ? "0" : "1");
-            xwrite.SetXmlNodeValue("configuration/position", Utils.getFormString("position_chk"));
-            xwrite.SetXmlNodeValue("configuration/distance", Utils.getFormString("distance_chk"));
+            int position, distance;
+            if (int.TryParse(Utils.getFormString("position_chk"), out position))
+                xwrite.SetXmlNodeValue("configuration/position", position.ToString());
+            if (int.TryParse(Utils.getFormString("distance_chk"), out distance))
+                xwrite.SetXmlNodeValue("configuration/distance", distance.ToString());
 
             UserControl.addUserLog(2, "更新模型配置-在线通讯模型",false);
             Jump.intoMsg(1, "更新成功!", "已成功更新模型配置");
