@@ -76,8 +76,8 @@ namespace EvneTro.ManageCode
             // "a#b,c#d," splits into three pieces and loops twice.
             for (int i = 0; i < _allset.Split(',').Length - 1; i++)
             {
-                // Only "&" in the page value is escaped; a piece without "#" throws here.
-                _rew.AppendLine("<suffix reg=\"" + _allset.Split(',')[i].Split('#')[0] + "\" page=\"" + _allset.Split(',')[i].Split('#')[1].Replace("&","&amp;") + "\" />");
+                // Both values are escaped for XML; a piece without "#" throws here.
+                _rew.AppendLine("<suffix reg=\"" + System.Security.SecurityElement.Escape(_allset.Split(',')[i].Split('#')[0]) + "\" page=\"" + System.Security.SecurityElement.Escape(_allset.Split(',')[i].Split('#')[1]) + "\" />");
             }
             _rew.AppendLine("</configuration>");
             // The whole file is replaced, so any rule left out of the posted data is removed.
