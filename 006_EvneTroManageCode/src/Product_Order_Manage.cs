@@ -53,8 +53,7 @@ namespace EvneTro.ManageCode
                     str += "&barcode=" + barcode;
                 if (naviname != "")
                     str += "&naviname=" + naviname;
-                // Both dates are passed whenever either is set, matching the single between clause
-                // in loadOrderData.
+                // Both dates are passed whenever either is set; loadOrderData ignores an empty one.
                 if (time1 != "" || time2 != "")
                     str += "&time1=" + time1 + "&time2=" + time2;
                 return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?page={@page}" + str, true);
@@ -90,9 +89,11 @@ namespace EvneTro.ManageCode
             if (barcode.ToLower() != "")
                 strTemp.Append(" and barcode like '%" + toSqlText(barcode) + "%' ");
             // The range spans whole days, from 00:00 of time1 to 23:59 of time2; if one date is
-            // empty its half of the range has no date part.
-            if (time1 != "" || time2 != "")
-                strTemp.Append(" and addtime between '" + toSqlText(time1) + " 00:00' and '" + toSqlText(time2) + " 23:59' ");
+            // empty that side of the range is left open.
+            if (time1 != "")
+                strTemp.Append(" and addtime >= '" + toSqlText(time1) + " 00:00' ");
+            if (time2 != "")
+                strTemp.Append(" and addtime <= '" + toSqlText(time2) + " 23:59' ");
             _orderListDat = EvneTro.Data._ViewQuery.GetList("view_ProductOrder", _pageSize, _pageIndex, strTemp.ToString(), "addtime desc,id asc", "*", ref _pageCount);
         }
         /// <summary>
