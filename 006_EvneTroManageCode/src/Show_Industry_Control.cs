@@ -29,8 +29,8 @@ namespace EvneTro.ManageCode
         public string type = (Utils.getQueryString("type") == "") ? "" : Utils.getQueryString("type");
 
         /* 行业分类信息 */
-        public static string _industryName = string.Empty;
-        public static string _industryParent = string.Empty;
+        public string _industryName = string.Empty;
+        public string _industryParent = string.Empty;
 
         /// <summary>
         /// 行业分类一级分类菜单
@@ -142,7 +142,7 @@ namespace EvneTro.ManageCode
             if (id != 0)
             {
                 //更新二级行业分类
-                if (Utils.getFormString("Industry_select") != "0")
+                if (type != "0")
                 {
                     EvneTro.Model.Industry_Sub industry_SubMod = new EvneTro.Model.Industry_Sub();
                     industry_SubMod = EvneTro.Data.Industry_Sub.GetModel("id", id);
