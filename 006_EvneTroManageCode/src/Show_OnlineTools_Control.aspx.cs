@@ -18,7 +18,7 @@ namespace EvneTro.ManageCode
 {
     public class Show_OnlineTools_Control : _Quote
     {
-        public static string _typeid = string.Empty, _account = string.Empty, _orderid = string.Empty, _typeName = string.Empty;
+        public string _typeid = string.Empty, _account = string.Empty, _orderid = string.Empty, _typeName = string.Empty;
         public string com = Utils.getQueryString("com") == "" ? "add" : Utils.getQueryString("com");
         public int oid = Utils.getQueryString("id") == "" ? 0 : Utils.getQueryInt("id");
         public DataTable _onlineToolsTypeDat = EvneTro.Data.Online_Tools_Type.GetList(0, "1=1", "id asc");
