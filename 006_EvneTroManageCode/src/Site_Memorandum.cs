@@ -26,7 +26,7 @@ namespace EvneTro.ManageCode
         {
             get
             {
-                return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?page={@page}", true);
+                return ManagePage.BiuldPageHtml(_pageCount, _pageSize, _pageIndex, 9, getFormUrl + "?userid=" + HttpUtility.UrlEncode(userid) + "&page={@page}", true);
             }
         }
 
