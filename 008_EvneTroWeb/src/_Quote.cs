@@ -220,10 +220,9 @@ namespace EvneTro.Web
             string tagwhere="";
             foreach (DataRow dr in EvneTro.Cache.Tag.loadTagCache().Rows)
             {
-                // Tag names are joined as raw regex alternatives. Names holding regex
-                // metacharacters change what is matched. For names "cms" and "web" the pattern
-                // becomes "cms|web".
-                tagwhere += "|"+dr["name"].ToString();
+                // Tag names are escaped and joined as regex alternatives, so each name matches
+                // literally. For names "cms" and "web" the pattern becomes "cms|web".
+                tagwhere += "|"+System.Text.RegularExpressions.Regex.Escape(dr["name"].ToString());
             }
             // With an empty tag cache the text is returned unchanged. This also avoids
             // Substring(1) on an empty string.
@@ -769,13 +768,13 @@ namespace EvneTro.Web
                     else
                     {
                         // A parent entry links to its first visible child rather than to itself.
-                        // Rows[0] throws when a parent has no visible child.
+                        // A parent with no visible child links to itself.
                         if (dr["isparent"].ToString() != "0")
                         {
                             // The row id comes from the cache itself and is placed in the filter
                             // without escaping.
                             DataTable dat2 = DatHelper.DatSelect(EvneTro.Cache.NaviBar.loadNaviBarCache(), "[parent]='" + dr["id"].ToString() + "' and ishide=0");
-                            dr["url"] = getNaviUrl(dat2.Rows[0]["id"].ToString());
+                            dr["url"] = dat2.Rows.Count > 0 ? getNaviUrl(dat2.Rows[0]["id"].ToString()) : getNaviUrl(dr["id"].ToString());
                         }
                         else
                         {
