@@ -78,7 +78,7 @@ namespace EvneTro.AjaxService
                 Download.Amend(Utils.getFormInt("downid"), "filepath", "");
             }
             Upload.DeleData("name='" + (Utils.getFormString("picfile") ?? "").Replace("'", "''") + "'");
-            if (FileHelper.isFileNone("Upload/DownLoad/" + Utils.getFormString("picfile")))
+            if (!Utils.getFormString("picfile").Contains("..") && FileHelper.isFileNone("Upload/DownLoad/" + Utils.getFormString("picfile")))
             {
                 FileHelper.FileDel("Upload/DownLoad/" + Utils.getFormString("picfile"));
             }
@@ -161,7 +161,7 @@ namespace EvneTro.AjaxService
             }
             DownLoad_Pic.DeleData("id=" + Utils.getFormInt("picid"));
             Upload.DeleData("name='" + (Utils.getFormString("picfile") ?? "").Replace("'", "''") + "'");
-            if (FileHelper.isFileNone("Upload/Picture/" + Utils.getFormString("picfile")))
+            if (!Utils.getFormString("picfile").Contains("..") && FileHelper.isFileNone("Upload/Picture/" + Utils.getFormString("picfile")))
             {
                 FileHelper.FileDel("Upload/Picture/" + Utils.getFormString("picfile"));
                 FileHelper.FileDel("Upload/Insets/" + Utils.getFormString("picfile"));
@@ -229,7 +229,7 @@ namespace EvneTro.AjaxService
             //删除内容
             if (Download.DeleData("id=" + Utils.getFormInt("downid")))
             {
-                if (FileHelper.isFileNone("Upload/DownLoad/" + Utils.getFormString("downfile")))
+                if (!Utils.getFormString("downfile").Contains("..") && FileHelper.isFileNone("Upload/DownLoad/" + Utils.getFormString("downfile")))
                 {
                     FileHelper.FileDel("Upload/DownLoad/" + Utils.getFormString("downfile"));
                 }
