@@ -69,7 +69,7 @@ namespace EvneTro.ManageCode
                 where += " and jobid=" + jobValue + " ";
             // Single quotes in realname are doubled; the % wildcards make a contains-match.
             if (realname != "")
-                where += "and realname like '%" + realname.ToString().Replace("'", "''") + "%'";
+                where += " and realname like '%" + realname.ToString().Replace("'", "''") + "%'";
 
             _engageListDat = _ViewQuery.GetList("view_JobEngage", _pageSize, _pageIndex, where, "addtime desc,id asc", "*", ref _pageCount);
             // With naviid "all", naviValue is 0, so the job list comes from naviid=0 even though

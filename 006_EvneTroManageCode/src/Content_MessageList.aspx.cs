@@ -83,7 +83,7 @@ namespace EvneTro.ManageCode
             if (reply.ToLower() == "1") _where += " and replynumber>0 ";
             if (reply.ToLower() == "0") _where += " and replynumber=0 ";
             // Doubling the single quotes keeps the keyword inside the LIKE string literal.
-            if (key != "") _where += "and content like '%" + key.ToString().Replace("'", "''") + "%'";
+            if (key != "") _where += " and content like '%" + key.ToString().Replace("'", "''") + "%'";
 
             _messageListDat = _ViewQuery.GetList("view_Message", _pageSize, _pageIndex, _where, "addtime desc,id asc", "*", ref _pageCount);
         }

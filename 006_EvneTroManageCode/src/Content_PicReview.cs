@@ -78,9 +78,9 @@ namespace EvneTro.ManageCode
             // Text filters use LIKE with doubled single quotes; the % wildcards make it a
             // contains-match.
             if (membername != "")
-                where += "and membername like '%" + membername.ToString().Replace("'", "''") + "%'";
+                where += " and membername like '%" + membername.ToString().Replace("'", "''") + "%'";
             if (key != "")
-                where += "and content like '%" + key.ToString().Replace("'", "''") + "%'";
+                where += " and content like '%" + key.ToString().Replace("'", "''") + "%'";
 
             // Newest reviews first, with id breaking ties.
             _reviewListDat = _ViewQuery.GetList("view_PicReview", _pageSize, _pageIndex, where, "addtime desc,id asc", "*", ref _pageCount);

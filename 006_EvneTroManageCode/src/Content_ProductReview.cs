@@ -83,12 +83,11 @@ namespace EvneTro.ManageCode
                 strTemp.Append(" and isaudit=" + toSqlInt(sift) + " ");
             if (naviid.ToLower() != "")
                 strTemp.Append(" and naviid=" + toSqlInt(naviid) + " ");
-            // This clause starts with "and" without a leading space and relies on the space the
-            // earlier clauses end with.
+            // This clause starts with a space before "and" so it can follow any earlier clause.
             if (membername != "")
-                strTemp.Append("and membername like '%" + toSqlText(membername) + "%'");
+                strTemp.Append(" and membername like '%" + toSqlText(membername) + "%'");
             if (key != "")
-                strTemp.Append("and content like '%" + toSqlText(key) + "%'");
+                strTemp.Append(" and content like '%" + toSqlText(key) + "%'");
             _reviewListDat = EvneTro.Data._ViewQuery.GetList("view_ProductReview", _pageSize, _pageIndex, strTemp.ToString(), "addtime desc,id asc", "*", ref _pageCount);
         }
         /// <summary>

@@ -100,9 +100,9 @@ namespace EvneTro.ManageCode
 			// Single quotes are doubled before the name goes inside the LIKE literal. This clause
 			// has no leading space and relies on the space that the clauses above end with.
 			if (membername != "")
-				_where += "and membername like '%" + membername.ToString().Replace("'", "''") + "%'";
+				_where += " and membername like '%" + membername.ToString().Replace("'", "''") + "%'";
 			if (key != "")
-				_where += "and content like '%" + key.ToString().Replace("'", "''") + "%'";
+				_where += " and content like '%" + key.ToString().Replace("'", "''") + "%'";
 			// Newest reviews come first, with id breaking ties; _pageCount receives the total row
 			// count for the pager.
 			_reviewListDat = _ViewQuery.GetList("view_VideoReview", _pageSize, _pageIndex, _where, "addtime desc,id asc", "*", ref _pageCount);
