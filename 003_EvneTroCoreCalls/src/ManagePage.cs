@@ -143,6 +143,8 @@ namespace EvneTro.CoreCalls
             if (m != null) needCycleHtml = m.Groups[1].Value;
 
             //修改上一页 跳转页 下一页但是 跳转页另外起效
+            // The link goes into href attributes, so it is encoded for them; query values can't close the attribute.
+            headUrl = System.Web.HttpUtility.HtmlAttributeEncode(headUrl);
             string pageUrlTmp = headUrl.Replace("{@page}", prevPage.ToString());
             // Links are built by replacing "{@page}" in headUrl with the page number.
             bodyHtml = System.Text.RegularExpressions.Regex.Replace(bodyHtml, @"\$prevpageurl\$", pageUrlTmp, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
