@@ -35,7 +35,8 @@ namespace EvneTro.Data
         public static string GetFieldValue(string table, string field, string strWhere)
         {
             string sql = "select " + field + " FROM [" + table + "] " + (strWhere.Trim() != "" ? " where " + strWhere : "");
-            return DbHelperSQL.Query(sql).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(sql);
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
 
         public static DataTable GetList(string table, int Top, string strWhere, string filedOrder)
