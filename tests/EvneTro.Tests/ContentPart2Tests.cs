@@ -131,6 +131,11 @@ namespace EvneTro.Tests
             Assert.Equal("1", b.Ajax(list, "Video", "com", "delvideo", "videoid", id, "videofile", file2, "videotitle", "宣传片新版"));
             Assert.DoesNotContain("宣传片新版", b.Get(list));
             Assert.Equal(404, Status(b, "/Upload/Video/" + file2));
+
+            string file3 = Upload(b, add, "clip3.mp4", "video three", "com", "uploadvideo", "pastfile", "");
+            b.Post(add, "videoTitle_text", "片尾", "videoPath_hide", file3);
+            Assert.Equal("1", b.Ajax("/Manage/Navi_Mange.aspx", "Navi", "com", "delnavi", "naviid", navi, "navimodule", "6", "naviname", "视频" + Stamp));
+            Assert.Equal(404, Status(b, "/Upload/Video/" + file3));
         }
 
         [Fact]

@@ -89,6 +89,12 @@ namespace EvneTro.Tests
             string rules = RewriteRules();
             Assert.Contains("<suffix reg=\"/hydt" + Stamp + ".html\" page=\"articlelist.aspx?naviid=" + child + "\" />", rules);
             Assert.Contains("<suffix reg=\"/prod" + Stamp + "-info-(\\d+).html\" page=\"ProductInfo.aspx?naviid=" + products + "&amp;toid=$1\" />", rules);
+
+            string topic = Section(b, "3", "0", "专题" + Stamp, "zt" + Stamp);
+            b.Get("/Manage/Navi_Add.aspx?com=add");
+            b.Post("/Manage/Navi_Add.aspx?com=add&naviid=0", Form(b.Html, "naviModule_hide", "3", "naviModule_select", topic, "naviName_txt", "内部" + Stamp, "naviRewrite_txt", "nb" + Stamp, "naviIsHide_rad", "1"));
+            Assert.Equal("添加 内部" + Stamp + " 成功!", b.MsgTitle);
+            Assert.Contains("专题" + Stamp + "<", new Browser().Get("/"));
         }
 
         [Fact]
@@ -218,11 +224,11 @@ namespace EvneTro.Tests
             Browser b = Browser.Admin();
             b.Get("/Manage/Company.aspx");
             b.Post("/Manage/Company.aspx", Form(b.Html, "comName_txt", "某某科技" + Stamp, "comTel_txt", "020-1234", "comProvices_select", "3", "comCity_select", "4",
-                "comDistricts_select", "9", "comIndustry_select", "1", "comIndustrySub_select", "2", "comInfo_txt", "公司简介" + Stamp));
+                "comDistricts_select", "9", "comIndustry_select", "1", "comIndustrySub_select", "2", "comInfo_txt", "公司简介" + Stamp, "comDeal_txt", "交易条款" + Stamp));
             Assert.Equal("更新成功!", b.MsgTitle);
             b.Get("/Manage/Company.aspx");
             foreach (var f in new Dictionary<string, string> { { "comName_txt", "某某科技" + Stamp }, { "comProvices_select", "3" }, { "comCity_select", "4" }, { "comDistricts_select", "9" },
-                { "comIndustry_select", "1" }, { "comIndustrySub_select", "2" }, { "comInfo_txt", "公司简介" + Stamp } })
+                { "comIndustry_select", "1" }, { "comIndustrySub_select", "2" }, { "comInfo_txt", "公司简介" + Stamp }, { "comDeal_txt", "交易条款" + Stamp } })
                 Assert.Equal(f.Value, Value(b.Html, f.Key));
         }
 
@@ -366,6 +372,12 @@ namespace EvneTro.Tests
             Assert.Equal("1", b.Ajax("/Manage/Site_Tag.aspx", "Tag", "com", "updatecache"));
             Assert.Equal("1", b.Ajax("/Manage/Site_Tag.aspx", "Tag", "com", "deltag", "tagid", id, "tagname", "建站"));
             Assert.DoesNotContain(">建站" + Stamp + "</a>", b.Get("/Manage/Site_Tag.aspx?key=" + Uri.EscapeDataString("建站" + Stamp)));
+
+            b.Post("/Manage/Site_Tag_Control.aspx?com=add", "tagName_text", "C++" + Stamp, "tagUrl_txt", "/c.html", "tagColor_hide", "#000000", "tagIsbold_chk", "0");
+            string add = "/Manage/Content_ArticleList_Control.aspx?com=add&artid=0&naviname=x&naviid=" + Section(b, "3", "0", "教程" + Stamp, "jc" + Stamp);
+            b.Get(add);
+            b.Post(add, "articleTitle_text", "入门" + Stamp, "articleContent_txt", "<p>学 C++" + Stamp + "</p>", "aricleAuthor_text", "编辑部");
+            Assert.Contains("/c.html", new Browser().Get("/jc" + Stamp + "-info-" + Regex.Match(b.Html, "artid=(\\d+)").Groups[1].Value + ".html"));
         }
     }
 }
