@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using EvneTro.Common;
 using Xunit;
@@ -29,6 +30,8 @@ namespace EvneTro.Tests
             Assert.Equal(Utils.GetMD5(SiteFixture.AdminPassword), admin.password);
             Assert.Contains("database=" + SiteFixture.Database + ";", File.ReadAllText(Path.Combine(root, "Web.config")));
             Assert.Contains("EvneTro.HttpModule.UrlRewrite", File.ReadAllText(Path.Combine(root, "Web.config")));
+            new Browser().Get("/Install/End.aspx");
+            Assert.Single(Regex.Matches(File.ReadAllText(Path.Combine(root, "Web.config")), "EvneTro.HttpModule.UrlRewrite").Cast<Match>());
         }
 
         [Fact]
