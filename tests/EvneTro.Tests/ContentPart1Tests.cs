@@ -197,6 +197,7 @@ namespace EvneTro.Tests
             string oid = Regex.Match(b.Html, "oid=(\\d+)").Groups[1].Value;
             Assert.Equal("1", b.Ajax(list, "Product", "com", "productorderstate", "oid", oid, "now", "1", "barcode", code));
             Assert.Equal(1, Rows(b.Get(list + "&sift=1")));
+            Assert.Equal(1, Rows(b.Get(list + "&time1=" + DateTime.Now.ToString("yyyy-MM-dd"))));
             Assert.Contains("\"number\"", b.Ajax(list, "Product", "com", "getorder", "oid", oid));
             Assert.Equal("1", b.Ajax(list, "Product", "com", "delorder", "oid", oid, "barcode", code));
             Assert.Equal(0, Rows(b.Get(list)));
