@@ -128,7 +128,7 @@ namespace EvneTro.AjaxService
 
             DataTable dt = Cache.VisitSearch.loadVisitSearchCache();
             dt = DatHelper.DatSelect(dt, "(keyword like '%" + (Utils.getFormString("key") ?? "").Replace("'", "''") + "%' or pinyin like '%" + (Utils.getFormString("key") ?? "").Replace("'", "''") + "%') and result<>'0'");
-            return JosnHelper.DataTableConvertJosn(dt);
+            return JsonHelper.DataTableConvertJson(dt);
         }
         /// <summary>
         /// 增加视频评论
@@ -197,7 +197,7 @@ namespace EvneTro.AjaxService
                 row["time1"] = TimeTool.DateStringFromNow(Convert.ToDateTime(row["addtime"].ToString()));
                 row["time2"] = TimeTool.ConvertDate(row["addtime"].ToString(), "MM-dd HH:mm");
             }
-            return JosnHelper.DataTableConvertJosn(dt) + "|||" + recordCount;
+            return JsonHelper.DataTableConvertJson(dt) + "|||" + recordCount;
         }
         /// <summary>
         /// 增加下载评论
@@ -266,7 +266,7 @@ namespace EvneTro.AjaxService
                 row["time1"] = TimeTool.DateStringFromNow(Convert.ToDateTime(row["addtime"].ToString()));
                 row["time2"] = TimeTool.ConvertDate(row["addtime"].ToString(), "MM-dd HH:mm");
             }
-            return JosnHelper.DataTableConvertJosn(dt) + "|||" + recordCount;
+            return JsonHelper.DataTableConvertJson(dt) + "|||" + recordCount;
         }
         /// <summary>
         /// 增加商品评论
@@ -335,7 +335,7 @@ namespace EvneTro.AjaxService
                 row["time1"] = TimeTool.DateStringFromNow(Convert.ToDateTime(row["addtime"].ToString()));
                 row["time2"] = TimeTool.ConvertDate(row["addtime"].ToString(), "MM-dd HH:mm");
             }
-            return JosnHelper.DataTableConvertJosn(dt) + "|||" + recordCount;
+            return JsonHelper.DataTableConvertJson(dt) + "|||" + recordCount;
         }
         /// <summary>
         /// 增加文章评论
@@ -404,7 +404,7 @@ namespace EvneTro.AjaxService
                 row["time1"] = TimeTool.DateStringFromNow(Convert.ToDateTime(row["addtime"].ToString()));
                 row["time2"] = TimeTool.ConvertDate(row["addtime"].ToString(), "MM-dd HH:mm");
             }
-            return JosnHelper.DataTableConvertJosn(dt) + "|||" + recordCount;
+            return JsonHelper.DataTableConvertJson(dt) + "|||" + recordCount;
         }
         /// <summary>
         /// 得到图片评论
@@ -430,7 +430,7 @@ namespace EvneTro.AjaxService
                 row["time1"] = TimeTool.DateStringFromNow(Convert.ToDateTime(row["addtime"].ToString()));
                 row["time2"] = TimeTool.ConvertDate(row["addtime"].ToString(), "MM-dd HH:mm");
             }
-            return JosnHelper.DataTableConvertJosn(dt) + "|||" + recordCount;
+            return JsonHelper.DataTableConvertJson(dt) + "|||" + recordCount;
         }
         /// <summary>
         /// 增加图片评论

@@ -48,28 +48,28 @@ namespace EvneTro.AjaxService
         #region  Ajax统计
         public string GetPv() {
             DataTable dt = Visit_Site.QuerySQL("select * from dbo.View_VisitPv ORDER BY [hour]");
-            return JosnHelper.DataTableConvertJosn(dt);
+            return JsonHelper.DataTableConvertJson(dt);
         }
         public string GetIp()
         {
             DataTable dt = _ViewQuery.GetList("view_visitip", 0, "*", "1=1", "hour desc");
 
-            return JosnHelper.DataTableConvertJosn(dt);
+            return JsonHelper.DataTableConvertJson(dt);
         }
         public string GetBar()
         {
             DataTable dt = _ViewQuery.GetList("view_visitbar", 0, "*", "1=1", "pv desc");
-            return JosnHelper.DataTableConvertJosn(dt);
+            return JsonHelper.DataTableConvertJson(dt);
         }
         public string GetModule()
         {
             DataTable dt = _ViewQuery.GetList("view_visitmodule", 0, "*", "1=1", "pv desc");
-            return JosnHelper.DataTableConvertJosn(dt);
+            return JsonHelper.DataTableConvertJson(dt);
         }
         public string GetPage()
         {
             DataTable dt = _ViewQuery.GetList("view_visitpage", 0, "*", "1=1", "pv desc");
-            return JosnHelper.DataTableConvertJosn(dt);
+            return JsonHelper.DataTableConvertJson(dt);
         }
         #endregion
 

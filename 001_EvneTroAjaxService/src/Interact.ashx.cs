@@ -33,7 +33,7 @@ namespace EvneTro.AjaxService
         }
         private string getKnowledge()
         {
-            return JosnHelper.DataTableConvertJosn(Knowledge.loadKnowledgeCache());
+            return JsonHelper.DataTableConvertJson(Knowledge.loadKnowledgeCache());
         }
         /// <summary>
         /// 是否授权
@@ -63,7 +63,7 @@ namespace EvneTro.AjaxService
         }
         private string getHomeTab()
         {
-            return JosnHelper.DataTableConvertJosn(ManageHomeTab.loadTabCache(Utils.getFormString("typeid")));
+            return JsonHelper.DataTableConvertJson(ManageHomeTab.loadTabCache(Utils.getFormString("typeid")));
         }
         public bool IsReusable
         {

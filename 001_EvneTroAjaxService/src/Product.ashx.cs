@@ -93,7 +93,7 @@ namespace EvneTro.AjaxService
             }
             if (oDt.Rows.Count > 0)
             {
-                return JosnHelper.DataTableConvertJosn(oDt);
+                return JsonHelper.DataTableConvertJson(oDt);
             }
             return "";
         }

@@ -65,7 +65,7 @@ namespace EvneTro.AjaxService
             string RenroraWebserviceCompany = "Service.Web";
             string RenroraWebserviceName = "Template";
             string RenroraWebserviceClass = "getTemplateList";
-            return JosnHelper.DataTableConvertJosn((DataTable)WebServiceHelper.loadWebservice(RenroraWebserviceUrl, RenroraWebserviceCompany, RenroraWebserviceName, RenroraWebserviceClass, new object[] { "1=1" }));
+            return JsonHelper.DataTableConvertJson((DataTable)WebServiceHelper.loadWebservice(RenroraWebserviceUrl, RenroraWebserviceCompany, RenroraWebserviceName, RenroraWebserviceClass, new object[] { "1=1" }));
         }
         #endregion
 

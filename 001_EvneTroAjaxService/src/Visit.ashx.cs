@@ -72,7 +72,7 @@ namespace EvneTro.AjaxService
             System.Data.DataTable dt = _ViewQuery.GetList("view_VisitSite",0, "*", sql, "addtime desc");
             if (dt.Rows.Count > 0)
             {
-                return JosnHelper.DataTableConvertJosn(dt);
+                return JsonHelper.DataTableConvertJson(dt);
             }
             else { return ""; }
         }
@@ -84,7 +84,7 @@ namespace EvneTro.AjaxService
             System.Data.DataTable dt = _ViewQuery.GetList("view_VisitSite",0, "*", sql, "addtime desc");
             if (dt.Rows.Count > 0)
             {
-                return JosnHelper.DataTableConvertJosn(dt);
+                return JsonHelper.DataTableConvertJson(dt);
             }
             else { return ""; }
 

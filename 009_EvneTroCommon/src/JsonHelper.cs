@@ -8,12 +8,12 @@ namespace EvneTro.Common
     /// <summary>
     /// DataTable 转 JSON
     /// </summary>
-    public static class JosnHelper
+    public static class JsonHelper
     {
         /// <summary>
         /// 转为行对象数组，值一律为字符串，如 [{"id":"1","title":"x"}]；null 或空表为 []
         /// </summary>
-        public static string DataTableConvertJosn(DataTable dt)
+        public static string DataTableConvertJson(DataTable dt)
         {
             StringBuilder sb = new StringBuilder("[");
             if (dt != null)
