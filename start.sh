@@ -28,9 +28,9 @@ dotnet build "$top/stubs/SqlServer" -nologo -v q -o "$RUN_DIR/sqlserver"
 site="$RUN_DIR/site"
 if [ "${1:-}" = --fresh ] || [ ! -d "$site" ]; then
   rm -rf "$site" "$RUN_DIR/db"
-  cp -r "$top/008_EvneTroWeb/src" "$site"
+  cp -r "$top/EvneTro.Web/src" "$site"
 else
-  cp -r "$top/008_EvneTroWeb/src/bin/." "$site/bin/"
+  cp -r "$top/EvneTro.Web/src/bin/." "$site/bin/"
 fi
 mkdir -p "$RUN_DIR/db" "$RUN_DIR/logs" "$RUN_DIR/tmp"
 vendor="$RUN_DIR/vendor"
