@@ -31,7 +31,7 @@ namespace EvneTro.AjaxService
         }
         private string delFile()
         {
-            if (FileHelper.isFileNone(Utils.getFormString("filepath")))
+            if (inFolder(Utils.getFormString("filepath"), "upload", "backup") && FileHelper.isFileNone(Utils.getFormString("filepath")))
             {
                 FileHelper.FileDel(Utils.getFormString("filepath"));
                 UserControl.addUserLog(3, Utils.getFormString("title") ?? "", true);
@@ -41,13 +41,24 @@ namespace EvneTro.AjaxService
         }
         private string delPic()
         {
-            if (FileHelper.isFileNone(Utils.getFormString("filepath")))
+            if (inFolder(Utils.getFormString("filepath"), "upload") && FileHelper.isFileNone(Utils.getFormString("filepath")))
             {
                 FileHelper.FileDel(Utils.getFormString("filepath"));
                 UserControl.addUserLog(3, Utils.getFormString("title") ?? "", true);
                 return "1";
             }
             else return "0";
+        }
+        /// <summary>
+        /// 站点相对路径是否落在根目录下的这些目录之内（资源页只列出 upload 与 backup 下的文件）
+        /// </summary>
+        private static bool inFolder(string path, params string[] dirs)
+        {
+            string root = System.IO.Path.GetFullPath(Utils.getRootPath());
+            string full = System.IO.Path.GetFullPath(System.IO.Path.Combine(root, path.Replace('\\', '/').TrimStart('/')));
+            foreach (string dir in dirs)
+                if (full.StartsWith(System.IO.Path.Combine(root, dir) + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) return true;
+            return false;
         }
         public bool IsReusable
         {
