@@ -42,7 +42,7 @@ namespace EvneTro.ManageCode
 
         private void loadData()
         {
-            _attentionListDat = EvneTro.Data._ViewQuery.GetList("view_ProductAttention", _pageSize, _pageIndex, "1=1", "addtime desc,id asc", "*", ref _pageCount);
+            _attentionListDat = EvneTro.Data._ViewQuery.GetList("view_ProductAttention", _pageSize, _pageIndex, naviid == 0 ? "1=1" : "naviid=" + naviid, "addtime desc,id asc", "*", ref _pageCount);
         }
     }
 }

@@ -117,6 +117,8 @@ namespace EvneTro.Tests
             Assert.Contains("<td class=\"brand\">品牌甲</td>", row);
             Assert.Matches("<td class=\"price\">888(\\.0+)?</td>", row);
             Assert.Equal(0, Rows(b.Get(list + "&key=" + Uri.EscapeDataString("新"))));
+            Assert.Contains("旧手机", b.Get("/Manage/Content_ProductAttention.aspx?naviid=" + navi));
+            Assert.Equal(0, Rows(b.Get("/Manage/Content_ProductAttention.aspx?naviid=" + Section(b, "4", "关注" + Stamp))));
             Assert.Equal("1", b.Ajax(list, "Product", "com", "attribute", "proid", id, "number", "3", "now", "0", "log", "x"));
             Assert.Equal(1, Rows(b.Get(list + "&sift=3")));
             Assert.Equal("1", b.Ajax(list, "Product", "com", "delproduct", "proid", id, "protitle", "旧手机"));
