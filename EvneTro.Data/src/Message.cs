@@ -442,7 +442,8 @@ namespace EvneTro.Data
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DbHelperSQL.Query(strSql.ToString()).Rows[0][field].ToString();
+            DataTable dt = DbHelperSQL.Query(strSql.ToString());
+            return dt.Rows.Count > 0 ? dt.Rows[0][field].ToString() : "";
         }
         #endregion
 
@@ -480,9 +481,9 @@ namespace EvneTro.Data
         {
             SqlParameter[] parameters = {
 					new SqlParameter("@TableName", SqlDbType.NVarChar,255),
-					new SqlParameter("@Fields", SqlDbType.NVarChar,255),
+					new SqlParameter("@Fields", SqlDbType.NVarChar,-1),
 					new SqlParameter("@OrderField", SqlDbType.NVarChar,255),
-					new SqlParameter("@sqlWhere", SqlDbType.NVarChar,255),
+					new SqlParameter("@sqlWhere", SqlDbType.NVarChar,-1),
 					new SqlParameter("@pageSize", SqlDbType.Int),
 					new SqlParameter("@pageIndex",SqlDbType.Int),
 					new SqlParameter("@totalRecord", SqlDbType.Int),
