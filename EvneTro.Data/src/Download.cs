@@ -902,9 +902,9 @@ namespace EvneTro.Data
         {
             SqlParameter[] parameters = {
 					new SqlParameter("@TableName", SqlDbType.NVarChar,255),
-					new SqlParameter("@Fields", SqlDbType.NVarChar,255),
+					new SqlParameter("@Fields", SqlDbType.NVarChar,-1),
 					new SqlParameter("@OrderField", SqlDbType.NVarChar,255),
-					new SqlParameter("@sqlWhere", SqlDbType.NVarChar,255),
+					new SqlParameter("@sqlWhere", SqlDbType.NVarChar,-1),
 					new SqlParameter("@pageSize", SqlDbType.Int),
 					new SqlParameter("@pageIndex", SqlDbType.Int),
 					new SqlParameter("@totalRecord", SqlDbType.Int),

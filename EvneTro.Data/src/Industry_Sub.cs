@@ -168,7 +168,7 @@ namespace EvneTro.Data
 
         public static DataTable GetList(int PageSize, int PageIndex, string strWhere, string Order, string Row, ref int recordCount)
         {
-            SqlParameter[] parameterValue = new SqlParameter[] { new SqlParameter("@TableName", SqlDbType.NVarChar, 0xff), new SqlParameter("@Fields", SqlDbType.NVarChar, 0xff), new SqlParameter("@OrderField", SqlDbType.NVarChar, 0xff), new SqlParameter("@sqlWhere", SqlDbType.NVarChar, 0xff), new SqlParameter("@pageSize", SqlDbType.Int), new SqlParameter("@pageIndex", SqlDbType.Int), new SqlParameter("@totalRecord", SqlDbType.Int), new SqlParameter("@TotalPage", SqlDbType.Int) };
+            SqlParameter[] parameterValue = new SqlParameter[] { new SqlParameter("@TableName", SqlDbType.NVarChar, 0xff), new SqlParameter("@Fields", SqlDbType.NVarChar, -1), new SqlParameter("@OrderField", SqlDbType.NVarChar, 0xff), new SqlParameter("@sqlWhere", SqlDbType.NVarChar, -1), new SqlParameter("@pageSize", SqlDbType.Int), new SqlParameter("@pageIndex", SqlDbType.Int), new SqlParameter("@totalRecord", SqlDbType.Int), new SqlParameter("@TotalPage", SqlDbType.Int) };
             parameterValue[0].Value = "[Industry_Sub]";
             parameterValue[1].Value = Row;
             parameterValue[2].Value = Order;

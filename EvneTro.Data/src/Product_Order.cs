@@ -571,9 +571,9 @@ namespace  EvneTro.Data
 		{
 			SqlParameter[] parameters = {
 				new SqlParameter("@TableName", SqlDbType.NVarChar,255),	//表名
-				new SqlParameter("@Fields", SqlDbType.NVarChar,255),	//查询字段
+				new SqlParameter("@Fields", SqlDbType.NVarChar,-1),	//查询字段
 				new SqlParameter("@OrderField", SqlDbType.NVarChar,255),	//排序字段
-				new SqlParameter("@sqlWhere", SqlDbType.NVarChar,255),	//Where条件
+				new SqlParameter("@sqlWhere", SqlDbType.NVarChar,-1),	//Where条件
 				new SqlParameter("@pageSize", SqlDbType.Int),				//每页大小
 				new SqlParameter("@pageIndex", SqlDbType.Int),			//当前页
 				new SqlParameter("@totalRecord", SqlDbType.Int),			//总记录数

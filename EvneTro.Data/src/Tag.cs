@@ -365,9 +365,9 @@ namespace EvneTro.Data
             SqlParameter[] parameters =
 				{
 					new SqlParameter("@TableName",SqlDbType.NVarChar,255),
-					new SqlParameter("@Fields",SqlDbType.NVarChar,255),
+					new SqlParameter("@Fields",SqlDbType.NVarChar,-1),
 					new SqlParameter("@OrderField",SqlDbType.NVarChar,255),
-					new SqlParameter("@sqlWhere",SqlDbType.NVarChar,255),
+					new SqlParameter("@sqlWhere",SqlDbType.NVarChar,-1),
 					new SqlParameter("@pageSize",SqlDbType.Int,4),
 					new SqlParameter("@pageIndex",SqlDbType.Int,4),
 					new SqlParameter("@totalRecord",SqlDbType.Int,4),

@@ -371,9 +371,9 @@ namespace EvneTro.Data
 
             System.Data.SqlClient.SqlParameter[] parameters = {
 					new System.Data.SqlClient.SqlParameter("@TableName", System.Data.SqlDbType.NVarChar,255),
-					new System.Data.SqlClient.SqlParameter("@Fields", System.Data.SqlDbType.NVarChar,255),
+					new System.Data.SqlClient.SqlParameter("@Fields", System.Data.SqlDbType.NVarChar,-1),
 					new System.Data.SqlClient.SqlParameter("@OrderField", System.Data.SqlDbType.NVarChar,255),
-					new System.Data.SqlClient.SqlParameter("@sqlWhere", System.Data.SqlDbType.NVarChar,255),
+					new System.Data.SqlClient.SqlParameter("@sqlWhere", System.Data.SqlDbType.NVarChar,-1),
 					new System.Data.SqlClient.SqlParameter("@pageSize", System.Data.SqlDbType.Int),
 					new System.Data.SqlClient.SqlParameter("@pageIndex", System.Data.SqlDbType.Int),
 					new System.Data.SqlClient.SqlParameter("@totalRecord", System.Data.SqlDbType.Int),	

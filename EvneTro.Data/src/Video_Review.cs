@@ -421,9 +421,9 @@ namespace EvneTro.Data
         {
             SqlParameter[] parameters = {
 					new SqlParameter("@TableName", SqlDbType.NVarChar, 255),				// 表名
-                    new SqlParameter("@Fields", SqlDbType.NVarChar, 255),// 需要返回的列
+                    new SqlParameter("@Fields", SqlDbType.NVarChar, -1),// 需要返回的列
                     new SqlParameter("@OrderField", SqlDbType.NVarChar, 255),
-					new SqlParameter("@sqlWhere", SqlDbType.NVarChar, 255),
+					new SqlParameter("@sqlWhere", SqlDbType.NVarChar, -1),
 					new SqlParameter("@pageSize", SqlDbType.Int),				// 每页多少条记录
                     new SqlParameter("@pageIndex", SqlDbType.Int),// 当前第几页
 					new SqlParameter("@totalRecord", SqlDbType.Int),    // 总记录数

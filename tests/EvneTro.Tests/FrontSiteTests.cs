@@ -127,6 +127,8 @@ namespace EvneTro.Tests
             var b = new Browser();
             b.Get("/search-0-" + key + "-0.html");
             string detail = Link(b.Html, title);
+            b.Get("/search-0-" + Uri.EscapeDataString(new string('长', 120)) + "-0.html"); // a long phrase: the search condition passes 255 characters
+            Assert.Equal(200, b.Status);
             Assert.Equal("1", b.Post("/Ajax/DataDispose.ashx", "com", "addsearchfeedback", "key", key, "result", "1", "ismeet", "0", "intro", "想看更多" + key));
             b.Url = Browser.Root + "/default.html";
             Assert.Contains("\"keyword\":\"" + key + "\"", b.Post("/Ajax/DataDispose.ashx", "com", "getkeywordsupply", "key", key.Substring(0, 6)));

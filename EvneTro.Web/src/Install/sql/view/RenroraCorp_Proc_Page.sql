@@ -1,8 +1,8 @@
 CREATE PROCEDURE [dbo].[RenroraCorp_Proc_Page]
 @TableName nvarchar(255),
-@Fields nvarchar(255),
+@Fields nvarchar(max),
 @OrderField nvarchar(255),
-@sqlWhere nvarchar(255),
+@sqlWhere nvarchar(max),
 @pageSize int,
 @pageIndex int,
 @totalRecord int OUTPUT,
@@ -10,7 +10,7 @@ CREATE PROCEDURE [dbo].[RenroraCorp_Proc_Page]
 AS
 BEGIN
 SET NOCOUNT ON
-DECLARE @where nvarchar(300), @sql nvarchar(4000)
+DECLARE @where nvarchar(max), @sql nvarchar(max)
 IF ISNULL(@sqlWhere, N'') = N'' SET @where = N'' ELSE SET @where = N' WHERE ' + @sqlWhere
 IF ISNULL(@Fields, N'') = N'' SET @Fields = N'*'
 IF ISNULL(@OrderField, N'') = N'' SET @OrderField = N'id asc'
